@@ -1,0 +1,79 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class Azazel : MonoBehaviour
+{
+	public virtual void Start()
+	{
+		if (!followTarget)
+		{
+			followTarget = FindClosest().transform;
+		}
+	}
+	
+	public virtual void Update()
+	{
+		// A destroyed target tests false here, so a new nearest ally is picked once the old one is
+		// gone.
+		if (!followTarget)
+		{
+			followTarget = FindClosest().transform;
+		}
+		CharacterController component = (CharacterController)GetComponent(typeof(CharacterController));
+		// The move uses the facing from the previous frame; LookAt below turns the unit only after
+		// it has moved.
+		Vector3 direction = transform.TransformDirection(Vector3.forward);
+		component.Move(direction * speed * Time.deltaTime);
+		Vector3 position = followTarget.position;
+		// Putting the target at this unit's own height makes LookAt turn only around the vertical
+		// axis, so the unit never tilts.
+		position.y = transform.position.y;
+		transform.LookAt(position);
+	}
+	
+	public virtual GameObject FindClosest()
+	{
+		GameObject[] array = null;
+		array = GameObject.FindGameObjectsWithTag("Alliance");
+		if (array == null)
+		{
+			return null;
+		}
+		GameObject result = null;
+		float num = float.PositiveInfinity;
+		Vector3 vector = transform.position;
+		GameObject[] array2 = array;
+		int i = 0;
+		int num2 = array2.Length;
+		while (i < num2)
+		{
+			Vector3 vector2 = array2[i].transform.position - vector;
+			// Squared distances sort the same way as real ones, so no square root is needed. On a
+			// tie, the first one found is kept.
+			float sqrMagnitude = vector2.sqrMagnitude;
+			if (!(sqrMagnitude >= num))
+			{
+				result = array2[i];
+				num = sqrMagnitude;
+			}
+			i++;
+		}
+		return result;
+	}
+	
+	public virtual void Main()
+	{
+	}
+	
+	public Azazel()
+	{
+		rotationSpeed = 10f;
+		speed = 7f;
+	}
+	public float rotationSpeed;
+	
+	public float speed;
+	
+	public Transform followTarget;
+}

@@ -1,0 +1,23 @@
+using System.Runtime;
+using System;
+using UnityEngine;
+using UnityScript;
+using UnityScript.Lang;
+using UnityScript.TypeSystem;
+using Boo;
+using Boo.Lang;
+using Boo.Lang.Runtime;
+using UnityScript.Steps;
+
+
+/// <summary>
+/// Four enemy states, valued 0 to 3 in the order declared.
+/// </summary>
+[Serializable]
+internal enum HanibalOgreAiSettingEnemyState
+{
+    Moving,
+    Pausing,
+    Escape,
+    Idle
+}

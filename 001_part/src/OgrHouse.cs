@@ -1,0 +1,163 @@
+using UnityEngine;
+
+[System.Serializable]
+public class OgrHouse : MonoBehaviour
+{
+	public bool isOgrUpdated;
+	public bool isUpdatingOver;
+	public bool isThereOgreHouses;
+	public GameObject player;
+	public string alliancePlayerName;
+	public string allianceTag;
+
+	public OgrHouse()
+	{
+		alliancePlayerName = "Player";
+		allianceTag = "Alliance";
+	}
+
+	public virtual void Start()
+	{
+		player = GameObject.Find(alliancePlayerName);
+		// Only levels 1, 2, 3, 5, 7 and Ten add to the unit manager's buff; other levels add
+		// nothing. Assumes a GameObject named alliancePlayerName exists with a UnitsManagement
+		// component. Each such house adds 20, so two qualifying houses give +40.
+		if (base.name.Contains("OgrHouseLevel1") || base.name.Contains("OgrHouseLevel2") || base.name.Contains("OgrHouseLevel3") || base.name.Contains("OgrHouseLevel5") || base.name.Contains("OgrHouseLevel7") || base.name.Contains("OgrHouseLevelTen"))
+		{
+			((UnitsManagement)player.GetComponent(typeof(UnitsManagement))).ogrHealthBuff = ((UnitsManagement)player.GetComponent(typeof(UnitsManagement))).ogrHealthBuff + 20;
+		}
+		FindOgres();
+	}
+
+	public virtual void Update()
+	{
+	}
+
+	public virtual void FindOgres()
+	{
+		GameObject[] array = null;
+		array = GameObject.FindGameObjectsWithTag(allianceTag);
+		// isUpdatingOver makes the bonus apply once per house instance; a second call does nothing
+		// even if new ogres have appeared since.
+		if (!isUpdatingOver)
+		{
+			int num = 0;
+			GameObject[] array2 = array;
+			int length = array2.Length;
+			while (num < length)
+			{
+				// Raising health together with maxHealth keeps the current-to-max gap unchanged,
+				// e.g. 80/100 becomes 100/120.
+				if (array2[num].name.Contains("OgrHammer"))
+				{
+					if (base.name.Contains("OgrHouseLevel1"))
+					{
+						((Status)array2[num].GetComponent(typeof(Status))).maxHealth = ((Status)array2[num].GetComponent(typeof(Status))).maxHealth + 20;
+						((Status)array2[num].GetComponent(typeof(Status))).health = ((Status)array2[num].GetComponent(typeof(Status))).health + 20;
+					}
+					else if (base.name.Contains("OgrHouseLevel2"))
+					{
+						((Status)array2[num].GetComponent(typeof(Status))).maxHealth = ((Status)array2[num].GetComponent(typeof(Status))).maxHealth + 20;
+						((Status)array2[num].GetComponent(typeof(Status))).health = ((Status)array2[num].GetComponent(typeof(Status))).health + 20;
+					}
+					else if (base.name.Contains("OgrHouseLevel3"))
+					{
+						((Status)array2[num].GetComponent(typeof(Status))).maxHealth = ((Status)array2[num].GetComponent(typeof(Status))).maxHealth + 20;
+						((Status)array2[num].GetComponent(typeof(Status))).health = ((Status)array2[num].GetComponent(typeof(Status))).health + 20;
+					}
+					else if (base.name.Contains("OgrHouseLevel5"))
+					{
+						((Status)array2[num].GetComponent(typeof(Status))).maxHealth = ((Status)array2[num].GetComponent(typeof(Status))).maxHealth + 20;
+						((Status)array2[num].GetComponent(typeof(Status))).health = ((Status)array2[num].GetComponent(typeof(Status))).health + 20;
+					}
+					else if (base.name.Contains("OgrHouseLevel7"))
+					{
+						((Status)array2[num].GetComponent(typeof(Status))).maxHealth = ((Status)array2[num].GetComponent(typeof(Status))).maxHealth + 20;
+						((Status)array2[num].GetComponent(typeof(Status))).health = ((Status)array2[num].GetComponent(typeof(Status))).health + 20;
+					}
+					else if (base.name.Contains("OgrHouseLevelTen"))
+					{
+						((Status)array2[num].GetComponent(typeof(Status))).maxHealth = ((Status)array2[num].GetComponent(typeof(Status))).maxHealth + 20;
+						((Status)array2[num].GetComponent(typeof(Status))).health = ((Status)array2[num].GetComponent(typeof(Status))).health + 20;
+					}
+				}
+				num++;
+			}
+			isUpdatingOver = true;
+		}
+	}
+
+	/// <summary>
+	/// Returns the level of the first house found, or 0. The loop stops at the first alliance
+	/// object whose name lacks "OgrHouseLevel", so the result depends on array order.
+	/// </summary>
+	public virtual int FindOgrHouses()
+	{
+		GameObject[] array = null;
+		array = GameObject.FindGameObjectsWithTag(allianceTag);
+		// After one full scan with no return, later calls skip the search and always return 0.
+		if (!isThereOgreHouses)
+		{
+			int num = 0;
+			GameObject[] array2 = array;
+			int length = array2.Length;
+			while (num < length)
+			{
+				if (array2[num].name.Contains("OgrHouseLevel"))
+				{
+					// The digit checks run in ascending order, so a name holding several digits,
+					// such as "OgrHouseLevel12", reports 1.
+					if (array2[num].name.Contains("1"))
+					{
+						return 1;
+					}
+					if (array2[num].name.Contains("2"))
+					{
+						return 2;
+					}
+					if (array2[num].name.Contains("3"))
+					{
+						return 3;
+					}
+					if (array2[num].name.Contains("4"))
+					{
+						return 4;
+					}
+					if (array2[num].name.Contains("5"))
+					{
+						return 5;
+					}
+					if (array2[num].name.Contains("6"))
+					{
+						return 6;
+					}
+					if (array2[num].name.Contains("7"))
+					{
+						return 7;
+					}
+					if (array2[num].name.Contains("8"))
+					{
+						return 8;
+					}
+					if (array2[num].name.Contains("9"))
+					{
+						return 9;
+					}
+					// A house name that matches no digit and not "Ten" is passed over, and the
+					// scan moves to the next object.
+					if (array2[num].name.Contains("Ten"))
+					{
+						return 10;
+					}
+				}
+				else
+				{
+					return 0;
+				}
+				num++;
+			}
+			isThereOgreHouses = true;
+		}
+		return 0;
+	}
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+[System.Serializable()]
+public class StartPosition : MonoBehaviour 
+{
+	public void Main ()
+	{
+	}
+}

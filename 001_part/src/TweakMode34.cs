@@ -1,0 +1,21 @@
+using System.Runtime;
+using System;
+using UnityEngine;
+using UnityScript;
+using UnityScript.Lang;
+using UnityScript.TypeSystem;
+using Boo;
+using Boo.Lang;
+using Boo.Lang.Runtime;
+using UnityScript.Steps;
+
+
+/// <summary>
+/// Basic is 0 and Complex is 1. Keep this order.
+/// </summary>
+[Serializable]
+public enum TweakMode34
+{
+    Basic,
+    Complex
+}
