@@ -302,7 +302,8 @@ public class AIBadBoyRunner : MonoBehaviour {
         if(!cancelAttack) { // Try countinue the cast, but flinch by player's attack --> call off the projectile.
             Transform bulletShootout;
             bulletShootout = Instantiate(bulletPrefab, attackPoint.transform.position, attackPoint.transform.rotation) as Transform;
-            bulletShootout.GetComponent<BulletStatus>().Setting(atk, matk, "Enemy");
+            // The side hit: was "Enemy", its own side.
+            bulletShootout.GetComponent<BulletStatus>().Setting(atk, matk, "Alliance");
 			strikeCounter = strikeCounter + 1;
         }
         yield return new WaitForSeconds(attackDelay); // Set up the delay time, if attack too fast that means spamming.

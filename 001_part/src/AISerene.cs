@@ -405,7 +405,8 @@ public class AISerene : MonoBehaviour
 		if (!cancelAttack)
 		{
 			Transform transform = (Transform)UnityEngine.Object.Instantiate(bulletPrefab, attackPoint.transform.position, attackPoint.transform.rotation);
-			((BulletStatus)transform.GetComponent(typeof(BulletStatus))).Setting(atk, matk, "Enemy");
+			// The side hit: was "Enemy", its own side.
+			((BulletStatus)transform.GetComponent(typeof(BulletStatus))).Setting(atk, matk, "Alliance");
 			strikeCounter++;
 		}
 		yield return new WaitForSeconds(attackDelay);

@@ -167,7 +167,8 @@ public class AITowerEnemy : MonoBehaviour
         if (!cancelAttack)
         {
             Transform bulletShootout = (Transform)Instantiate(bulletPrefab, attackPoint.transform.position, attackPoint.transform.rotation);
-            ((BulletStatus)bulletShootout.GetComponent(typeof(BulletStatus))).Setting(atk, matk, "Enemy");
+            // The side hit: was "Enemy", its own side.
+            ((BulletStatus)bulletShootout.GetComponent(typeof(BulletStatus))).Setting(atk, matk, "Alliance");
         }
         // Defaults give one cycle of 0.3 + 0.5 = 0.8 s.
         yield return new WaitForSeconds(attackDelay);

@@ -303,9 +303,9 @@ public class AIset : MonoBehaviour
 
         if (!cancelAttack) 
         {
-            // The "Enemy" tag passed to Setting marks which side fired the bullet.
+            // The tag passed to Setting is the side the bullet hurts (was "Enemy", its own side).
             Transform bulletShootout = (Transform)Instantiate(bulletPrefab, attackPoint.transform.position, attackPoint.transform.rotation);
-            ((BulletStatus)bulletShootout.GetComponent(typeof(BulletStatus))).Setting(atk, matk, "Enemy");
+            ((BulletStatus)bulletShootout.GetComponent(typeof(BulletStatus))).Setting(atk, matk, "Alliance");
         }
         yield return new WaitForSeconds(attackDelay);
         freeze = false;

@@ -119,7 +119,10 @@ public class BookOfTheGame : MonoBehaviour
 	// layout stretches rather than letterboxes.
 	GUI.matrix = Matrix4x4.TRS (new Vector3 (0,0,0), Quaternion.identity, new Vector3 (rx, ry, 1));
 		
-		// Nothing beyond the matrix setup runs while the book is hidden. The tab flags keep their
+		// The book's icon opens it and the close button below closes it.
+		if (!showBookOfTheGame && GUI.Button(new Rect(360, 1020, 48, 48), bookMark)) showBookOfTheGame = true;
+
+		// Nothing else runs while the book is hidden. The tab flags keep their
 		// values, so reopening shows the last tab.
 		if (showBookOfTheGame) {
 		

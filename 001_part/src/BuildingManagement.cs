@@ -73,6 +73,27 @@ public partial class BuildingManagement
         }
     }
 
+    /// <summary>
+    /// Marks which recorded wells still stand and frees the slots of those gone.
+    /// </summary>
+    public virtual void FindDestroyedWells()
+    {
+        GameObject[] allies = GameObject.FindGameObjectsWithTag(allianceTag);
+        for (var i = 0; i < wellID.Length; i++) {
+            wellExistense[i] = 0;
+            foreach (GameObject ally in allies) {
+                Well well = ally.GetComponent<Well>();
+                if (well && well.id == wellID[i]) {
+                    wellExistense[i] = 1;
+                }
+            }
+            if (wellExistense[i] == 0) {
+                wellID[i] = 0;
+                wellDescription[i] = null;
+            }
+        }
+    }
+
 
     public virtual void Main()
     {

@@ -1124,4 +1124,24 @@ public partial class HealthBar : MonoBehaviour {
 		int kristall = player.GetComponent<Status>().kristall;
 		GUI.Label(new Rect(1830, 10, 32, 32), kristall.ToString(), ressourceStyle);
 	}
+
+	// The map menu's Accept saves before it loads the next map: from MWFT2 the full game, from
+	// any other map the player alone. Skills and weapons go with both, as in SaveLoad.SaveSession.
+	public void SaveDataInInternet() {
+		GetComponent<SaveDataInDatabase>().SaveGame();
+		GetComponent<SaveDataInDatabase>().SavePlayerSecundarySkillsData();
+		GetComponent<SaveDataInDatabase>().SavePlayerWeaponData();
+	}
+
+	public void SaveOnlyPlayerInInternet() {
+		GetComponent<SaveDataInDatabase>().SaveOnlyPlayerData();
+		GetComponent<SaveDataInDatabase>().SavePlayerSecundarySkillsData();
+		GetComponent<SaveDataInDatabase>().SavePlayerWeaponData();
+	}
+
+	// One of the three old trees, each as likely.
+	public Transform RandomOldTree() {
+		int tree = UnityEngine.Random.Range(0, 3);
+		return tree == 0 ? projectileOldTree1 : tree == 1 ? projectileOldTree2 : projectileOldTree3;
+	}
 }

@@ -172,7 +172,8 @@ public class NavMOrcMace : MonoBehaviour
         animation.CrossFade("sword attack", 0.4f);
         yield return new WaitForSeconds(0.4f);
         UnityEngine.Transform bulletShootout = (UnityEngine.Transform)Object.Instantiate(bulletPrefab, attackPoint.transform.position, attackPoint.transform.rotation);
-        ((BulletStatus)bulletShootout.GetComponent(typeof(BulletStatus))).Setting(atk, matk, "Enemy");
+        // The side hit: was "Enemy", its own side.
+        ((BulletStatus)bulletShootout.GetComponent(typeof(BulletStatus))).Setting(atk, matk, "Alliance");
         yield return new WaitForSeconds(0.3f);
         animation.CrossFade("run", 0.2f);
         followTarget = FindClosest().transform;

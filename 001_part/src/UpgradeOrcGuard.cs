@@ -71,15 +71,15 @@ public class UpgradeOrcGuard : MonoBehaviour {
 		}
 
 		// Stats are read again every frame so the panel follows live changes to health and attack;
-		// Status and AIOrcSettings must be on this same object.
+		// Status and AIOgrSettings must be on this same object.
 		healthStatus = (GetComponent(typeof(Status)) as Status).health;
 		damageStatus = (GetComponent(typeof(Status)) as Status).atk;
 		// Range, sight, approach distance and speed are truncated to whole numbers for display, so
 		// 7.9 shows as 7.
-		detectRangeStatus = (int)(GetComponent(typeof(AIOrcSettings)) as AIOrcSettings).detectRange;
-		lostSightStatus = (int)(GetComponent(typeof(AIOrcSettings)) as AIOrcSettings).lostSight;
-		approachDistanceStatus = (int)(GetComponent(typeof(AIOrcSettings)) as AIOrcSettings).approachDistance;
-		speedStatus = (int)(GetComponent(typeof(AIOrcSettings)) as AIOrcSettings).speed;
+		detectRangeStatus = (int)(GetComponent(typeof(AIOgrSettings)) as AIOgrSettings).detectRange;
+		lostSightStatus = (int)(GetComponent(typeof(AIOgrSettings)) as AIOgrSettings).lostSight;
+		approachDistanceStatus = (int)(GetComponent(typeof(AIOgrSettings)) as AIOgrSettings).approachDistance;
+		speedStatus = (int)(GetComponent(typeof(AIOgrSettings)) as AIOgrSettings).speed;
 	}
 
 	/// <summary>

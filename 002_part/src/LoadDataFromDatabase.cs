@@ -253,7 +253,7 @@ public class LoadDataFromDatabase : MonoBehaviour {
     /// Builds one string in the format name,x|y|z|,qx|qy|qz|qw|; per object, then overwrites
     /// Save.txt in a single write.
     /// </summary>
-    void SaveGame()
+    public void SaveGame()
     {
 
 

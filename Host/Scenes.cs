@@ -1,0 +1,84 @@
+// The start's scenes: for each scene name that the scripts load, the objects that the scripts of that scene
+// find by name or tag, with the game's components on them. Art is a blank placeholder named after its field.
+using System;
+using System.Collections.Generic;
+using System.Reflection;
+using UnityEngine;
+
+public static partial class Scenes
+{
+	/// <summary>The first scene: the loading screen, whose script loads the menu.</summary>
+	public const string First = "Loading";
+
+	static readonly List<GameObject> made = new List<GameObject>();
+
+	public static void Build(string name)
+	{
+		made.Clear();
+		Obj("Main Camera", new Vector3(0, 100, 0), "MainCamera", typeof(Camera), typeof(AudioSource));
+		switch (name)
+		{
+			case "Loading": Obj("LoadingScreen", Vector3.zero, "Untagged", typeof(MainMenuExecuting)); break;
+			case "MenuForGame": MenuForGame(); break;
+			default: Debug.Log("Host has no scene " + name); break;
+		}
+		foreach (GameObject go in made)
+			foreach (Component c in go.GetComponents<Component>()) Fill(c);
+	}
+
+	static void MenuForGame()
+	{
+		Obj("Database", Vector3.zero, "Untagged", typeof(Database), typeof(LoadStatistics));
+		Obj("ProgressBar", Vector3.zero, "Untagged", typeof(GUIProgressBar));
+		Session();
+	}
+
+	/// <summary>The object that keeps the logged-in user across scenes; made where it did not come along.</summary>
+	static void Session()
+	{
+		if (GameObject.Find("Session") == null) Obj("Session", Vector3.zero, "Untagged", typeof(UserLoginData), typeof(StayOverSession));
+	}
+
+	/// <summary>An object in the scene with the components named.</summary>
+	static GameObject Obj(string name, Vector3 position, string tag, params Type[] components)
+	{
+		var go = new GameObject(name) { tag = tag };
+		go.transform.position = position;
+		foreach (Type t in components) go.AddComponent(t);
+		made.Add(go);
+		return go;
+	}
+
+	/// <summary>A template that Instantiate copies: not in the scene.</summary>
+	static GameObject Prefab(string name, string tag, params Type[] components)
+	{
+		return Engine.MakePrefab(Obj(name, Vector3.zero, tag, components));
+	}
+
+	static GameObject Child(GameObject parent, string name, params Type[] components)
+	{
+		GameObject go = Obj(name, parent.transform.position, parent.tag, components);
+		go.transform.parent = parent.transform;
+		return go;
+	}
+
+	/// <summary>What a scene file gives the fields it does not set: blank art named after the field, empty text and styles.</summary>
+	static void Fill(Component c)
+	{
+		foreach (FieldInfo f in c.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance))
+		{
+			if (f.GetValue(c) != null || f.IsInitOnly) continue;
+			Type t = f.FieldType;
+			if (t == typeof(string)) f.SetValue(c, "");
+			else if (t == typeof(GUIStyle)) f.SetValue(c, new GUIStyle { name = f.Name });
+			else if (t == typeof(Texture2D) || t == typeof(Texture)) f.SetValue(c, new Texture2D { name = f.Name });
+			else if (t == typeof(AudioClip) || t == typeof(AnimationClip) || t == typeof(Material) || t == typeof(Mesh))
+			{
+				var o = (UnityEngine.Object)Activator.CreateInstance(t);
+				o.name = f.Name;
+				f.SetValue(c, o);
+			}
+			else if (t.IsArray && t.GetElementType() != typeof(GameObject) && t.GetElementType() != typeof(Transform)) f.SetValue(c, Array.CreateInstance(t.GetElementType(), 0));
+		}
+	}
+}

@@ -1,0 +1,8 @@
+// Stand-in for the outside Vignetting image effect: the camera's vignetting; it only shows, so it holds nothing.
+using System;
+using UnityEngine;
+
+[Serializable]
+public class Vignetting : MonoBehaviour
+{
+}
