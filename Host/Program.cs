@@ -25,6 +25,7 @@ public static class Runner
 	{
 		Engine.Reset();
 		PlayerPrefs.Reload();
+		Scenes.Reset();
 		Engine.SceneBuilder = Scenes.Build;
 		Engine.LoadScene(scene);
 	}

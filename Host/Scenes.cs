@@ -11,19 +11,24 @@ public static partial class Scenes
 	public const string First = "Loading";
 
 	static readonly List<GameObject> made = new List<GameObject>();
+	static readonly Dictionary<string, GameObject> templates = new Dictionary<string, GameObject>();
+
+	/// <summary>A new run: templates are made again.</summary>
+	public static void Reset() { templates.Clear(); }
 
 	public static void Build(string name)
 	{
 		made.Clear();
-		Obj("Main Camera", new Vector3(0, 100, 0), "MainCamera", typeof(Camera), typeof(AudioSource));
+		Obj("MainCamera", new Vector3(0, 100, 0), "MainCamera", typeof(Camera), typeof(AudioSource), typeof(Vignetting), typeof(BloomAndLensFlares), typeof(AntialiasingAsPostEffect));
 		switch (name)
 		{
 			case "Loading": Obj("LoadingScreen", Vector3.zero, "Untagged", typeof(MainMenuExecuting)); break;
 			case "MenuForGame": MenuForGame(); break;
-			default: Debug.Log("Host has no scene " + name); break;
+			case "MWFT2": MWFT2(); break;
+			default: Other(name); break;
 		}
-		foreach (GameObject go in made)
-			foreach (Component c in go.GetComponents<Component>()) Fill(c);
+		for (int i = 0; i < made.Count; i++)
+			foreach (Component c in made[i].GetComponents<Component>()) Fill(c);
 	}
 
 	static void MenuForGame()
@@ -49,15 +54,25 @@ public static partial class Scenes
 		return go;
 	}
 
-	/// <summary>A template that Instantiate copies: not in the scene.</summary>
-	static GameObject Prefab(string name, string tag, params Type[] components)
+	/// <summary>The template of that name that Instantiate copies (not in the scene), made once a run with a box collider and the components named.</summary>
+	public static GameObject Template(string name, string tag = "Untagged", params Type[] components)
 	{
-		return Engine.MakePrefab(Obj(name, Vector3.zero, tag, components));
+		if (templates.TryGetValue(name, out GameObject t)) return t;
+		t = Obj(name, Vector3.zero, tag, components);
+		if (t.GetComponent<Collider>() == null) t.AddComponent<BoxCollider>();
+		return templates[name] = Engine.MakePrefab(t);
+	}
+
+	static T Need<T>(GameObject go) where T : Component
+	{
+		T c = go.GetComponent<T>();
+		if (c == null) { c = go.AddComponent<T>(); Fill(c); }
+		return c;
 	}
 
 	static GameObject Child(GameObject parent, string name, params Type[] components)
 	{
-		GameObject go = Obj(name, parent.transform.position, parent.tag, components);
+		GameObject go = Obj(name, parent.transform.position, "Untagged", components);
 		go.transform.parent = parent.transform;
 		return go;
 	}
@@ -78,7 +93,8 @@ public static partial class Scenes
 				o.name = f.Name;
 				f.SetValue(c, o);
 			}
-			else if (t.IsArray && t.GetElementType() != typeof(GameObject) && t.GetElementType() != typeof(Transform)) f.SetValue(c, Array.CreateInstance(t.GetElementType(), 0));
+			else if (t == typeof(GameObject)) f.SetValue(c, Template(char.ToUpperInvariant(f.Name[0]) + f.Name.Substring(1)));
+			else if (t.IsArray) f.SetValue(c, Array.CreateInstance(t.GetElementType(), 0));
 		}
 	}
 }

@@ -151,7 +151,7 @@ namespace UnityEngine
 
 		internal static void Report(Exception e, Object where)
 		{
-			Log(e.GetType().Name + ": " + e.Message + (where != null ? " (" + where.GetType().Name + " on " + where.name + ")" : "") + "\n" + e.StackTrace?.Split('\n').FirstOrDefault()?.Trim());
+			Log(e.GetType().Name + ": " + e.Message + (where is Component wc ? " (" + wc.GetType().Name + " on " + wc.gameObject.name + ")" : "") + "\n" + e.StackTrace?.Split('\n').FirstOrDefault()?.Trim());
 		}
 
 		/// <summary>The serialized fields that Instantiate copies: the public and [SerializeField] ones, and the engine components' own.</summary>
