@@ -23,6 +23,7 @@ public static class Runner
 	/// <summary>A new run that starts at the scene named.</summary>
 	public static void Begin(string scene)
 	{
+		CultureInfo.DefaultThreadCurrentCulture = CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
 		Engine.Reset();
 		PlayerPrefs.Reload();
 		Scenes.Reset();

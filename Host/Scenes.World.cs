@@ -21,6 +21,7 @@ public static partial class Scenes
 		MWFT2Avatar(player);
 		MWFT2Units(player);
 		MWFT2Progress(player);
+		MWFT2Files(player);
 	}
 
 	/// <summary>The maps other than the menu and MWFT2.</summary>
@@ -28,6 +29,8 @@ public static partial class Scenes
 	{
 		bool known = false;
 		Map(name, ref known);
+		AvatarMap(name, ref known);
+		FilesMap(name, ref known);
 		if (!known) Debug.Log("Host has no scene " + name);
 	}
 
@@ -58,7 +61,7 @@ public static partial class Scenes
 			typeof(BookOfTheGame), typeof(BuildingManagement), typeof(UnitsManagement), typeof(MissionAdmin), typeof(MissionManagement),
 			typeof(MissionEndManagement), typeof(MissionDescription), typeof(CToJS), typeof(SaveDataInDatabase), typeof(LetTheFightBegin),
 			typeof(WorldLocation), typeof(CharScript), typeof(DontDestroyOnLoad), typeof(AudioSource), typeof(Animation));
-		Child(player, "PlayerWeaponBook", typeof(WeaponBook));
+		Child(player, "PlayerWeaponBook", typeof(WeaponBook), typeof(MeshFilter));
 		return player;
 	}
 }

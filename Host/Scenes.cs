@@ -93,7 +93,12 @@ public static partial class Scenes
 				o.name = f.Name;
 				f.SetValue(c, o);
 			}
-			else if (t == typeof(GameObject)) f.SetValue(c, Template(char.ToUpperInvariant(f.Name[0]) + f.Name.Substring(1)));
+			else if (t == typeof(GameObject))
+			{
+				// a scene object of that name where there is one (a scene's reference), else a prefab's template
+				string n = char.ToUpperInvariant(f.Name[0]) + f.Name.Substring(1);
+				f.SetValue(c, GameObject.Find(n) ?? Template(n));
+			}
 			else if (t.IsArray) f.SetValue(c, Array.CreateInstance(t.GetElementType(), 0));
 		}
 	}

@@ -435,7 +435,8 @@ using Object = UnityEngine.Object;
             audio.PlayOneShot(this.soundEffekt,0.1f);
             if (!cancelAttack) {
                 Transform bulletShootout = (Transform)(Object.Instantiate(bulletPrefab, attackPoint.transform.position, attackPoint.transform.rotation));
-                ((BulletStatus)bulletShootout.GetComponent(typeof(BulletStatus))).Setting(atk, matk, "Enemy");
+                // The side hit: was "Enemy", its own side.
+                ((BulletStatus)bulletShootout.GetComponent(typeof(BulletStatus))).Setting(atk, matk, tagenemy);
             }
             ;
             yield return new WaitForSeconds(attackDelay);

@@ -305,10 +305,11 @@ public class @MissionAdmin : MonoBehaviour
                     GUI.DrawTexture(new Rect(1005, 385, 64, 64), erfolgForestKeeper);
                     GUI.DrawTexture(new Rect(1005, 485, 64, 64), erfolgForestKeeper2);
                 }
-
-                // weaponBookIsShown is set here but never cleared anywhere in this class.
-                if (canShowWeaponBook) weaponBookIsShown = true;
             }
+
+            // weaponBookIsShown is set here but never cleared anywhere in this class. (It stood inside the
+            // DarkForesterMap block, which never shows, so the MWFT2 weapon button opened nothing.)
+            if (canShowWeaponBook) weaponBookIsShown = true;
         }
     }
 

@@ -34,8 +34,9 @@ public class OnHoverSkillsTree : MonoBehaviour {
 			GUI.Box(new Rect(0, 0, 1920, 40), string.Empty);
 			
 			// mousePosition is read after the matrix is set, so these hit rects are in virtual
-			// coordinates and must track the icon positions drawn in SkillsTree.
-			if (new Rect(325, 45, 74, 74).Contains(Event.current.mousePosition)) {
+			// coordinates and must track the icon positions drawn in SkillsTree. (The Ogr rects
+			// were 200 left and 100 up of SkillsTree's icon frames, over no icon.)
+			if (new Rect(525, 145, 74, 74).Contains(Event.current.mousePosition)) {
 				// The fields are overwritten on each hover and keep the last shown skill
 				// afterwards.
 				textName = "Ogr Champion";
@@ -45,28 +46,28 @@ public class OnHoverSkillsTree : MonoBehaviour {
 				GUI.Label (new Rect(900, 35, 180, 180), text, textStyle);
 			}
 			
-			if (new Rect(325, 145, 74, 74).Contains(Event.current.mousePosition)) {
+			if (new Rect(525, 245, 74, 74).Contains(Event.current.mousePosition)) {
 				textName = "Ogr Warlord";
 				text = "+1/+2/+3 Defence";
 				GUI.Label (new Rect(900, 15, 180, 180), textName, nameStyle);
 				GUI.Label (new Rect(900, 35, 180, 180), text, textStyle);
 			}
 			
-			if (new Rect(425, 145, 74, 74).Contains(Event.current.mousePosition)) {
+			if (new Rect(625, 245, 74, 74).Contains(Event.current.mousePosition)) {
 				textName = "Ogr Berserk";
 				text = "+1/+2/+3 Attack";
 				GUI.Label (new Rect(900, 15, 180, 180), textName, nameStyle);
 				GUI.Label (new Rect(900, 35, 180, 180), text, textStyle);
 			}
 			
-			if (new Rect(325, 245, 74, 74).Contains(Event.current.mousePosition)) {
+			if (new Rect(525, 345, 74, 74).Contains(Event.current.mousePosition)) {
 				textName = "Ogr Veteran";
 				text = "+1 Attack Distace";
 				GUI.Label (new Rect(900, 15, 180, 180), textName, nameStyle);
 				GUI.Label (new Rect(900, 35, 180, 180), text, textStyle);
 			}
 			
-			if (new Rect(325, 345, 74, 74).Contains(Event.current.mousePosition)) {
+			if (new Rect(525, 445, 74, 74).Contains(Event.current.mousePosition)) {
 				textName = "Ogr King";
 				text = "Every third strike *3 Damage";
 				GUI.Label (new Rect(900, 15, 180, 180), textName, nameStyle);

@@ -197,7 +197,7 @@ public class Status : MonoBehaviour
 			if(player.GetComponent<Status>().level >= 2)
 			{
 				player.GetComponent<Status>().level = player.GetComponent<Status>().level - 1;
-				GetComponent<SaveDataInDatabase>().SaveGame();
+				player.GetComponent<SaveDataInDatabase>().SaveGame(); // the saver is on the player, not on the house
 				Destroy(gameObject);
 			}
 		}

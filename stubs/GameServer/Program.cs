@@ -102,11 +102,11 @@ static class Program
 		string data = args.Length > 1 ? args[1] : Environment.GetEnvironmentVariable("GAME_SERVER_DATA") ?? "./server-data";
 		GameServer server = new GameServer("http://127.0.0.1:" + port + "/", data);
 		server.Start();
-		Console.WriteLine("listening on http://127.0.0.1:" + port + "/");
 		TaskCompletionSource end = new TaskCompletionSource();
 		Console.CancelKeyPress += (s, e) => { e.Cancel = true; end.TrySetResult(); };
 		using PosixSignalRegistration term = PosixSignalRegistration.Create(PosixSignal.SIGTERM, c => { c.Cancel = true; end.TrySetResult(); });
 		new Thread(() => { while (Console.In.Read() >= 0) { } end.TrySetResult(); }) { IsBackground = true }.Start();
+		Console.WriteLine("listening on http://127.0.0.1:" + port + "/");
 		end.Task.Wait();
 		server.Stop();
 	}

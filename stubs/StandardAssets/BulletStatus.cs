@@ -7,7 +7,7 @@ public class BulletStatus : MonoBehaviour
 {
 	public int atk;
 	public int matk;
-	public string targetTag = "Enemy";
+	public string targetTag;
 	public float life = 2f;
 	private bool hit;
 

@@ -138,7 +138,7 @@ namespace UnityEngine
 				var c = (Component)Activator.CreateInstance(src.GetType(), true);
 				c.gameObject = copy;
 				copy.components.Add(c);
-				foreach (FieldInfo f in Engine.Fields(src.GetType())) f.SetValue(c, f.GetValue(src));
+				foreach (FieldInfo f in Engine.Fields(src.GetType())) { object v = f.GetValue(src); f.SetValue(c, v is Array a ? a.Clone() : v); }
 				if (src is Behaviour b) ((Behaviour)c).enabled_ = b.enabled_;
 			}
 			foreach (Transform child in t.children.ToArray()) child.gameObject.Clone(ct);
@@ -200,6 +200,8 @@ namespace UnityEngine
 		}
 		public void BroadcastMessage(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
 		{
+			// inactive objects get no message, as in Unity
+			if (!activeInHierarchy) return;
 			SendMessage(methodName, value, SendMessageOptions.DontRequireReceiver);
 			foreach (Transform child in transform.children.ToArray()) child.gameObject.BroadcastMessage(methodName, value, options);
 		}
@@ -361,7 +363,7 @@ namespace UnityEngine
 		internal bool Ready()
 		{
 			if (Time.time < waitUntil) return false;
-			if (waitFor is WWW w && !w.isDone) return false;
+			if (waitFor is WWW w) w.Wait();
 			if (waitFor is Coroutine c && !c.done) return false;
 			if (waitFor is AsyncOperation a && !a.isDone) return false;
 			return true;

@@ -17,6 +17,7 @@ namespace UnityEngine
 	public class WWW : IDisposable
 	{
 		static readonly HttpClient client = new HttpClient { Timeout = TimeSpan.FromSeconds(10) };
+		static Task last = Task.CompletedTask;
 		readonly Task task;
 		public string url { get; private set; }
 		public string text { get; private set; } = "";
@@ -29,7 +30,8 @@ namespace UnityEngine
 		public WWW(string url, WWWForm form)
 		{
 			this.url = Redirect(url);
-			task = Fetch(form);
+			// one request at a time, in the order the scripts make them, as a server sees one client's posts
+			lock (client) task = last = last.ContinueWith(_ => Fetch(form)).Unwrap();
 		}
 
 		public static string Redirect(string url)
@@ -53,7 +55,7 @@ namespace UnityEngine
 			catch (Exception e) { error = e.Message; }
 		}
 
-		/// <summary>Waits for the answer (the host's frames run on a simulated clock).</summary>
+		/// <summary>Waits for the answer: the frames run on a simulated clock, so a coroutine that yields the request goes on in the next frame with it.</summary>
 		public void Wait() { try { task.Wait(); } catch (Exception) { } }
 		public void Dispose() { }
 	}

@@ -1,0 +1,86 @@
+// The maps that travel reaches (and ForestKeeper, DarkForesterMap), and the player's progress in MWFT2:
+// the quests, the invasion's enemy and spawn points. The arenas are built by the arena file.
+using System;
+using UnityEngine;
+
+public static partial class Scenes
+{
+	/// <summary>Builds the arena maps (Moba1, Moba2, MobaAI) and sets known.</summary>
+	static partial void ArenaMap(string name, ref bool known);
+
+	static partial void Map(string name, ref bool known)
+	{
+		Vector3 at;
+		switch (name)
+		{
+			case "MWFT2Enemy": at = new Vector3(19, 2, 21.22797f); break;
+			case "BridgeArcade": at = new Vector3(-50.80719f, 20, 21.54644f); break;
+			case "GoblinDreams2": at = new Vector3(22.88218f, 14, 9.505156f); break;
+			case "ForestKeeper": case "DarkForesterMap": at = spawn; break;
+			default: ArenaMap(name, ref known); return;
+		}
+		known = true;
+		Ground();
+		Session();
+		bool came = GameObject.Find("Player") != null;
+		GameObject player = Player();
+		if (!came) player.transform.position = at;
+		Camera.main.transform.position = new Vector3(at.x, 100, at.z);
+		Progress(player);
+		if (name == "MWFT2Enemy")
+			for (int i = 0; i < 3; i++) Enemy(Obj("EnemyOrc" + i, new Vector3(60 + 3 * i, 1, 60), "Enemy", enemyParts));
+		if (name == "BridgeArcade" || name == "GoblinDreams2")
+		{
+			GameObject exit = Obj("ReturnToMainMap", at + new Vector3(40, 0, 0), "Untagged", typeof(BoxCollider), typeof(GoblinDreamsEnd));
+			exit.GetComponent<BoxCollider>().isTrigger = true;
+			exit.GetComponent<BoxCollider>().size = new Vector3(4, 40, 4);
+		}
+	}
+
+	static partial void MWFT2Progress(GameObject player)
+	{
+		Missions(player);
+		foreach (Type quest in new[] { typeof(CleanForestQuest1), typeof(QuestLevel2), typeof(Tutorial), typeof(QuestLevel4),
+			typeof(QuestShamanKill), typeof(QuestLevel5), typeof(QuestLevel6), typeof(QuestLevel7) })
+			quest.GetField("player").SetValue(Obj(quest.Name, Vector3.zero, "Untagged", quest, typeof(AudioSource)).GetComponent(quest), player);
+		// The invasion comes from the forest's edges.
+		for (int i = 0; i < 3; i++)
+			Obj("EnemySpawnPoint" + i, spawn + Quaternion.Euler(0, 120 * i, 0) * new Vector3(0, 0, 30), "Respawn");
+		player.GetComponent<LetTheFightBegin>().enemyTemplate = WaveEnemy().transform;
+	}
+
+	/// <summary>What the Player's progress scripts are given on a map where it may be new: itself, and the mission scripts.</summary>
+	static void Progress(GameObject player)
+	{
+		player.GetComponent<NewsDisplay>().player = player;
+		player.GetComponent<HealthBar>().player = player;
+		Missions(player);
+	}
+
+	/// <summary>The mission scripts that the Player's others call and Player() does not give: the timer, and the arena's counts that MissionEndManagement reads.</summary>
+	static void Missions(GameObject player)
+	{
+		Need<MissionTimer>(player);
+		Need<MissionArena>(player);
+	}
+
+	static readonly Type[] enemyParts = { typeof(CharacterController), typeof(CharacterMotor), typeof(Status), typeof(AIset), typeof(Animation), typeof(AudioSource) };
+
+	/// <summary>An orc of the enemy that chases the nearest Alliance object, with its shot and its dead body (kill count and experience).</summary>
+	static GameObject Enemy(GameObject enemy)
+	{
+		Shot(enemy);
+		Status status = enemy.GetComponent<Status>();
+		status.atk = 5;
+		status.deathBody = Template("DeadEnemy", "Untagged", typeof(AdminDeadBodyEnemy), typeof(GainEXP), typeof(AudioSource)).transform;
+		status.deathBody.GetComponent<GainEXP>().expGain = 10;
+		return enemy;
+	}
+
+	/// <summary>The invasion's enemy: it sees the forest from its spawn point.</summary>
+	static GameObject WaveEnemy()
+	{
+		if (!templates.ContainsKey("WaveEnemy")) Enemy(Template("WaveEnemy", "Enemy", enemyParts)).GetComponent<AIset>().detectRange = 100;
+		return templates["WaveEnemy"];
+	}
+}

@@ -1,0 +1,213 @@
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+public class AvatarTests : Play
+{
+	// The Player stands at (153,1,132) under the camera: screen point (1160,540) is 10 units east of it.
+	static GameObject Orc(float x, float z)
+	{
+		var orc = new GameObject("Orc") { tag = "Enemy" };
+		orc.transform.position = new Vector3(x, 1, z);
+		orc.AddComponent<BoxCollider>();
+		orc.AddComponent<Status>();
+		return orc;
+	}
+	static int Count(string name) { return Engine.Objects.Count(g => g.name == name); }
+	static Vector3 At(string name) { return Find(name).transform.position; }
+
+	[Fact]
+	public void CharScriptKeysJumpTeleportHomePortSlowMotionAndInvulnerabilityAfterTheirCooldownsAndLevels()
+	{
+		Start("MWFT2");
+		Do("frames 2");
+		var c = Get<CharScript>("Player");
+		var s = Get<Status>("Player");
+		s.mana = 50;
+		Do("key space", "frames 1");
+		Assert.True(c.gravity < 0);
+		Do("frames 110");
+		Assert.Equal(50, c.gravity);
+		Do("key space", "frames 1");
+		Assert.Equal(50, c.gravity);
+		Do("frames 500", "key space", "frames 1");
+		Assert.True(c.gravity < 0);
+		Assert.Equal(54, s.mana); // +2 each 5 s at level 1
+
+		Do("move 1160 540", "key t", "frames 1");
+		Assert.Equal(163, At("Player").x, 1);
+		Do("move 960 700", "key t", "frames 1");
+		Assert.Equal(163, At("Player").x, 1);
+
+		// Z and R wait for the level that their cooldown fields name (120), F for level 51
+		Do("key z", "key r", "key f", "frames 1");
+		Assert.Equal(163, At("Player").x, 1);
+		Assert.Equal(1f, Time.timeScale);
+		Assert.Equal(0, s.def);
+		s.level = 120;
+		Do("key z", "key r", "key f", "frames 1");
+		Assert.Equal(new Vector3(138, 1, 138), At("Player"));
+		Assert.Equal(0.4f, Time.timeScale);
+		Assert.Equal(100, s.def);
+		Do("frames 700");
+		Assert.Equal(1f, Time.timeScale);
+		Assert.Equal(0, s.def);
+	}
+
+	[Fact]
+	public void CharScript2WalksAndItsHeldFire1HurtsTheEnemyInFrontByItsAttack()
+	{
+		Start("MWFT2");
+		Do("frames 2");
+		Get<Status>("Player").atk = 30;
+		var a = (CharScript2)Scenes.Avatar(Find("Player"), typeof(CharScript2));
+		Status orc = Orc(153, 134).GetComponent<Status>();
+		Do("hold fire1", "frames 40");
+		Assert.Equal(100, orc.health);
+		Do("frames 20", "release fire1", "frames 1");
+		Assert.Equal(70, orc.health);
+
+		Do("key 2", "frames 1");
+		Assert.True(a.attack2HandAxeUp && !a.attack2HandAxeMiddle);
+		Do("hold w", "frames 50", "release w", "frames 1");
+		Assert.Equal(136, At("Player").z, 0);
+		Do("key z", "frames 1");
+		Assert.Equal(new Vector3(138, 1, 138), At("Player"));
+		Do("key f", "hold d", "frames 50", "release d", "frames 1");
+		Assert.Equal(150, At("Player").x, 0);
+	}
+
+	[Fact]
+	public void TrollWalksToTheRightClickedPointAndPortsHome()
+	{
+		Start("MWFT2");
+		Do("frames 2");
+		Scenes.Avatar(Find("Player"), typeof(TrollCharscript));
+		Do("frames 1", "rclick 1160 540", "frames 150");
+		Assert.InRange(At("Player").x, 162.3f, 163);
+		Do("key z", "frames 1");
+		Assert.Equal((138, 138), (At("Player").x, At("Player").z));
+	}
+
+	[Fact]
+	public void EachLessonKeyDoesItsThing()
+	{
+		Start("MWFT2");
+		Do("frames 2", "key b", "frames 1");
+		Assert.Equal(new Vector3(130, 1, 140), At("Player"));
+
+		Start("Lessons");
+		Do("frames 10");
+		float y = At("Lesson").y;
+		Do("key j", "frames 20");
+		Assert.True(At("Lesson").y > y + 1);
+		Do("key z", "frames 1");
+		Assert.Equal(0.5f, Time.timeScale);
+		Do("move 1060 540", "key v", "frames 1");
+		Assert.Equal(15, At("Lesson").x, 1);
+		Do("key 3", "frames 1");
+		Assert.Equal(1, Count("MirrorStone(Clone)"));
+		Do("move 1160 640", "hold fire1", "frames 1", "move 1260 640", "frames 1", "release fire1", "frames 1");
+		Assert.Equal(new Vector3(25, 0, 5), At("PlacedObject(Clone)"));
+		Do("move 1160 540", "hold mouse 0", "frames 1", "move 1200 540", "frames 1", "release mouse 0", "frames 1");
+		Assert.Equal(22, At("DragBox").x, 1);
+	}
+
+	[Fact]
+	public void SpellIconDuringAWaveLetsADoubleTapCastAtAnEnemyForItsMana()
+	{
+		Start("MWFT2");
+		Do("frames 2");
+		var s = Get<Status>("Player");
+		Status orc = Orc(163, 132).GetComponent<Status>();
+		Do("tap 1160 540 2", "frames 1");
+		Assert.Equal(100, s.mana);
+		Do("click sandwatchStyle", "frames 1", "click spellStyle", "frames 1", "tap 1160 540 2", "frames 1");
+		Assert.Equal(90, s.mana);
+		Assert.Equal(1, Count("SpellProjectile(Clone)"));
+		Do("frames 60");
+		Assert.Equal(80, orc.health);
+		s.mana = 5;
+		Do("tap 1160 540 2", "frames 1");
+		Assert.Equal(5, s.mana);
+		Assert.Equal(0, Count("SpellProjectile(Clone)"));
+	}
+
+	[Fact]
+	public void TheOtherWeaponsShootAndTheExplosionPushes()
+	{
+		Start("MWFT2");
+		Do("frames 2");
+		Get<HealthBar>("Player").canCastSpell = true;
+		var s = Get<Status>("Player");
+		Orc(163, 132);
+		var weapons = Get<PlayerWeapons>("Weapons");
+		weapons.SelectWeapon(1);
+		Do("tap 1160 540 2", "frames 1");
+		Assert.Equal(85, s.mana);
+		Assert.Equal(163, At("SpellProjectile(Clone)").x, 0);
+		weapons.SelectWeapon(2);
+		Do("frames 60", "move 1160 540", "key fire1", "frames 30");
+		Assert.Equal(75, s.mana);
+		weapons.SelectWeapon(3);
+		Do("key fire1", "frames 2");
+		Assert.Equal(19, Get<RocketLauncher>("RocketLauncher").ammoCount);
+		Assert.True(Find("Rocket(Clone)").transform.forward.x > 0.9f);
+
+		var crate = new GameObject("Crate");
+		crate.transform.position = new Vector3(200, 1, 200);
+		crate.AddComponent<BoxCollider>();
+		crate.AddComponent<Rigidbody>().useGravity = false;
+		var boom = new GameObject("Boom");
+		boom.transform.position = new Vector3(202, 1, 200);
+		boom.AddComponent<ExplosionSimple>();
+		Do("frames 2");
+		Assert.True(crate.GetComponent<Rigidbody>().velocity.x < 0);
+		Do("frames 60");
+		Assert.Null(Find("Boom"));
+	}
+
+	[Fact]
+	public void WeaponBookSwitchesWeaponsAndTheHammerSummonsTheOgreKingOnceInTheEnemyForest()
+	{
+		Start("MWFT2");
+		Do("frames 2", "click 1864 1044", "frames 1", "click weaponStyle", "frames 1", "click weapon2Style", "gui");
+		var book = Get<WeaponBook>("PlayerWeaponBook");
+		Assert.Equal(2, book.weaponNumber);
+		Assert.True(Drawn("Summoned Ogres have +100HP."));
+		Do("click weapon1Style", "gui", "frames 1");
+		Assert.True(Drawn("Click 'Q' to summon the King."));
+		Assert.Equal("mesh1", Find("PlayerWeaponBook").GetComponent<MeshFilter>().mesh.name);
+		Do("key q", "frames 1");
+		Assert.Equal(0, Count("ProjectileOgrKing(Clone)"));
+
+		Start("MWFT2Enemy");
+		Do("frames 2");
+		Get<WeaponBook>("PlayerWeaponBook").weaponNumber = 1;
+		Do("key q", "frames 1", "key q", "frames 1");
+		Assert.Equal(1, Count("ProjectileOgrKing(Clone)"));
+
+		Find("Player").AddComponent<FindWeapon>();
+		Do("frames 1");
+		Assert.Equal(3, Get<WeaponBook>("PlayerWeaponBook").weaponNumber);
+	}
+
+	[Fact]
+	public void SkillTreeOpensFromLevel3AndADoubleTapLearnsWhilePointsLast()
+	{
+		Start("MWFT2");
+		Do("frames 2", "key h", "frames 1");
+		var tree = Get<SkillsTree>("Player");
+		Assert.False(tree.showSkillsTree);
+		Get<Status>("Player").level = 3;
+		Do("frames 1", "key h", "frames 1", "move 560 180", "gui");
+		Assert.True(tree.showSkillsTree);
+		Assert.True(Drawn("+20/40/60/80/100 Health"));
+		Do("tap 562 182 1", "frames 1");
+		Assert.False(tree.canOgrChampion);
+		Do("tap 562 182 2", "frames 1", "tap 562 282 2", "frames 1");
+		Assert.True(tree.canOgrChampion);
+		Assert.False(tree.canOgrWarlord);
+		Assert.Equal(1, tree.skillsPointCounter);
+	}
+}

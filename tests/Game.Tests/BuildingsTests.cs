@@ -1,0 +1,214 @@
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+public class BuildingsTests : Play
+{
+	static GameObject Place(string prefab, float x, float z)
+	{
+		return (GameObject)Object.Instantiate(Scenes.Template(prefab), new Vector3(x, 0.5f, z), Quaternion.identity);
+	}
+
+	static GameObject Walker(string name, string tag, Vector3 at)
+	{
+		var go = new GameObject(name) { tag = tag };
+		go.AddComponent<CharacterController>();
+		go.AddComponent<Status>();
+		go.transform.position = at;
+		return go;
+	}
+
+	static int Named(string part) { return Engine.Objects.Count(g => g.name.Contains(part)); }
+
+	[Fact]
+	public void PlacedBuildingsRaiseTheCapsAndBuffsAndFallingTakesThemBack()
+	{
+		Start("MWFT2");
+		Do("frames 2");
+		MissionAdmin admin = Get<MissionAdmin>("Player");
+		UnitsManagement units = Get<UnitsManagement>("Player");
+		BuildingManagement wells = Get<BuildingManagement>("Player");
+		int keepers = admin.maxKeepers, shamans = admin.maxDeadShaman, trees = admin.maxTrees, counted = wells.wellsCounter;
+		int troll = units.trollHealthBuff, ogre = units.ogrHealthBuff;
+		GameObject well = Place("WellLevel1", 350, 350);
+		GameObject fountain = Place("FountainLevel1", 360, 350);
+		GameObject house = Place("WhichHouseLevel2", 370, 350);
+		Place("OgrHouseLevel1", 380, 350);
+		Place("ForesterHouseLevel1", 390, 350);
+		Do("frames 2");
+		int id = well.GetComponent<Well>().id;
+		Assert.Equal(keepers + 2 + 1, admin.maxKeepers); // well, fountain, forester house
+		Assert.Equal(counted + 1, wells.wellsCounter);
+		Assert.Equal(shamans + 1, admin.maxDeadShaman);
+		Assert.Equal(trees + 5, admin.maxTrees);
+		Assert.Equal(troll + 10, units.trollHealthBuff);
+		Assert.Equal(ogre + 20, units.ogrHealthBuff);
+
+		well.GetComponent<Status>().OnDamage(1000);
+		fountain.GetComponent<Status>().OnDamage(1000);
+		house.transform.GetChild(0).GetComponent<Status>().OnDamage(1000);
+		Do("frames 2");
+		Assert.False(well);
+		Assert.Equal(keepers + 1, admin.maxKeepers);
+		Assert.Equal(counted, wells.wellsCounter);
+		wells.DestroyedWells();
+		Assert.DoesNotContain(id, wells.wellID);
+		Assert.True(house.transform.GetChild(0).GetComponent<Rigidbody>().isKinematic == false);
+		Do("frames 260");
+		Assert.False(house);
+		Assert.Equal(shamans, admin.maxDeadShaman);
+	}
+
+	[Fact]
+	public void AFallingBuildingBurnsAndGoesTheForesterHouseCostsALevelAndABodyPays()
+	{
+		Start("MWFT2");
+		Do("frames 2");
+		MissionAdmin admin = Get<MissionAdmin>("Player");
+		Status player = Get<Status>("Player");
+		GameObject ogres = Place("OgrHouseLevel1", 350, 350);
+		Do("frames 2");
+		int buildings = admin.buildingsCounter;
+		ogres.GetComponent<Status>().health = 150;
+		Do("frames 2");
+		Assert.True(Named("BuildingFire") >= 2);
+		Assert.False(ogres.GetComponent<Rigidbody>().isKinematic);
+		Do("frames 160");
+		Assert.False(ogres);
+		Assert.Equal(buildings - 1, admin.buildingsCounter);
+
+		GameObject gallow = Place("GallowLevel1", 360, 350);
+		Do("frames 1");
+		gallow.transform.GetChild(0).GetComponent<Status>().OnDamage(1000);
+		Do("frames 300");
+		Assert.False(gallow);
+
+		player.level = 2;
+		GameObject forester = Place("ForesterHouseLevel1", 370, 350);
+		Get<SkillsTree>("Player").canVoiceRightTime = true;
+		Do("frames 2");
+		forester.GetComponent<Status>().OnDamage(10);
+		Do("frames 1");
+		Assert.Equal("youMainHouseIsUnderAttackAudio", forester.GetComponent<AudioSource>().lastPlayed.name);
+		forester.GetComponent<Status>().OnDamage(1000);
+		Do("frames 2");
+		Assert.Equal(1, player.level);
+		Assert.False(forester);
+
+		int exp = player.exp, gold = player.gold, killed = Get<MissionManagement>("Player").killedMonsters;
+		Place("DeadOgr", 380, 350);
+		Do("frames 1");
+		Assert.Equal(exp + 20, player.exp);
+		Assert.Equal(gold + 10, player.gold);
+		Assert.Equal(killed + 1, Get<MissionManagement>("Player").killedMonsters);
+	}
+
+	[Fact]
+	public void TrapsHurtWhatWalksInAndShowTheNumber()
+	{
+		Start("MWFT2");
+		Do("frames 2");
+		GameObject orc = Walker("OrcEnemy", "Enemy", new Vector3(260, 1, 240));
+		GameObject animal = Walker("CowAnimalEnemy", "Enemy", new Vector3(270, 1, 240));
+		GameObject ally = Walker("OgrAlly", "Alliance", new Vector3(290, 1, 240));
+		Do("frames 1");
+		orc.transform.position = new Vector3(260, 1, 260);
+		animal.transform.position = new Vector3(270, 1, 260);
+		ally.transform.position = new Vector3(290, 1, 260);
+		Do("frames 1", "gui");
+		Assert.Equal(50, orc.GetComponent<Status>().health);
+		Assert.Equal(99, ally.GetComponent<Status>().health);
+		Assert.True(Drawn("50"));
+		Do("frames 100");
+		Assert.Equal(80, animal.GetComponent<Status>().health); // a low trap hurts animals tenfold, every 2 s
+		orc.transform.position = new Vector3(280, 1, 260);
+		Do("frames 1");
+		Assert.Equal(47, orc.GetComponent<Status>().health);
+	}
+
+	[Fact]
+	public void TheDeadlyTrapAndTheCatapultShowAndResetOnTheirTimers()
+	{
+		Start("MWFT2");
+		GameObject spikes = Find("DeadlyForestSpikes"), chain = Find("MainChain"), ball = Find("BallFire");
+		Do("frames 2");
+		Assert.False(spikes.activeSelf);
+		Assert.False(ball.activeSelf);
+		GameObject orc = Walker("OrcEnemy", "Enemy", new Vector3(270, 1, 305));
+		Do("frames 1");
+		orc.transform.position = new Vector3(260, 1, 290);
+		Do("frames 2");
+		Assert.True(spikes.activeSelf);
+		orc.transform.position = new Vector3(280, 1, 290);
+		Do("frames 2");
+		Assert.True(chain.activeSelf && ball.activeSelf);
+		Do("frames 100");
+		Assert.False(orc); // the fire ball fell on it
+		Do("frames 900");
+		Assert.False(spikes.activeSelf);
+		Assert.False(chain.activeSelf || ball.activeSelf);
+		Assert.Equal(6f, ball.transform.position.y);
+	}
+
+	[Fact]
+	public void TeleportsCarryThePlayerOnceAWhileAndThePrisonTurnsPrisoners()
+	{
+		Start("MWFT2");
+		Do("frames 2");
+		GameObject player = Find("Player");
+		player.transform.position = new Vector3(260, 1, 320);
+		Do("frames 2");
+		Assert.Equal(290f, player.transform.position.x);
+		player.transform.position = new Vector3(260, 1, 330);
+		Do("frames 1");
+		player.transform.position = new Vector3(260, 1, 320);
+		Do("frames 2");
+		Assert.Equal(260f, player.transform.position.x);
+		player.transform.position = new Vector3(260, 1, 330);
+		Do("frames 500");
+		player.transform.position = new Vector3(260, 1, 320);
+		Do("frames 2");
+		Assert.Equal(290f, player.transform.position.x);
+
+		Place("PrisonLevel1", 210, 350);
+		Place("DeadOgr", 210, 355);
+		Do("frames 2");
+		Assert.Equal(0, Named("DeadOgr"));
+		Assert.Equal(1, Named("PrisonerOgr"));
+		Do("frames 520");
+		int turned = Named("OgrBetrayer");
+		Assert.Equal(1, turned + Named("PrisonerOgr"));
+		Assert.Equal(1 - turned, Engine.Objects.First(g => g.GetComponent<Prison>() != null).GetComponent<Prison>().prisonersCounterEngaged);
+	}
+
+	[Fact]
+	public void FiresDayNightSoundAndTheSmallerPieces()
+	{
+		Start("MWFT2");
+		GameObject dark = Find("FireDark"), forester = Find("FireForester");
+		Do("frames 2");
+		Assert.False(dark.activeSelf || forester.activeSelf);
+		Do("key g", "frames 1");
+		Assert.True(dark.activeSelf);
+		Do("key h", "frames 1");
+		Assert.True(forester.activeSelf);
+
+		SunsManagement suns = Get<SunsManagement>("Suns");
+		suns.cycleTime = 2399.99f;
+		Do("frames 2");
+		Assert.Equal(0.2f, suns.sunDay.intensity);
+		Assert.Same(suns.nightMaterial, RenderSettings.skybox);
+		AudioSource sound = Get<AudioSource>("ForestSound");
+		Assert.True(sound.isPlaying && sound.loop);
+
+		Quaternion before = Find("WindmillWings").transform.rotation;
+		Do("point Crate", "frames 2");
+		Assert.NotEqual(before, Find("WindmillWings").transform.rotation);
+		Assert.Null(Find("Crate"));
+		Assert.NotNull(Find("CrateBroken(Clone)"));
+		GameObject side = Place("ForestSide", 220, 350);
+		Do("frames 260");
+		Assert.False(side.activeSelf);
+		Assert.NotNull(Find("ProjectileOldArcher(Clone)"));
+	}
+}

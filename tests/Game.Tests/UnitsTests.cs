@@ -1,0 +1,175 @@
+using System.Collections.Generic;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+public class UnitsTests : Play
+{
+	static void Put(string name, float x, float z) { Find(name).transform.position = new Vector3(x, 1, z); }
+
+	/// <summary>The watched object's health as it changes, until one of the two is gone or the frames run out.</summary>
+	List<int> Fight(string watched, string other, int frames)
+	{
+		var seen = new List<int>();
+		for (int i = 0; i < frames && Find(watched) != null && Find(other) != null; i++)
+		{
+			Do("frames 1");
+			Status s = Find(watched)?.GetComponent<Status>();
+			if (s != null && (seen.Count == 0 || seen[^1] != s.health)) seen.Add(s.health);
+		}
+		return seen;
+	}
+
+	[Fact]
+	public void OgresOutOfRangeStayIdleAndInRangeFightToTheDeath()
+	{
+		Start("MWFT2");
+		Do("frames 100");
+		Assert.Equal(new Vector3(120, 1, 200), Find("OgrAlly").transform.position);
+		Assert.Equal(new Vector3(120, 1, 230), Find("OgrEnemy").transform.position);
+		Status player = Get<Status>("Player");
+		int exp = player.exp, kills = Get<MissionManagement>("Player").killedMonsters;
+
+		Put("OgrEnemy", 120, 212);
+		List<int> ally = Fight("OgrAlly", "OgrEnemy", 1500);
+		Do("frames 1");
+		Assert.Null(Find("OgrEnemy"));
+		Assert.Equal(120 - 8, ally[1]);
+		Assert.All(ally.Zip(ally.Skip(1)), p => Assert.Equal(8, p.First - p.Second));
+		Assert.True(Vector3.Distance(Find("OgrAlly").transform.position, new Vector3(120, 1, 200)) > 3);
+		Assert.Equal(kills + 1, Get<MissionManagement>("Player").killedMonsters);
+		Assert.Equal(exp + 10, player.exp);
+		Assert.NotNull(Find("DeadEnemy(Clone)"));
+	}
+
+	[Fact]
+	public void EveryThirdHitOfTheEnemyOgreIsThreefoldWithOgreKing()
+	{
+		Start("MWFT2");
+		Get<SkillsTree>("Player").canOgrKing = true;
+		Get<Status>("OgrEnemy").maxHealth = Get<Status>("OgrEnemy").health = 1000;
+		Put("OgrEnemy", 120, 203);
+		List<int> ally = Fight("OgrAlly", "OgrEnemy", 300);
+		Assert.Equal(new[] { 120, 112, 104, 72, 64, 56, 24 }, ally.Take(7));
+	}
+
+	[Fact]
+	public void RainSpeedsUpOgresMadeWhileItRainsWithRainingDay()
+	{
+		Start("MWFT2");
+		WeatherManagement weather = Get<WeatherManagement>("Weather");
+		weather.weatherTimer = 299.9f;
+		Do("frames 10");
+		Assert.True(weather.itsRain);
+		Get<SkillsTree>("Player").canRainingDay = true;
+		var wet = (GameObject)Object.Instantiate(Find("OgrAlly"));
+		Assert.Equal(5, wet.GetComponent<AIOgrSettings>().speed);
+		Assert.Equal(4, Get<AIOgrSettings>("OgrAlly").speed);
+		weather.weatherTimer = 119.9f;
+		Do("frames 10");
+		Assert.False(weather.itsRain);
+		Assert.Equal(4, ((GameObject)Object.Instantiate(Find("OgrAlly"))).GetComponent<AIOgrSettings>().speed);
+	}
+
+	[Fact]
+	public void MobaUnitsChaseAnAllyNearAndPatrolWhenItIsGone()
+	{
+		Start("MobaAI");
+		foreach (string unit in new[] { "BadBoyRunner", "Serene", "Bear" })
+		{
+			Vector3 home = Find(unit).transform.position;
+			Do("frames 20");
+			Assert.Equal(home, Find(unit).transform.position);
+			Put("Player", home.x - 10, home.z);
+			Do("frames 3");
+			Assert.True(Vector3.Dot(Find(unit).transform.forward, Vector3.left) > 0.99f, unit + " faces the player");
+			if (unit == "Bear")
+			{
+				Do("frames 100");
+				Assert.True(Vector3.Distance(home, Find(unit).transform.position) > 5);
+				Assert.True(Get<Status>("Player").health < Get<Status>("Player").maxHealth, "the bear's shot hurts the Alliance");
+			}
+			Put("Player", -80, -80);
+			Find(unit).GetComponent<Status>().health -= 3;
+			Do("frames 60");
+			Assert.Equal(Find(unit).GetComponent<Status>().maxHealth, Find(unit).GetComponent<Status>().health);
+			Vector3 from = Find(unit).transform.position;
+			Do("frames 300");
+			Assert.True(Vector3.Distance(from, Find(unit).transform.position) > 5, unit + " walks its patrol");
+			Assert.True(new[] { 50f, 80f }.Any(c => Mathf.Abs(Find(unit).transform.position.x - c) < 1 || Mathf.Abs(Find(unit).transform.position.z - c) < 1), unit + " keeps to the ring");
+			if (unit == "Bear") continue;
+			Vector3 at = Find(unit).transform.position;
+			Put("Player", at.x - 10, at.z);
+			Do("frames 5");
+			at = Find(unit).transform.position;
+			Do("frames 20");
+			Assert.Equal(at, Find(unit).transform.position);
+		}
+	}
+
+	[Fact]
+	public void AzazelTakesOverTheDeadPlayerOnMobaAIAndWalksToTheNearestAlly()
+	{
+		Start("MobaAI");
+		Do("frames 2");
+		Get<Status>("Player").OnDamage(1000);
+		Do("frames 2");
+		Assert.Null(Find("Player"));
+		GameObject azazel = Find("Azazel");
+		float before = Vector3.Distance(azazel.transform.position, Find("AllyTower").transform.position);
+		Do("frames 50");
+		Assert.True(Vector3.Distance(azazel.transform.position, Find("AllyTower").transform.position) < before - 5);
+	}
+
+	[Fact]
+	public void FarmArenaSpawnsOgresByLevelToItsLimitAndIsWonWhenTheyAreDead()
+	{
+		Start("Moba1");
+		Get<Status>("Player").level = 2;
+		Do("frames 2", "click 850 125", "frames 1");
+		Get<SpawnEnemyLevelDependence>("EnemyOgrSpawner").spawnTime = 0.1f;
+		Get<AlliOgreSpawner>("AlliOgreSpawner").spawnTime = 0.1f;
+		Do("frames 100");
+		Assert.Equal(10, Get<SpawnEnemyLevelDependence>("EnemyOgrSpawner").spawnCounter);
+		Assert.Equal(10, Get<AlliOgreSpawner>("AlliOgreSpawner").spawnCounter);
+		MissionArena arena = Get<MissionArena>("Player");
+		Assert.Equal(GameObject.FindGameObjectsWithTag("Enemy").Length, arena.enemyCount);
+		Assert.Equal(11, arena.alliCount);
+		Assert.NotNull(Find("OgrEnemyLevel2(Clone)"));
+		Assert.False(arena.gamewon);
+		foreach (GameObject e in GameObject.FindGameObjectsWithTag("Enemy")) e.GetComponent<Status>().OnDamage(1000);
+		Do("frames 2");
+		Assert.True(arena.gamewon);
+	}
+
+	[Fact]
+	public void TitanArenaSpawnsTwelveASideAndIsLostWhenOnlyThePlayerIsLeft()
+	{
+		Start("Moba2");
+		Get<Status>("Player").level = 2;
+		Do("frames 2", "click 850 125", "frames 1");
+		Get<SpawnEnemy>("SpawnerPoint").spawnTime = 0.1f;
+		Get<SpawnEnemy>("AlliSpawner").spawnTime = 0.1f;
+		Do("frames 150");
+		Assert.Equal(12, Get<SpawnEnemy>("SpawnerPoint").spawnCounter);
+		Assert.Equal(12, Get<SpawnEnemy>("AlliSpawner").spawnCounter);
+		Assert.False(Get<MissionArena>("Player").gameover);
+		foreach (GameObject a in GameObject.FindGameObjectsWithTag("Alliance")) if (a.name != "Player") a.GetComponent<Status>().OnDamage(1000);
+		Do("frames 2");
+		Assert.True(Get<MissionArena>("Player").gameover);
+	}
+
+	[Fact]
+	public void MobsSpawnOnlyAtLevelsFourToSeven()
+	{
+		Start("MWFT2");
+		SpawnEnemy4 mobs = Get<SpawnEnemy4>("MobSpawner");
+		mobs.spawnTimeLevelDependencies = 0.1f;
+		Status player = Get<Status>("Player");
+		int Spawned(int level) { player.level = level; int n = mobs.mobsCounter; Do("frames 10"); return mobs.mobsCounter - n; }
+		Assert.Equal(0, Spawned(3));
+		Assert.True(Spawned(4) > 0);
+		Assert.True(Spawned(7) > 0);
+		Assert.Equal(0, Spawned(8));
+	}
+}
