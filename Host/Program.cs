@@ -24,6 +24,8 @@ public static class Runner
 	public static void Begin(string scene)
 	{
 		CultureInfo.DefaultThreadCurrentCulture = CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
+		// the game's server is the stand-in on this machine unless the setting names another
+		if (string.IsNullOrEmpty(Environment.GetEnvironmentVariable("GAME_SERVER"))) Environment.SetEnvironmentVariable("GAME_SERVER", "http://127.0.0.1:5080");
 		Engine.Reset();
 		PlayerPrefs.Reload();
 		Scenes.Reset();
