@@ -15,21 +15,18 @@ public static partial class Scenes
 		Avatar(player, typeof(CharScript));
 		// the scene's value: the spells wait for the spell icon of a wave
 		player.GetComponent<HealthBar>().canCastSpell = false;
-		Need<TeleportHomeLesson>(player).player = player;
+		Need<TeleportHomeLesson>(player);
 
 		GameObject weapons = Child(player, "Weapons", typeof(PlayerWeapons));
 		Rigidbody spell = Projectile("SpellProjectile", 0, 20);
 		var off = Child(weapons, "OffensivSpell", typeof(OffensivSpell), typeof(AudioSource)).GetComponent<OffensivSpell>();
 		off.projectile = spell;
-		off.player = player;
 		off.manaCost = 10;
 		var up = Child(weapons, "OffSpellUp", typeof(OffSpellUp), typeof(AudioSource)).GetComponent<OffSpellUp>();
 		up.projectile = spell;
-		up.player = player;
 		up.manaCost = 15;
 		var troll = Child(weapons, "OffensiveSpellTroll", typeof(OffensiveSpellTroll), typeof(AudioSource)).GetComponent<OffensiveSpellTroll>();
 		troll.projectile = spell;
-		troll.player = player;
 		troll.manaCost = 10;
 		Rigidbody rocket = Projectile("Rocket", 10, 0);
 		rocket.gameObject.AddComponent<HomingArrow>();
@@ -49,10 +46,8 @@ public static partial class Scenes
 			point.localPosition = new Vector3(0, 0, 1.5f);
 		}
 		var a = (MonoBehaviour)(player.GetComponent(avatar) ?? player.AddComponent(avatar));
-		if (a is CharScript c) c.player = player;
 		if (a is CharScript2 c2)
 		{
-			c2.player = player;
 			c2.body = body;
 			c2.attackPoint = point;
 			// the axe's hit: a short-lived box in front of the Player
@@ -65,7 +60,6 @@ public static partial class Scenes
 		}
 		if (a is TrollCharscript tr)
 		{
-			tr.player = player;
 			tr.body = body;
 			tr.mouseController = true;
 		}

@@ -37,7 +37,6 @@ public static partial class Scenes
 			With(Building("OgrHouseLevel" + buildingLevels[i], "Alliance", true), typeof(OgrHouse));
 			GameObject forester = With(Building("ForesterHouseLevel" + buildingLevels[i], "Alliance", false), typeof(ForesterHouseBuff), typeof(AudioSource), typeof(UnderAttackForesterHouse), typeof(Buff));
 			ForesterHouseBuff fb = forester.GetComponent<ForesterHouseBuff>();
-			fb.player = player; // looked up by name only when not set
 			fb.maxKeepersNumber = fb.maxBuildingsNumber = fb.maxFarmAnimalsNubmer = 1;
 			fb.maxTreesNumber = fb.maxFencesNumber = 5;
 			Buff buff = forester.GetComponent<Buff>();
@@ -47,7 +46,6 @@ public static partial class Scenes
 			if (i < 6) Pieces("WhichHouseLevel" + buildingLevels[i], "Interactable", "WhichHouseWall", new[] { typeof(WhichHouse), typeof(DestroyParent) }, typeof(PhysicEngineBellow));
 			if (i < 4) Pieces("GallowLevel" + buildingLevels[i], "Alliance", "GallowBeam", new[] { typeof(Rigidbody), typeof(PhysicEngineOver), typeof(aa) });
 			if (i < 4) Template("GallowLevel" + buildingLevels[i]).GetComponent<Rigidbody>().isKinematic = true;
-			if (i < 4) Template("GallowLevel" + buildingLevels[i]).GetComponent<PhysicEngineOver>().player = player;
 			if (i < 3) Pieces("ScarecrowLevel" + buildingLevels[i], "Alliance", "ScarecrowPart", new[] { typeof(DestroyParentFromChild), typeof(ab) });
 			if (i < 3) PrisonPrefab("PrisonLevel" + buildingLevels[i], i + 1);
 		}
@@ -80,7 +78,6 @@ public static partial class Scenes
 			part.transform.localPosition = new Vector3(w - 1, 1, 0);
 			part.GetComponent<Rigidbody>().isKinematic = true;
 		}
-		Engine.MakePrefab(t);
 	}
 
 	/// <summary>A prison with its cell; the jailed and turned units of each kind.</summary>
@@ -97,7 +94,6 @@ public static partial class Scenes
 		}
 		if (t.transform.childCount > 0) return;
 		Child(t, "PrisonCell").transform.localPosition = new Vector3(0, 0, 2);
-		Engine.MakePrefab(t);
 	}
 
 	static void Traps()
@@ -181,13 +177,5 @@ public static partial class Scenes
 		GameObject t = Template(name, "Untagged", typeof(DestroyObjTimer));
 		t.GetComponent<Collider>().isTrigger = true;
 		return t;
-	}
-
-	/// <summary>The components named, on the object that may already hold some of them (a template another part made).</summary>
-	static GameObject With(GameObject go, params Type[] types)
-	{
-		foreach (Type t in types)
-			if (go.GetComponent(t) == null) go.AddComponent(t);
-		return go;
 	}
 }

@@ -38,8 +38,6 @@ public static partial class Scenes
 	static partial void MWFT2Hud(GameObject player)
 	{
 		Need<UnitsPanel>(player);
-		player.GetComponent<HealthBar>().player = player;
-		player.GetComponent<NewsDisplay>().player = player;
 		// In view of the camera over the Player, three rows of eleven clear of the HUD.
 		for (int k = 0; k < kinds.Length; k++)
 		{

@@ -20,13 +20,7 @@ public static partial class Scenes
 			default: ArenaMap(name, ref known); return;
 		}
 		known = true;
-		Ground();
-		Session();
-		bool came = GameObject.Find("Player") != null;
-		GameObject player = Player();
-		if (!came) player.transform.position = at;
-		Camera.main.transform.position = new Vector3(at.x, 100, at.z);
-		Progress(player);
+		Arrive(at);
 		if (name == "MWFT2Enemy")
 			for (int i = 0; i < 3; i++) Enemy(Obj("EnemyOrc" + i, new Vector3(60 + 3 * i, 1, 60), "Enemy", enemyParts));
 		if (name == "BridgeArcade" || name == "GoblinDreams2")
@@ -39,29 +33,25 @@ public static partial class Scenes
 
 	static partial void MWFT2Progress(GameObject player)
 	{
-		Missions(player);
 		foreach (Type quest in new[] { typeof(CleanForestQuest1), typeof(QuestLevel2), typeof(Tutorial), typeof(QuestLevel4),
 			typeof(QuestShamanKill), typeof(QuestLevel5), typeof(QuestLevel6), typeof(QuestLevel7) })
-			quest.GetField("player").SetValue(Obj(quest.Name, Vector3.zero, "Untagged", quest, typeof(AudioSource)).GetComponent(quest), player);
+			Obj(quest.Name, Vector3.zero, "Untagged", quest, typeof(AudioSource));
 		// The invasion comes from the forest's edges.
 		for (int i = 0; i < 3; i++)
 			Obj("EnemySpawnPoint" + i, spawn + Quaternion.Euler(0, 120 * i, 0) * new Vector3(0, 0, 30), "Respawn");
 		player.GetComponent<LetTheFightBegin>().enemyTemplate = WaveEnemy().transform;
 	}
 
-	/// <summary>What the Player's progress scripts are given on a map where it may be new: itself, and the mission scripts.</summary>
-	static void Progress(GameObject player)
+	/// <summary>A map's ground, "Session" and the Player, made at the map's arrival point where it did not come along, with the camera over that point.</summary>
+	static GameObject Arrive(Vector3 at)
 	{
-		player.GetComponent<NewsDisplay>().player = player;
-		player.GetComponent<HealthBar>().player = player;
-		Missions(player);
-	}
-
-	/// <summary>The mission scripts that the Player's others call and Player() does not give: the timer, and the arena's counts that MissionEndManagement reads.</summary>
-	static void Missions(GameObject player)
-	{
-		Need<MissionTimer>(player);
-		Need<MissionArena>(player);
+		Ground();
+		Session();
+		bool came = GameObject.Find("Player") != null;
+		GameObject player = Player();
+		if (!came) player.transform.position = at;
+		Camera.main.transform.position = new Vector3(at.x, 100, at.z);
+		return player;
 	}
 
 	static readonly Type[] enemyParts = { typeof(CharacterController), typeof(CharacterMotor), typeof(Status), typeof(AIset), typeof(Animation), typeof(AudioSource) };
@@ -72,8 +62,7 @@ public static partial class Scenes
 		Shot(enemy);
 		Status status = enemy.GetComponent<Status>();
 		status.atk = 5;
-		status.deathBody = Template("DeadEnemy", "Untagged", typeof(AdminDeadBodyEnemy), typeof(GainEXP), typeof(AudioSource)).transform;
-		status.deathBody.GetComponent<GainEXP>().expGain = 10;
+		status.deathBody = DeadEnemy();
 		return enemy;
 	}
 

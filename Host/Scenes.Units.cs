@@ -25,13 +25,7 @@ public static partial class Scenes
 	{
 		if (name != "Moba1" && name != "Moba2" && name != "MobaAI") return;
 		known = true;
-		Ground();
-		Session();
-		bool came = GameObject.Find("Player") != null;
-		GameObject player = Player();
-		Progress(player);
-		if (!came) player.transform.position = name == "MobaAI" ? Vector3.up : new Vector3(37, 1, 70);
-		Camera.main.transform.position = new Vector3(player.transform.position.x, 100, player.transform.position.z);
+		Arrive(name == "MobaAI" ? Vector3.up : new Vector3(37, 1, 70));
 		if (name == "MobaAI") { MobaAI(); return; }
 		Transform effect = Template("SpawnEffect").transform;
 		Transform ally = Troop("OgrAlly", "Alliance", typeof(AIOgrSettings), 120, 10).transform;
@@ -85,19 +79,22 @@ public static partial class Scenes
 	/// <summary>A unit's body, health and attack, its shot, and its dead body with the reward when it is an enemy.</summary>
 	static GameObject Unit(GameObject go, int health, int atk, params Type[] more)
 	{
-		foreach (Type t in more) if (go.GetComponent(t) == null) go.AddComponent(t);
-		Status s = go.GetComponent<Status>();
+		Status s = With(go, more).GetComponent<Status>();
 		s.maxHealth = s.health = health;
 		s.atk = atk;
-		if (go.tag == "Enemy")
-		{
-			s.deathBody = Template("DeadEnemy", "Untagged", typeof(AdminDeadBodyEnemy), typeof(GainEXP), typeof(AudioSource)).transform;
-			s.deathBody.GetComponent<GainEXP>().expGain = 10;
-		}
+		if (go.tag == "Enemy") s.deathBody = DeadEnemy();
 		return Shot(go);
 	}
 
-	/// <summary>The shot that an AI fires (a hit that reaches a target within its approach distance), where it has none; and the Player that the enemy ogre reads.</summary>
+	/// <summary>An enemy's dead body: the kill count and the experience it gives.</summary>
+	static Transform DeadEnemy()
+	{
+		GameObject body = Template("DeadEnemy", "Untagged", typeof(AdminDeadBodyEnemy), typeof(GainEXP), typeof(AudioSource));
+		body.GetComponent<GainEXP>().expGain = 10;
+		return body.transform;
+	}
+
+	/// <summary>The shot that an AI fires (a hit that reaches a target within its approach distance), where it has none.</summary>
 	static GameObject Shot(GameObject go)
 	{
 		GameObject hit = Template("Hit", "Untagged", typeof(SphereCollider), typeof(BulletStatus));
@@ -107,7 +104,6 @@ public static partial class Scenes
 		{
 			var f = mb.GetType().GetField("bulletPrefab");
 			if (f != null && f.GetValue(mb) == null) f.SetValue(mb, hit.transform);
-			if (mb is AIOgrSettingsEnemy e) e.player = Player();
 		}
 		return go;
 	}

@@ -10,10 +10,7 @@ public static partial class Scenes
 
 	static void MWFT2()
 	{
-		Ground();
-		Session();
-		GameObject player = Player();
-		Camera.main.transform.position = new Vector3(player.transform.position.x, 100, player.transform.position.z);
+		GameObject player = Arrive(spawn);
 		Obj("DatabaseLoader", Vector3.zero, "Untagged", typeof(LoadGameDataFromDatabase));
 		Obj("WorldManagement", Vector3.zero, "Untagged", typeof(LoadDataFromDatabase));
 		MWFT2Hud(player);
@@ -59,7 +56,7 @@ public static partial class Scenes
 			typeof(CharacterController), typeof(Status), typeof(HealthBar), typeof(SaveLoad), typeof(SkillsTree), typeof(OnHoverDescription),
 			typeof(OnHoverSkillsTree), typeof(NewsDisplay), typeof(Prehistory), typeof(SelectBuilding), typeof(RotateBuildings),
 			typeof(BookOfTheGame), typeof(BuildingManagement), typeof(UnitsManagement), typeof(MissionAdmin), typeof(MissionManagement),
-			typeof(MissionEndManagement), typeof(MissionDescription), typeof(CToJS), typeof(SaveDataInDatabase), typeof(LetTheFightBegin),
+			typeof(MissionEndManagement), typeof(MissionDescription), typeof(MissionTimer), typeof(MissionArena), typeof(CToJS), typeof(SaveDataInDatabase), typeof(LetTheFightBegin),
 			typeof(WorldLocation), typeof(CharScript), typeof(DontDestroyOnLoad), typeof(AudioSource), typeof(Animation));
 		Child(player, "PlayerWeaponBook", typeof(WeaponBook), typeof(MeshFilter));
 		return player;

@@ -63,17 +63,26 @@ public static partial class Scenes
 		return templates[name] = Engine.MakePrefab(t);
 	}
 
-	static T Need<T>(GameObject go) where T : Component
+	/// <summary>The components named, on an object that may hold some of them already (the Player that came along, a template another part made).</summary>
+	static GameObject With(GameObject go, params Type[] types)
 	{
-		T c = go.GetComponent<T>();
-		if (c == null) { c = go.AddComponent<T>(); Fill(c); }
-		return c;
+		foreach (Type t in types)
+		{
+			if (go.GetComponent(t) != null) continue;
+			Component c = go.AddComponent(t);
+			if (!made.Contains(go)) Fill(c); // the scene's objects are filled when it is built
+		}
+		return go;
 	}
 
+	static T Need<T>(GameObject go) where T : Component { return With(go, typeof(T)).GetComponent<T>(); }
+
+	/// <summary>An object under another; under a template, it is part of the template.</summary>
 	static GameObject Child(GameObject parent, string name, params Type[] components)
 	{
 		GameObject go = Obj(name, parent.transform.position, "Untagged", components);
 		go.transform.parent = parent.transform;
+		if (templates.ContainsValue(parent.transform.root.gameObject)) Engine.MakePrefab(go);
 		return go;
 	}
 

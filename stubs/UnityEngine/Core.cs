@@ -179,7 +179,6 @@ namespace UnityEngine
 			mouseDelta = new Vector2(guiMouse.x - lastMouse.x, guiMouse.y - lastMouse.y);
 			lastMouse = guiMouse;
 		}
-		internal static void EndFrame() { }
 		internal static void Reset() { held.Clear(); down.Clear(); up.Clear(); nextDown.Clear(); nextUp.Clear(); once.Clear(); touches = new Touch[0]; nextTouches = new Touch[0]; }
 
 		/// <summary>OnMouseDown, OnMouseDrag and OnMouseUp go to the object under the mouse.</summary>

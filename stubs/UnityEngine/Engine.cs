@@ -83,7 +83,6 @@ namespace UnityEngine
 			foreach (var d in destroyQueue.ToArray())
 				if (d.time <= Time.time) { destroyQueue.Remove(d); DestroyNow(d.obj); }
 			objects.RemoveAll(g => !g);
-			Input.EndFrame();
 			Time.Advance();
 			frameCount++;
 		}
@@ -94,7 +93,8 @@ namespace UnityEngine
 			foreach (GameObject go in objects.ToArray())
 				if (go && go.activeInHierarchy)
 					foreach (Component c in go.components)
-						if (c is MonoBehaviour mb && mb.enabled && !mb.destroyed) list.Add(mb);
+						if (c is MonoBehaviour mb) list.Add(mb);
+			// checked again as the list is walked: a script may disable or destroy another on the way
 			return list.Where(mb => !mb.destroyed && mb.gameObject.activeInHierarchy && mb.enabled);
 		}
 

@@ -95,7 +95,7 @@ namespace UnityEngine
 			return new Vector2(p.x, p.y);
 		}
 
-		static string Describe(object content, GUIStyle style)
+		static string Describe(object content)
 		{
 			if (content is string s) return s;
 			if (content is GUIContent g) return g.image != null ? g.image.name : g.text;
@@ -113,8 +113,8 @@ namespace UnityEngine
 		public static void Label(Rect position, string text, GUIStyle style) { Record("Label", position, text); }
 		public static void Label(Rect position, Texture image) { Record("Label", position, image ? image.name : ""); }
 		public static void Label(Rect position, Texture image, GUIStyle style) { Record("Label", position, image ? image.name : ""); }
-		public static void Label(Rect position, GUIContent content) { Record("Label", position, Describe(content, null)); }
-		public static void Label(Rect position, GUIContent content, GUIStyle style) { Record("Label", position, Describe(content, style)); }
+		public static void Label(Rect position, GUIContent content) { Record("Label", position, Describe(content)); }
+		public static void Label(Rect position, GUIContent content, GUIStyle style) { Record("Label", position, Describe(content)); }
 		public static void Box(Rect position, string text) { Record("Box", position, text); }
 		public static void Box(Rect position, string text, GUIStyle style) { Record("Box", position, text); }
 		public static void Box(Rect position, Texture image) { Record("Box", position, image ? image.name : ""); }
@@ -131,7 +131,7 @@ namespace UnityEngine
 
 		static bool Button(Rect position, object content, GUIStyle style)
 		{
-			string text = Describe(content, style);
+			string text = Describe(content);
 			Record("Button", position, text + (style != null && style.name != "" ? " [" + style.name + "]" : ""));
 			if (!enabled) return false;
 			if (passClickText != null && (passClickText == text || style != null && passClickText == style.name))
