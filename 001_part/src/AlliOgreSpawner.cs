@@ -2,30 +2,16 @@ using System;
 using UnityEngine;
 
 /// <summary>
-/// Spawns an ally ogre and its effect here every spawnTime seconds, up to spawnLimit ogres.
+/// The arena's ally ogres: a SpawnEnemy that spawns one every 10 seconds, ten in all (its limit
+/// counts as SpawnEnemy's does, from 0 to spawnLimit).
 /// </summary>
 [Serializable]
-public class AlliOgreSpawner : MonoBehaviour
+public class AlliOgreSpawner : SpawnEnemy
 {
-	public Transform projectileSpawner;
-	public Transform effectSpawner;
-	public int spawnCounter;
-	public int spawnLimit = 10;
-	public float timeToRespawn;
-	public float spawnTime = 10;
-
-	public virtual void Start()
+	public AlliOgreSpawner()
 	{
-	}
-
-	public virtual void Update()
-	{
-		timeToRespawn += Time.deltaTime;
-		if (timeToRespawn > spawnTime && spawnCounter < spawnLimit) {
-			Instantiate(effectSpawner, transform.position, transform.rotation);
-			Instantiate(projectileSpawner, transform.position, transform.rotation);
-			timeToRespawn = 0;
-			spawnCounter += 1;
-		}
+		simpleSpawner = true;
+		spawnLimit = 9;
+		spawnTime = 10;
 	}
 }

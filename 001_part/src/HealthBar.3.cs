@@ -1126,17 +1126,14 @@ public partial class HealthBar : MonoBehaviour {
 	}
 
 	// The map menu's Accept saves before it loads the next map: from MWFT2 the full game, from
-	// any other map the player alone. Skills and weapons go with both, as in SaveLoad.SaveSession.
+	// any other map the player alone, with skills and weapon. SaveLoad.SaveSession saves so by the
+	// same test of the map that the callers make.
 	public void SaveDataInInternet() {
-		GetComponent<SaveDataInDatabase>().SaveGame();
-		GetComponent<SaveDataInDatabase>().SavePlayerSecundarySkillsData();
-		GetComponent<SaveDataInDatabase>().SavePlayerWeaponData();
+		GetComponent<SaveLoad>().SaveSession();
 	}
 
 	public void SaveOnlyPlayerInInternet() {
-		GetComponent<SaveDataInDatabase>().SaveOnlyPlayerData();
-		GetComponent<SaveDataInDatabase>().SavePlayerSecundarySkillsData();
-		GetComponent<SaveDataInDatabase>().SavePlayerWeaponData();
+		GetComponent<SaveLoad>().SaveSession();
 	}
 
 	// One of the three old trees, each as likely.
