@@ -13,7 +13,6 @@ public class AvatarTests : Play
 		orc.AddComponent<Status>();
 		return orc;
 	}
-	static int Count(string name) { return Engine.Objects.Count(g => g.name == name); }
 	static Vector3 At(string name) { return Find(name).transform.position; }
 
 	[Fact]

@@ -7,7 +7,6 @@ using Xunit;
 public class HudTests : Play
 {
 	static Status Me { get { return Get<Status>("Player"); } }
-	static int Count(string name) { return Engine.Objects.Count(g => g.name == name); }
 
 	/// <summary>The panel flag that SelectBuilding sets on an Upgrade script.</summary>
 	static FieldInfo PanelFlag(MonoBehaviour up)

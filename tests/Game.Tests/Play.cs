@@ -38,4 +38,5 @@ public abstract class Play : IDisposable
 	protected static T Get<T>(string name) { return GameObject.Find(name).GetComponent<T>(); }
 	protected static string[] Gui() { return GUI.lastPass.ToArray(); }
 	protected static bool Drawn(string text) { return GUI.lastPass.Any(l => l.Contains(text)); }
+	protected static int Count(string name) { return Engine.Objects.Count(g => g.name == name); }
 }
