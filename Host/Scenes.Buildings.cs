@@ -2,60 +2,71 @@
 // LoadGameDataFromDatabase's fields), dead bodies, the traps, teleports, fires, suns, weather and sound in the scene,
 // all away from the Player's spawn.
 using System;
+using System.Reflection;
 using UnityEngine;
 
 public static partial class Scenes
 {
 	static readonly string[] prisonKinds = { "Ogr", "Archer", "Troll", "Invisiblus", "Orc", "Warlord", "DarkTorturer" };
-	static readonly string[] buildingLevels = { "1", "2", "3", "4", "5", "6", "7", "8", "9", "Ten" };
 
 	static partial void MWFT2Buildings(GameObject player)
 	{
 		With(player, typeof(CollideRigidWithCharachterController));
 		With(player, typeof(PlayerUtils));
-		Buildings(player);
-		foreach (string k in prisonKinds)
-		{
-			GainEXP body = With(Template("Dead" + k, "Prisoner", typeof(AudioSource)), typeof(GainEXP), typeof(AdminDeadBodyEnemy)).GetComponent<GainEXP>();
-			body.expGain = 20;
-			body.goldGain = 10;
-			body.gainMoney = 5;
-		}
-		With(Template("DeadAnimal"), typeof(AdminDeadAnimal));
-		With(Template("ShamanBody"), typeof(AdminDeadShaman));
+		Kind(Obj("B_MainHome", new Vector3(200, 0, 141), "Alliance", typeof(BoxCollider)));
 		With(Template("ForestSide"), typeof(ForestSide));
 		Traps();
 		Forest();
 	}
 
-	static void Buildings(GameObject player)
+	static readonly Type[] trapKinds = { typeof(LightningTrap), typeof(LowTrap), typeof(Blizzard), typeof(SereneAura), typeof(SereneAuraImpulse) };
+
+	/// <summary>The buildings' and traps' parts, by the name's family: health and the fall of a building, its own scripts, the pieces of a sectional one,
+	/// a prison's cells; the dead bodies that Prison jails; a trap's trigger and its effect; a teleport's door.</summary>
+	static partial void BuildingKind(GameObject go, string family)
 	{
-		for (int i = 0; i < 10; i++)
+		string level = go.name.Substring(family.Length).Replace("Level", "").Replace("Ten", "10");
+		switch (family)
 		{
-			if (i < 2) With(Building("WellLevel" + buildingLevels[i], "Alliance", true), typeof(Well), typeof(AudioSource), typeof(UnderAttack));
-			if (i < 3) With(Building("FountainLevel" + buildingLevels[i], "Alliance", true), typeof(Fountain));
-			With(Building("OgrHouseLevel" + buildingLevels[i], "Alliance", true), typeof(OgrHouse));
-			GameObject forester = With(Building("ForesterHouseLevel" + buildingLevels[i], "Alliance", false), typeof(ForesterHouseBuff), typeof(AudioSource), typeof(UnderAttackForesterHouse), typeof(Buff));
-			ForesterHouseBuff fb = forester.GetComponent<ForesterHouseBuff>();
-			fb.maxKeepersNumber = fb.maxBuildingsNumber = fb.maxFarmAnimalsNubmer = 1;
-			fb.maxTreesNumber = fb.maxFencesNumber = 5;
-			Buff buff = forester.GetComponent<Buff>();
-			buff.buffTimeLimit = 60;
-			buff.buff = 10;
-			buff.money = 5;
-			if (i < 6) Pieces("WhichHouseLevel" + buildingLevels[i], "Interactable", "WhichHouseWall", new[] { typeof(WhichHouse), typeof(DestroyParent) }, typeof(PhysicEngineBellow));
-			if (i < 4) Pieces("GallowLevel" + buildingLevels[i], "Alliance", "GallowBeam", new[] { typeof(Rigidbody), typeof(PhysicEngineOver), typeof(aa) });
-			if (i < 4) Template("GallowLevel" + buildingLevels[i]).GetComponent<Rigidbody>().isKinematic = true;
-			if (i < 3) Pieces("ScarecrowLevel" + buildingLevels[i], "Alliance", "ScarecrowPart", new[] { typeof(DestroyParentFromChild), typeof(ab) });
-			if (i < 3) PrisonPrefab("PrisonLevel" + buildingLevels[i], i + 1);
+			case "Well": With(Building(go, true), typeof(Well), typeof(AudioSource), typeof(UnderAttack)); return;
+			case "Fountain": With(Building(go, true), typeof(Fountain)); return;
+			case "OgrHouse": With(Building(go, true), typeof(OgrHouse)); return;
+			case "B_MainHome": Building(go, true); return;
+			case "WhichHouse": Pieces(go, "WhichHouseWall", new[] { typeof(WhichHouse), typeof(DestroyParent) }, typeof(PhysicEngineBellow)); return;
+			case "Gallow": Pieces(go, "Beam", new[] { typeof(Rigidbody), typeof(PhysicEngineOver), typeof(aa) }).GetComponent<Rigidbody>().isKinematic = true; return;
+			case "Scarecrow": Pieces(go, "Straw", new[] { typeof(DestroyParentFromChild), typeof(ab) }); return;
+			case "Prison": PrisonPrefab(go, int.Parse(level)); return;
+			case "Teleportation": Teleporter(go, level == "1" ? typeof(Teleport) : typeof(Teleport2)); return;
 		}
-		With(Building("ForesterHouseDefenceLevel11", "Alliance", false), typeof(ForesterHouseDefence));
+		if (family.StartsWith("ForesterHouse")) Forester(go, family == "ForesterHouseDefence");
+		Type trap = Array.Find(trapKinds, t => t.Name == go.name);
+		if (trap != null) Trap(Trigger(With(go, trap)).GetComponent(trap));
+		string dead = Array.Find(prisonKinds, k => family == "Dead" + k);
+		if (dead == null) return;
+		go.tag = "Prisoner";
+		GainEXP body = With(go, typeof(AudioSource), typeof(GainEXP), typeof(AdminDeadBodyEnemy)).GetComponent<GainEXP>();
+		body.expGain = 20;
+		body.goldGain = 10;
+		body.gainMoney = 5;
 	}
 
-	/// <summary>A building prefab: its health, a body that stays put until it falls, and the fire and damage effects of PhysicEngine.</summary>
-	static GameObject Building(string name, string tag, bool physics)
+	/// <summary>A forester house of any level or branch: the caps it raises, the buff it gives, and its fall (PhysicEngine's forester branch).</summary>
+	static void Forester(GameObject go, bool defence)
 	{
-		GameObject t = Template(name, tag);
+		With(Building(go, true), typeof(ForesterHouseBuff), typeof(AudioSource), typeof(UnderAttackForesterHouse), typeof(Buff));
+		if (defence) With(go, typeof(ForesterHouseDefence));
+		ForesterHouseBuff fb = go.GetComponent<ForesterHouseBuff>();
+		fb.maxKeepersNumber = fb.maxBuildingsNumber = fb.maxFarmAnimalsNubmer = 1;
+		fb.maxTreesNumber = fb.maxFencesNumber = 5;
+		Buff buff = go.GetComponent<Buff>();
+		buff.buffTimeLimit = 60;
+		buff.buff = 10;
+		buff.money = 5;
+	}
+
+	/// <summary>A building: its health, a body that stays put until it falls, and the fire and damage effects of PhysicEngine.</summary>
+	static GameObject Building(GameObject t, bool physics)
+	{
 		Status s = With(t, typeof(Status)).GetComponent<Status>();
 		s.health = s.maxHealth = 500;
 		With(t, typeof(Rigidbody)).GetComponent<Rigidbody>().isKinematic = true;
@@ -67,23 +78,26 @@ public static partial class Scenes
 		return t;
 	}
 
-	/// <summary>A building of three pieces that falls when one is gone: its root's script and the pieces' own.</summary>
-	static void Pieces(string name, string tag, string piece, Type[] root, params Type[] parts)
+	/// <summary>A building of three pieces that falls when one is gone: its root's script and the pieces' own; each piece is a target of the attackers
+	/// (named apart from its root, whose name AIset takes for a scarecrow or gallow).</summary>
+	static GameObject Pieces(GameObject t, string piece, Type[] root, params Type[] parts)
 	{
-		GameObject t = With(Template(name, tag), root);
-		if (t.transform.childCount > 0) return;
+		With(t, root);
+		if (t.transform.childCount > 0) return t;
 		for (int w = 0; w < 3; w++)
 		{
 			GameObject part = With(Child(t, piece, typeof(BoxCollider), typeof(Rigidbody), typeof(Status)), parts);
+			part.tag = "Alliance";
 			part.transform.localPosition = new Vector3(w - 1, 1, 0);
 			part.GetComponent<Rigidbody>().isKinematic = true;
 		}
+		return t;
 	}
 
-	/// <summary>A prison with its cell; the jailed and turned units of each kind.</summary>
-	static void PrisonPrefab(string name, int cells)
+	/// <summary>A prison with its cells; the jailed and turned units of each kind.</summary>
+	static void PrisonPrefab(GameObject t, int cells)
 	{
-		GameObject t = Building(name, "Alliance", false);
+		Building(t, false);
 		Prison p = With(t, typeof(Prison), typeof(AdminBuildingDestroyed)).GetComponent<Prison>();
 		p.prisonersCounterEngaged = cells;
 		foreach (string k in prisonKinds)
@@ -98,23 +112,7 @@ public static partial class Scenes
 
 	static void Traps()
 	{
-		Transform popup = Template("DamagePopup", "Untagged", typeof(DamagePopup)).transform;
-		popup.GetComponent<Collider>().isTrigger = true;
-		LightningTrap lightning = Trap("LightningTrap", new Vector3(260, 1, 260), typeof(LightningTrap)).GetComponent<LightningTrap>();
-		lightning.Popup = popup;
-		lightning.lightningTrapEffect = Effect("LightningTrapEffect");
-		LowTrap low = Trap("LowTrap", new Vector3(270, 1, 260), typeof(LowTrap)).GetComponent<LowTrap>();
-		low.Popup = popup;
-		low.lightningTrapEffect = Effect("LowTrapEffect");
-		Trap("Blizzard", new Vector3(280, 1, 260), typeof(Blizzard)).GetComponent<Blizzard>().Popup = popup;
-		SereneAura aura = Trap("SereneAura", new Vector3(290, 1, 260), typeof(SereneAura)).GetComponent<SereneAura>();
-		aura.Popup = popup;
-		aura.trapEnvokeTime = 3;
-		aura.sereneAuraEffect = Effect("SereneAuraEffect");
-		SereneAuraImpulse impulse = Trap("SereneAuraImpulse", new Vector3(300, 1, 260), typeof(SereneAuraImpulse)).GetComponent<SereneAuraImpulse>();
-		impulse.Popup = popup;
-		impulse.trapEnvokeTime = 3;
-		impulse.sereneAuraEffect = Effect("SereneAuraEffect");
+		for (int i = 0; i < trapKinds.Length; i++) Kind(Obj(trapKinds[i].Name, new Vector3(260 + 10 * i, 1, 260), "Untagged"));
 
 		GameObject deadly = Obj("DeadlyForestTrap", new Vector3(260, 0, 290), "Untagged", typeof(DeadlyForestTrapActivation));
 		Child(deadly, "DeadlyForestSpikes", typeof(DeadlyForestTrap));
@@ -126,12 +124,18 @@ public static partial class Scenes
 		ball.transform.position = new Vector3(280, 6, 290);
 		Trigger(Child(cata, "TrapCataTrigger", typeof(TrapCataIncomming)));
 
-		Teleporters();
+		Kind(Obj("Teleportation1", new Vector3(260, 1, 320), "Alliance"));
+		Kind(Obj("Teleportation2", new Vector3(290, 1, 320), "Alliance"));
 	}
 
-	static GameObject Trap(string name, Vector3 at, Type script)
+	/// <summary>A trap's popup, and its effect named after it.</summary>
+	static void Trap(Component trap)
 	{
-		return Trigger(Obj(name, at, "Untagged", script));
+		trap.GetType().GetField("Popup").SetValue(trap, Template("DamagePopup", "Untagged", typeof(DamagePopup)).transform);
+		Template("DamagePopup").GetComponent<Collider>().isTrigger = true;
+		FieldInfo effect = trap.GetType().GetField("lightningTrapEffect") ?? trap.GetType().GetField("sereneAuraEffect");
+		if (effect != null) effect.SetValue(trap, Effect(trap.GetType().Name.Replace("Impulse", "") + "Effect"));
+		if (trap is SereneAura || trap is SereneAuraImpulse) trap.GetType().GetField("trapEnvokeTime").SetValue(trap, 3f);
 	}
 
 	/// <summary>A trigger box 4 wide and 2 high on the ground under the object.</summary>
@@ -144,15 +148,12 @@ public static partial class Scenes
 		return go;
 	}
 
-	/// <summary>The two ends of the teleport, each with its light and the effect at its door.</summary>
-	static void Teleporters()
+	/// <summary>An end of the teleport, with its light and the effect at its door.</summary>
+	static void Teleporter(GameObject go, Type end)
 	{
-		GameObject one = Trigger(Obj("Teleportation1", new Vector3(260, 1, 320), "Alliance", typeof(Teleport), typeof(Light)));
-		one.GetComponent<Teleport>().teleportLight = one.GetComponent<Light>();
-		one.GetComponent<Teleport>().effectCloseToTheDoor = Effect("TeleportEffect");
-		GameObject two = Trigger(Obj("Teleportation2", new Vector3(290, 1, 320), "Alliance", typeof(Teleport2), typeof(Light)));
-		two.GetComponent<Teleport2>().teleportLight = two.GetComponent<Light>();
-		two.GetComponent<Teleport2>().effectCloseToTheDoor = Effect("TeleportEffect");
+		Trigger(With(go, end, typeof(Light))).tag = "Alliance";
+		end.GetField("teleportLight").SetValue(go.GetComponent(end), go.GetComponent<Light>());
+		end.GetField("effectCloseToTheDoor").SetValue(go.GetComponent(end), Effect("TeleportEffect"));
 	}
 
 	static void Forest()

@@ -39,13 +39,10 @@ public static partial class Scenes
 		return n.Replace("ScareCrow", "Scarecrow").Replace("WorkoutPlace", "WorkOutPlace");
 	}
 
-	/// <summary>The template of that name: with the parts of its kind where the HUD knows the kind, else blank (trees are walls).</summary>
+	/// <summary>The template of that name, with the parts of its kind (trees are walls).</summary>
 	static GameObject Saved(string name)
 	{
-		char[] digits = "0123456789".ToCharArray();
-		string stem = name.Replace("LevelTen", "Level").TrimEnd(digits);
-		int k = Array.FindIndex(kinds, x => x.name.TrimEnd(digits) == stem);
-		return k >= 0 ? Kind(name, kinds[k].name) : Template(name, name.StartsWith("Tree") ? "Wall" : "Alliance");
+		return Template(name, name.StartsWith("Tree") ? "Wall" : "Alliance");
 	}
 
 	static partial void FilesMap(string name, ref bool known)

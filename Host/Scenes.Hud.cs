@@ -2,12 +2,16 @@
 // (named as SelectBuilding knows them), and the prefabs that the left panels and the panels place.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 using UnityEngine;
 
 public static partial class Scenes
 {
 	static readonly Type[] hudUnit = { typeof(AIOgrSettings), typeof(CharacterController), typeof(Animation) };
+	// the troll and the guard act by their own AI; their Upgrade scripts read the ogre's AI for the panel's figures
+	static readonly Type[] hudTroll = { typeof(AITrollSettings), typeof(AIOgrSettings), typeof(CharacterController), typeof(Animation) };
+	static readonly Type[] hudGuard = { typeof(IQSetOgrGuard), typeof(AIOgrSettings), typeof(CharacterController), typeof(Animation) };
 	static readonly Type[] hudAnimal = { typeof(RessourceIncoming) };
 	static readonly Type[] hudNone = { };
 
@@ -25,7 +29,7 @@ public static partial class Scenes
 		("ScarecrowLevel1", "Alliance", typeof(UpgradeScarecrow), new[] { typeof(ab) }), ("GallowLevel1", "Alliance", typeof(UpgradeGallow), new[] { typeof(aa) }),
 		("LowTrapLevel1", "Alliance", typeof(UpgradeLowTrap), hudNone), ("DoubleTLevel1", "Alliance", typeof(UpgradeDoubleTower), hudNone),
 		("OrcArcher", "Alliance", typeof(UpgradeOldArcher), hudUnit), ("OgrHammer", "Alliance", typeof(UpgradeOgr), hudUnit),
-		("OrcGuard", "Alliance", typeof(UpgradeOrcGuard), hudUnit), ("TrollGuard", "Alliance", typeof(UpgradeTrollGuard), hudUnit),
+		("OrcGuard", "Alliance", typeof(UpgradeOrcGuard), hudGuard), ("TrollGuard", "Alliance", typeof(UpgradeTrollGuard), hudTroll),
 		("ShamanForester", "Alliance", typeof(UpgradeShaman), hudUnit), ("ShamanSpirit", "Alliance", typeof(UpgradeSpiritShaman), hudUnit),
 		("Warlord", "Alliance", typeof(UpgradeWarlord), hudUnit), ("DarkTorturer", "Alliance", typeof(UpgradeDarkTorturer), hudUnit),
 		("CowAnimal", "Alliance", typeof(UpgradeCow), hudAnimal), ("PigAnimal", "Alliance", typeof(UpgradePig), hudAnimal),
@@ -38,44 +42,93 @@ public static partial class Scenes
 	static partial void MWFT2Hud(GameObject player)
 	{
 		Need<UnitsPanel>(player);
-		// In view of the camera over the Player, three rows of eleven clear of the HUD.
+		// In view of the camera over the Player, three rows of eleven clear of the HUD; the archer that a quest asks to buy is not there.
 		for (int k = 0; k < kinds.Length; k++)
-		{
-			GameObject go = HudFit(Obj(kinds[k].name, new Vector3(123 + 7 * (k % 11), 0, new[] { 150, 141, 123 }[k / 11]), kinds[k].tag, HudTypes(k)));
-			if (go.GetComponent<Collider>() == null) go.AddComponent<BoxCollider>();
-		}
-		// A health bar over the ogre.
-		GameObject bar = Child(GameObject.Find("OgrHammer"), "HpBarEnemy", typeof(GUITexture));
-		Need<EnemyBar>(GameObject.Find("OgrHammer")).hpBarEnemy = bar.GetComponent<GUITexture>();
+			if (kinds[k].name != "OrcArcher") Kind(Obj(kinds[k].name, new Vector3(123 + 7 * (k % 11), 0, new[] { 150, 141, 123 }[k / 11]), kinds[k].tag, typeof(BoxCollider)));
 		// What the left panels place, named as SelectBuilding and the saved game know them.
-		HealthBar hb = player.GetComponent<HealthBar>();
-		hb.projectileOgr = Kind("OgrHammer").transform;
-		hb.projectileHouse1 = Kind("TowerLevel1").transform;
-		hb.projectileHouse2 = Kind("OgrHouseLevel1").transform;
-		hb.projectileHouse5 = Kind("WellLevel1").transform;
-		hb.projectileCow = Kind("CowAnimal").transform;
-		hb.projectileTree1 = Template("Tree1", "Wall").transform;
-		foreach (FieldInfo f in typeof(HealthBar).GetFields())
-			if (f.FieldType == typeof(Transform) && f.Name.StartsWith("projectile") && f.GetValue(hb) == null)
-				f.SetValue(hb, Template(char.ToUpperInvariant(f.Name[0]) + f.Name.Substring(1)).transform);
+		foreach (Component panel in new Component[] { player.GetComponent<HealthBar>(), player.GetComponent<UnitsPanel>() })
+			foreach (FieldInfo f in panel.GetType().GetFields())
+				if (f.FieldType == typeof(Transform) && f.Name.StartsWith("projectile") && f.GetValue(panel) == null)
+				{
+					string n = Placed(f.Name);
+					f.SetValue(panel, Template(n, n.StartsWith("Tree") ? "Wall" : "Untagged").transform);
+				}
 		// Effects take no clicks.
 		foreach (string e in new[] { "ProjectileUpgradeEffect", "SummonCharEffect", "SummonAnimalCharEffect", "SummonWatterEffect" })
 			Template(e).GetComponent<Collider>().isTrigger = true;
-		// The well's next level, itself selectable again.
-		GameObject.Find("WellLevel1").GetComponent<UpgradeWell>().projectileWellLevelTwo = Kind("WellLevel2", "WellLevel1");
 	}
 
-	/// <summary>A template of a kind, named so, with the components of the kind named like (by default the same).</summary>
-	static GameObject Kind(string name, string like = null)
+	/// <summary>What each of HealthBar's panel icons places, by the icon's tooltip (OnHoverDescription); the others are named after their field.</summary>
+	static readonly Dictionary<string, string> placed = new Dictionary<string, string>
 	{
-		int k = Array.FindIndex(kinds, x => x.name == (like ?? name));
-		return HudFit(Template(name, kinds[k].tag, HudTypes(k)));
+		["Ogr"] = "OgrHammer", ["Troll"] = "TrollGuard", ["Orc"] = "OrcGuard", ["Fence"] = "ShamanForester", ["Archer"] = "OrcArcher",
+		["OrcWarrior"] = "DarkTorturer", ["OrcWarlord"] = "Warlord", ["ForestKeeper"] = "ShamanSpirit",
+		["ColdTrap"] = "Blizzard", ["GroundTrap"] = "LowTrap", ["CowTrap"] = "CowTrapLevel1",
+		["House1"] = "TowerLevel1", ["House2"] = "OgrHouseLevel1", ["House4"] = "WhichHouseLevel1", ["House5"] = "WellLevel1", ["House6"] = "FountainLevel1",
+		["House7"] = "FenceLevel1", ["House8"] = "GroundCataLevel1", ["House9"] = "ForesterHouseLevel1", ["House10"] = "WorkOutPlaceLevel1",
+		["Special1"] = "PrisonLevel1", ["Special2"] = "GallowLevel1", ["Special4"] = "ScarecrowLevel1", ["Special6"] = "Invisiblus",
+		["Special7"] = "DoubleTLevel1", ["Special8"] = "CowPukPukTrapLevel1", ["Special9"] = "Teleportation1", ["Special91"] = "Teleportation2",
+		["Home"] = "B_MainHomeLevel2",
+	};
+
+	static string Placed(string field)
+	{
+		string icon = field.Substring("projectile".Length);
+		if (placed.TryGetValue(icon, out string name)) return name;
+		if (icon.StartsWith("HomeLevel")) return "B_Main" + icon;
+		if (icon.StartsWith("Tree") && !icon.EndsWith("Trap")) return icon;
+		if (new[] { "Cow", "Chicken", "Pig", "Goat", "Sheep" }.Contains(icon)) return icon + "Animal";
+		return "Projectile" + icon;
 	}
 
-	/// <summary>A hudUnit starts at the health its AI takes as unhurt (AIOgrSettings.healthStatus).</summary>
-	static GameObject HudFit(GameObject go)
+	/// <summary>The kind whose family a name's is, or a branch of (ForesterHouseDarkLevel11 of ForesterHouseLevel1, TowerDarkLevel8 of TowerDarkLevel7), or -1.</summary>
+	static int KindIndex(string name, string family)
 	{
-		if (go.GetComponent<AIOgrSettings>() != null) go.GetComponent<Status>().health = go.GetComponent<Status>().maxHealth = 120;
-		return go;
+		int best = -1;
+		for (int k = 0; k < kinds.Length; k++)
+		{
+			string f = Family(kinds[k].name);
+			if ((family == f || name.Contains("Level") && family.StartsWith(f)) && (best < 0 || f.Length > Family(kinds[best].name).Length)) best = k;
+		}
+		return best;
+	}
+
+	/// <summary>An object of a HUD kind: its tag, its Upgrade script and the kind's scripts; a unit at the health its AI takes as unhurt (healthStatus)
+	/// and with an attack; the ogre with its health bar.</summary>
+	static partial void HudKind(GameObject go, string family)
+	{
+		int k = KindIndex(go.name, family);
+		if (k < 0) return;
+		go.tag = kinds[k].tag;
+		Status s = With(go, HudTypes(k)).GetComponent<Status>();
+		if (go.GetComponent<RessourceIncoming>() is RessourceIncoming pay)
+		{
+			pay.gold = 2;
+			pay.money = 1;
+		}
+		if (go.GetComponent<CharacterController>() == null) return;
+		s.health = s.maxHealth = 120;
+		s.atk = 10;
+		go.GetComponent<AIOgrSettings>().enabled = kinds[k].more == hudUnit;
+		if (family != "OgrHammer" || go.transform.Find("HpBarEnemy") != null) return;
+		GameObject bar = Child(go, "HpBarEnemy", typeof(GUITexture));
+		Need<EnemyBar>(go).hpBarEnemy = bar.GetComponent<GUITexture>();
+	}
+
+	/// <summary>The next level that an Upgrade script's field names, as SelectBuilding and the loaders know it: projectileOgrHouseLevelTwo of
+	/// OgrHouseLevel1 is OgrHouseLevel2 (OgrHouseLevelTen where the loaders say Ten), projectileOgrLevelTwo of OgrHammer OgrHammer2,
+	/// projectileTowerLevelDark of TowerLevel1 TowerDarkLevel7, projectileForesterHouseLevel11Dark ForesterHouseDarkLevel11.</summary>
+	static string NextLevel(Component c, string field)
+	{
+		int k = Array.FindIndex(kinds, x => x.upgrade == c.GetType());
+		int at = field.LastIndexOf("Level");
+		if (k < 0 || !field.StartsWith("projectile") || at < 0) return null;
+		string word = field.Substring(at + 5), stem = kinds[k].name.TrimEnd("0123456789".ToCharArray());
+		int n = Array.IndexOf(new[] { "One", "Two", "Three", "Four", "Five", "Six", "Seven", "Eight", "Nine", "Ten" }, word) + 1;
+		bool ten = typeof(LoadDataFromDatabase).GetFields().Any(f => f.Name.Equals(stem + "Ten", StringComparison.OrdinalIgnoreCase));
+		if (n > 0) return stem + (n == 10 && ten ? "Ten" : n.ToString());
+		string branch = word.TrimStart("0123456789".ToCharArray());
+		string number = word.Substring(0, word.Length - branch.Length);
+		return stem.Replace("Level", branch + "Level") + (number == "" ? "7" : number);
 	}
 }

@@ -82,16 +82,34 @@ public static partial class Scenes
 		Status s = With(go, more).GetComponent<Status>();
 		s.maxHealth = s.health = health;
 		s.atk = atk;
-		if (go.tag == "Enemy") s.deathBody = DeadEnemy();
+		if (go.tag == "Enemy") s.deathBody = DeadEnemy(go.name);
 		return Shot(go);
 	}
 
-	/// <summary>An enemy's dead body: the kill count and the experience it gives.</summary>
-	static Transform DeadEnemy()
+	/// <summary>An enemy's dead body of its kind, as its name says (an orc's where it says none): Dead&lt;Kind&gt;, that Prison jails,
+	/// with the kill count, the experience and the gold it gives.</summary>
+	static Transform DeadEnemy(string name = "Orc")
 	{
-		GameObject body = Template("DeadEnemy", "Untagged", typeof(AdminDeadBodyEnemy), typeof(GainEXP), typeof(AudioSource));
-		body.GetComponent<GainEXP>().expGain = 10;
-		return body.transform;
+		return Template("Dead" + (Array.Find(prisonKinds, k => name.Contains(k)) ?? "Orc")).transform;
+	}
+
+	/// <summary>The units' parts by kind: the dead bodies of animals and shamans and whose they are, the Invisiblus, and every unit's shot.</summary>
+	static partial void UnitKind(GameObject go, string family)
+	{
+		switch (family)
+		{
+			case "DeadAnimal": With(go, typeof(AdminDeadAnimal)); return;
+			case "ShamanBody": With(go, typeof(AdminDeadShaman)); return;
+			case "Invisiblus":
+				go.tag = "Alliance";
+				Unit(With(go, typeof(AIInvisiblusSettings)), 120, 10, troopParts);
+				return;
+		}
+		Status s = go.GetComponent<Status>();
+		if (s == null) return;
+		if (family.EndsWith("Animal")) s.deathBody = Template("DeadAnimal").transform;
+		if (family.StartsWith("Shaman")) s.deathBody = Template("ShamanBody").transform;
+		Shot(go);
 	}
 
 	/// <summary>The shot that an AI fires (a hit that reaches a target within its approach distance), where it has none.</summary>

@@ -49,19 +49,45 @@ public static partial class Scenes
 	{
 		var go = new GameObject(name) { tag = tag };
 		go.transform.position = position;
-		foreach (Type t in components) go.AddComponent(t);
+		foreach (Type t in components) if (go.GetComponent(t) == null) go.AddComponent(t);
 		made.Add(go);
 		return go;
 	}
 
-	/// <summary>The template of that name that Instantiate copies (not in the scene), made once a run with a box collider and the components named.</summary>
+	/// <summary>The template of that name that Instantiate copies (not in the scene), made once a run with a box collider and what its kind carries;
+	/// made or fetched, it gets the components named.</summary>
 	public static GameObject Template(string name, string tag = "Untagged", params Type[] components)
 	{
-		if (templates.TryGetValue(name, out GameObject t)) return t;
-		t = Obj(name, Vector3.zero, tag, components);
-		if (t.GetComponent<Collider>() == null) t.AddComponent<BoxCollider>();
-		return templates[name] = Engine.MakePrefab(t);
+		if (!templates.TryGetValue(name, out GameObject t))
+		{
+			t = Obj(name, Vector3.zero, tag, components);
+			if (t.GetComponent<Collider>() == null) t.AddComponent<BoxCollider>();
+			templates[name] = Engine.MakePrefab(t);
+			Kind(t);
+		}
+		return With(t, components);
 	}
+
+	/// <summary>What an object of a kind carries, the scene's and every template of it alike, known by its name.</summary>
+	static GameObject Kind(GameObject go)
+	{
+		string family = Family(go.name);
+		HudKind(go, family);
+		BuildingKind(go, family);
+		UnitKind(go, family);
+		return go;
+	}
+
+	/// <summary>The name without its level: OgrHouse of OgrHouseLevelTen, OgrHammer of OgrHammer2.</summary>
+	static string Family(string name)
+	{
+		int level = name.IndexOf("Level");
+		return level >= 0 ? name.Substring(0, level) : name.TrimEnd("0123456789".ToCharArray());
+	}
+
+	static partial void HudKind(GameObject go, string family);
+	static partial void BuildingKind(GameObject go, string family);
+	static partial void UnitKind(GameObject go, string family);
 
 	/// <summary>The components named, on an object that may hold some of them already (the Player that came along, a template another part made).</summary>
 	static GameObject With(GameObject go, params Type[] types)
@@ -104,8 +130,8 @@ public static partial class Scenes
 			}
 			else if (t == typeof(GameObject))
 			{
-				// a scene object of that name where there is one (a scene's reference), else a prefab's template
-				string n = char.ToUpperInvariant(f.Name[0]) + f.Name.Substring(1);
+				// an Upgrade script's next level; else a scene object of that name where there is one (a scene's reference), else a prefab's template
+				string n = NextLevel(c, f.Name) ?? char.ToUpperInvariant(f.Name[0]) + f.Name.Substring(1);
 				f.SetValue(c, GameObject.Find(n) ?? Template(n));
 			}
 			else if (t.IsArray) f.SetValue(c, Array.CreateInstance(t.GetElementType(), 0));

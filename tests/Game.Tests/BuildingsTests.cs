@@ -83,6 +83,13 @@ public class BuildingsTests : Play
 		Do("frames 300");
 		Assert.False(gallow);
 
+		int exp = player.exp, gold = player.gold, killed = Get<MissionManagement>("Player").killedMonsters;
+		Place("DeadOgr", 380, 350);
+		Do("frames 1");
+		Assert.Equal(exp + 20, player.exp);
+		Assert.Equal(gold + 10, player.gold);
+		Assert.Equal(killed + 1, Get<MissionManagement>("Player").killedMonsters);
+
 		player.level = 2;
 		GameObject forester = Place("ForesterHouseLevel1", 370, 350);
 		Get<SkillsTree>("Player").canVoiceRightTime = true;
@@ -94,13 +101,6 @@ public class BuildingsTests : Play
 		Do("frames 2");
 		Assert.Equal(1, player.level);
 		Assert.False(forester);
-
-		int exp = player.exp, gold = player.gold, killed = Get<MissionManagement>("Player").killedMonsters;
-		Place("DeadOgr", 380, 350);
-		Do("frames 1");
-		Assert.Equal(exp + 20, player.exp);
-		Assert.Equal(gold + 10, player.gold);
-		Assert.Equal(killed + 1, Get<MissionManagement>("Player").killedMonsters);
 	}
 
 	[Fact]
@@ -170,8 +170,7 @@ public class BuildingsTests : Play
 		Do("frames 2");
 		Assert.Equal(290f, player.transform.position.x);
 
-		Place("PrisonLevel1", 210, 350);
-		Place("DeadOgr", 210, 355);
+		Place("DeadOgr", 210, 355); // the scene's prison jails it
 		Do("frames 2");
 		Assert.Equal(0, Named("DeadOgr"));
 		Assert.Equal(1, Named("PrisonerOgr"));

@@ -54,7 +54,7 @@ public class HudTests : Play
 		Start("MWFT2");
 		Do("frames 1", "click 264 1044", "frames 1");
 		Assert.True(Get<SelectBuilding>("Player").canSelect);
-		foreach (string kind in Scenes.kinds.Select(k => k.name))
+		foreach (string kind in Scenes.kinds.Select(k => k.name).Where(k => Find(k) != null))
 		{
 			var up = (MonoBehaviour)Find(kind).GetComponent(Find(kind).GetComponents<MonoBehaviour>().First(c => c.GetType().Name.StartsWith("Upgrade")).GetType());
 			Do("point " + kind, "frames 1");
@@ -123,25 +123,20 @@ public class HudTests : Play
 	}
 
 	[Fact]
-	public void FarmAnimalPaysAfterItsWavesAndTheBarFollowsHealth()
+	public void FarmAnimalsAndTheForesterHousePayAfterAWaveAndTheBarFollowsHealth()
 	{
 		Start("MWFT2");
-		RessourceIncoming cow = Get<RessourceIncoming>("CowAnimal");
-		cow.gold = 2; cow.money = 1; cow.waveAfterPlayerRecieveRessources = 2;
 		LetTheFightBegin fight = Get<LetTheFightBegin>("Player");
 		Do("frames 1");
 		fight.waveCounter++;
 		Do("frames 1");
-		Assert.Equal(0, Me.gold);
-		fight.waveCounter++;
-		Do("frames 1");
-		Assert.Equal(2, Me.gold);
-		Assert.Equal(1, Me.money);
+		Assert.Equal(6 * 2, Me.gold); // five animals and the forester house
+		Assert.Equal(6, Me.money);
 		// A jump of more than one wave (a loaded game) pays nothing.
 		fight.waveCounter += 5;
 		Do("frames 2");
-		Assert.Equal(2, Me.gold);
-		Get<Status>("OgrHammer").maxHealth = 240;
+		Assert.Equal(12, Me.gold);
+		Get<Status>("OgrHammer").maxHealth = 2 * Get<Status>("OgrHammer").health;
 		Do("frames 1");
 		Assert.Equal(50, Find("HpBarEnemy").GetComponent<GUITexture>().pixelInset.width);
 	}

@@ -89,8 +89,6 @@ public class MapsTests : Play
 	{
 		Start("MWFT2");
 		Player().level = 6;
-		var farm = new GameObject("Farm").AddComponent<RessourceIncoming>();
-		farm.gold = 3;
 		Do("gui");
 		Assert.True(Drawn("Click on Sandwatch Icon!") && !Drawn("spellIcon"));
 		Do("click sandwatchIcon", "frames 100", "gui");
@@ -106,13 +104,14 @@ public class MapsTests : Play
 		foreach (GameObject e in fight.waveEnemies) e.GetComponent<Status>().OnDamage(1000);
 		Do("frames 2");
 		Assert.Equal(3, Get<MissionManagement>("Player").killedMonsters);
-		Assert.Equal(30 + 3 * 10, Player().exp);
+		Assert.Equal(30 + 3 * 20, Player().exp);
+		Assert.Equal(3 * 10, Player().gold);
 		Do("click sandwatchIcon", "frames 2");
 		Assert.False(fight.monsterCanCome);
 		Assert.Equal(1, fight.waveCounter);
-		Assert.Equal(3, Player().gold);
+		Assert.Equal(30 + 6 * 2, Player().gold); // the five farm animals and the forester house
 		Do("click Done", "frames 2");
-		Assert.Equal(4, Player().gold);
+		Assert.Equal(43, Player().gold);
 	}
 
 	[Fact]

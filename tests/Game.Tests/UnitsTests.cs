@@ -27,19 +27,15 @@ public class UnitsTests : Play
 		Do("frames 100");
 		Assert.Equal(new Vector3(120, 1, 200), Find("OgrAlly").transform.position);
 		Assert.Equal(new Vector3(120, 1, 230), Find("OgrEnemy").transform.position);
-		Status player = Get<Status>("Player");
-		int exp = player.exp, kills = Get<MissionManagement>("Player").killedMonsters;
 
 		Put("OgrEnemy", 120, 212);
 		List<int> ally = Fight("OgrAlly", "OgrEnemy", 1500);
 		Do("frames 1");
 		Assert.Null(Find("OgrEnemy"));
-		Assert.Equal(120 - 8, ally[1]);
+		Assert.Equal(140 - 8, ally[1]); // 120 and the scene's ogre house's 20
 		Assert.All(ally.Zip(ally.Skip(1)), p => Assert.Equal(8, p.First - p.Second));
 		Assert.True(Vector3.Distance(Find("OgrAlly").transform.position, new Vector3(120, 1, 200)) > 3);
-		Assert.Equal(kills + 1, Get<MissionManagement>("Player").killedMonsters);
-		Assert.Equal(exp + 10, player.exp);
-		Assert.NotNull(Find("DeadEnemy(Clone)"));
+		Assert.NotNull(Find("PrisonerOgr(Clone)")); // its body, jailed by the scene's prison
 	}
 
 	[Fact]
@@ -50,7 +46,7 @@ public class UnitsTests : Play
 		Get<Status>("OgrEnemy").maxHealth = Get<Status>("OgrEnemy").health = 1000;
 		Put("OgrEnemy", 120, 203);
 		List<int> ally = Fight("OgrAlly", "OgrEnemy", 300);
-		Assert.Equal(new[] { 120, 112, 104, 72, 64, 56, 24 }, ally.Take(7));
+		Assert.Equal(new[] { 140, 132, 124, 92, 84, 76, 44 }, ally.Take(7));
 	}
 
 	[Fact]
