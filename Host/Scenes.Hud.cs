@@ -44,7 +44,11 @@ public static partial class Scenes
 		Need<UnitsPanel>(player);
 		// In view of the camera over the Player, three rows of eleven clear of the HUD; the archer that a quest asks to buy is not there.
 		for (int k = 0; k < kinds.Length; k++)
-			if (kinds[k].name != "OrcArcher") Kind(Obj(kinds[k].name, new Vector3(123 + 7 * (k % 11), 0, new[] { 150, 141, 123 }[k / 11]), kinds[k].tag, typeof(BoxCollider)));
+			if (kinds[k].name != "OrcArcher")
+			{
+				GameObject go = Kind(Obj(kinds[k].name, new Vector3(123 + 7 * (k % 11), 0, new[] { 150, 141, 123 }[k / 11]), kinds[k].tag));
+				if (go.GetComponentInChildren<Collider>() == null) go.AddComponent<BoxCollider>();
+			}
 		// What the left panels place, named as SelectBuilding and the saved game know them.
 		foreach (Component panel in new Component[] { player.GetComponent<HealthBar>(), player.GetComponent<UnitsPanel>() })
 			foreach (FieldInfo f in panel.GetType().GetFields())
@@ -63,7 +67,7 @@ public static partial class Scenes
 	{
 		["Ogr"] = "OgrHammer", ["Troll"] = "TrollGuard", ["Orc"] = "OrcGuard", ["Fence"] = "ShamanForester", ["Archer"] = "OrcArcher",
 		["OrcWarrior"] = "DarkTorturer", ["OrcWarlord"] = "Warlord", ["ForestKeeper"] = "ShamanSpirit",
-		["ColdTrap"] = "Blizzard", ["GroundTrap"] = "LowTrap", ["CowTrap"] = "CowTrapLevel1",
+		["LightningTrap"] = "LightningTrap", ["ColdTrap"] = "Blizzard", ["GroundTrap"] = "LowTrap", ["CowTrap"] = "CowTrapLevel1",
 		["House1"] = "TowerLevel1", ["House2"] = "OgrHouseLevel1", ["House4"] = "WhichHouseLevel1", ["House5"] = "WellLevel1", ["House6"] = "FountainLevel1",
 		["House7"] = "FenceLevel1", ["House8"] = "GroundCataLevel1", ["House9"] = "ForesterHouseLevel1", ["House10"] = "WorkOutPlaceLevel1",
 		["Special1"] = "PrisonLevel1", ["Special2"] = "GallowLevel1", ["Special4"] = "ScarecrowLevel1", ["Special6"] = "Invisiblus",

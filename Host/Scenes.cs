@@ -54,16 +54,14 @@ public static partial class Scenes
 		return go;
 	}
 
-	/// <summary>The template of that name that Instantiate copies (not in the scene), made once a run with a box collider and what its kind carries;
+	/// <summary>The template of that name that Instantiate copies (not in the scene), made once a run with what its kind carries and a box collider;
 	/// made or fetched, it gets the components named.</summary>
 	public static GameObject Template(string name, string tag = "Untagged", params Type[] components)
 	{
 		if (!templates.TryGetValue(name, out GameObject t))
 		{
-			t = Obj(name, Vector3.zero, tag, components);
-			if (t.GetComponent<Collider>() == null) t.AddComponent<BoxCollider>();
-			templates[name] = Engine.MakePrefab(t);
-			Kind(t);
+			templates[name] = t = Engine.MakePrefab(Obj(name, Vector3.zero, tag, components));
+			if (Kind(t).GetComponentInChildren<Collider>() == null) t.AddComponent<BoxCollider>(); // a sectional building's pieces are its body
 		}
 		return With(t, components);
 	}
