@@ -104,6 +104,23 @@ public class BuildingsTests : Play
 	}
 
 	[Fact]
+	public void AnEnemyBringsABoughtGallowDownThroughItsPieces()
+	{
+		Start("MWFT2");
+		Get<Status>("Player").level = 20;
+		Get<Status>("Player").gold = 1;
+		// a gallow by the wave's east spawn point
+		Do("frames 2", "click 152 730", "frames 1", "click 152 256", "frames 1", "click 1520 840", "frames 1", "click sandwatchIcon");
+		GameObject gallow = Find("GallowLevel1(Clone)");
+		int buildings = Get<MissionAdmin>("Player").buildingsCounter;
+		Do("frames 600");
+		Assert.Equal(2, gallow.transform.childCount);
+		Do("frames 300");
+		Assert.False(gallow);
+		Assert.Equal(buildings - 1, Get<MissionAdmin>("Player").buildingsCounter);
+	}
+
+	[Fact]
 	public void TrapsHurtWhatWalksInAndShowTheNumber()
 	{
 		Start("MWFT2");

@@ -49,6 +49,20 @@ public class FilesTests : Play
 	}
 
 	[Fact]
+	public void ALoadedWorldIsRebuiltWithItsKindsScripts()
+	{
+		File.WriteAllText("SavePlayer.txt", counters);
+		File.WriteAllText("Save.txt", "ForesterHouseLevel1(Clone),165|0|138|,0|0|0|1|;OgrHammer(Clone),170|0|128|,0|0|0|1|;Invisiblus(Clone),140|0|128|,0|0|0|1|;Teleportation1(Clone),260|1|320|,0|0|0|1|;");
+		Start("MWFT2");
+		Do("frames 2", "click 264 1044", "frames 1", "point ForesterHouseLevel1(Clone)", "frames 1", "gui");
+		Assert.True(Get<UpgradeForesterHouse>("ForesterHouseLevel1(Clone)").canUpgradeForesterHouse && Drawn("bookTexture"));
+		Assert.Equal(100, Find("OgrHammer(Clone)").GetComponent<EnemyBar>().hpBarEnemy.pixelInset.width);
+		Assert.Equal(10, Find("Invisiblus(Clone)").GetComponent<Status>().atk);
+		Assert.NotNull(Get<AIInvisiblusSettings>("Invisiblus(Clone)"));
+		Assert.NotNull(Get<Teleport>("Teleportation1(Clone)"));
+	}
+
+	[Fact]
 	public void SavePlayerCountersAreReadIntoCToJSAtStart()
 	{
 		File.WriteAllText("SavePlayer.txt", counters);

@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using UnityEngine;
@@ -87,6 +88,47 @@ public class HudTests : Play
 	}
 
 	[Fact]
+	public void AnUpgradedBuildingIsItsKindSoItUpgradesAgainAndIsSaved()
+	{
+		Start("MWFT2");
+		Me.level = 5; Me.gold = 3;
+		Do("frames 1", "click 264 1044", "frames 1", "point OgrHouseLevel1", "frames 1", "click Upgrade", "frames 2",
+			"point OgrHouseLevel2(Clone)", "frames 1", "click Upgrade", "frames 2", "key x", "frames 1");
+		GameObject third = Find("OgrHouseLevel3(Clone)");
+		Assert.Equal(0, Me.gold);
+		Assert.Equal("Alliance", third.tag);
+		Assert.NotNull(third.GetComponent<OgrHouse>());
+		Assert.Contains("OgrHouseLevel3(Clone),", File.ReadAllText("Save.txt"));
+	}
+
+	[Fact]
+	public void BoughtUnitsFightAndABoughtTrapHurtsAnEnemyThatWalksIn()
+	{
+		Start("MWFT2");
+		Me.level = 14; Me.gold = 10;
+		// an ogre and a troll by the wave's east spawn point, a lightning trap on its west one
+		Do("frames 2", "click 68 404", "frames 1", "click 1520 840", "frames 1", "click 68 330", "frames 1", "click 1440 840", "frames 1",
+			"click 152 656", "frames 1", "click 152 552", "frames 1", "click 440 840", "frames 1", "click sandwatchIcon", "frames 5");
+		LetTheFightBegin fight = Get<LetTheFightBegin>("Player");
+		Assert.Equal(50, fight.waveEnemies[2].GetComponent<Status>().health);
+		Assert.Single(Find("OgrHammer(Clone)").GetComponents<Status>());
+		Assert.Same(fight.waveEnemies[1].transform, Find("TrollGuard(Clone)").GetComponent<AITrollSettings>().followTarget);
+		Do("frames 300");
+		Assert.False(fight.waveEnemies[1]);
+	}
+
+	[Fact]
+	public void BAndNRaiseTheMainHomeTwoLevels()
+	{
+		Start("MWFT2");
+		Me.gold = 41;
+		Do("frames 1", "key b", "frames 1", "key n", "frames 1");
+		Assert.Null(Find("B_MainHome"));
+		Assert.NotNull(Find("B_MainHomeLevel3(Clone)"));
+		Assert.Equal(0, Me.gold);
+	}
+
+	[Fact]
 	public void RotateIconThenDoubleClickTurnsAndDoubleClickDragMoves()
 	{
 		Start("MWFT2");
@@ -123,9 +165,12 @@ public class HudTests : Play
 	}
 
 	[Fact]
-	public void FarmAnimalsAndTheForesterHousePayAfterAWaveAndTheBarFollowsHealth()
+	public void FarmAnimalsAndTheForesterHousePayAfterAWaveTheBarFollowsHealthAndNoQuestIsDoneOnArrival()
 	{
 		Start("MWFT2");
+		Me.level = 5;
+		Do("gui");
+		Assert.True(Drawn("Buy 5 Old Archer") && !Drawn("Buy 5 Old Archer Done"));
 		LetTheFightBegin fight = Get<LetTheFightBegin>("Player");
 		Do("frames 1");
 		fight.waveCounter++;

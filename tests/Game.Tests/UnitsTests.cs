@@ -39,6 +39,20 @@ public class UnitsTests : Play
 	}
 
 	[Fact]
+	public void AnimalsAndShamansDieIntoTheirBodiesThatCountThem()
+	{
+		Start("MWFT2");
+		Do("frames 2");
+		MissionAdmin admin = Get<MissionAdmin>("Player");
+		int animals = admin.farmAnimalsCounter, shamans = admin.shamanCounter;
+		Get<Status>("CowAnimal").OnDamage(1000);
+		Get<Status>("ShamanForester").OnDamage(1000);
+		Do("frames 2");
+		Assert.Equal(animals - 1, admin.farmAnimalsCounter);
+		Assert.Equal(shamans - 1, admin.shamanCounter);
+	}
+
+	[Fact]
 	public void EveryThirdHitOfTheEnemyOgreIsThreefoldWithOgreKing()
 	{
 		Start("MWFT2");
