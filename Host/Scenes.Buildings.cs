@@ -31,7 +31,7 @@ public static partial class Scenes
 			case "Well": With(Building(go, true), typeof(Well), typeof(AudioSource), typeof(UnderAttack)); return;
 			case "Fountain": With(Building(go, true), typeof(Fountain)); return;
 			case "OgrHouse": With(Building(go, true), typeof(OgrHouse)); return;
-			case "B_MainHome": Building(go, true); return;
+			case "B_MainHome": Building(go, true).tag = "Alliance"; return;
 			case "WhichHouse": Pieces(go, "WhichHouseWall", new[] { typeof(WhichHouse), typeof(DestroyParent) }, typeof(PhysicEngineBellow)); return;
 			case "Gallow": Pieces(go, "Beam", new[] { typeof(Rigidbody), typeof(PhysicEngineOver), typeof(aa) }).GetComponent<Rigidbody>().isKinematic = true; return;
 			case "Scarecrow": Pieces(go, "Straw", new[] { typeof(DestroyParentFromChild), typeof(ab) }); return;
