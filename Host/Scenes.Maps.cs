@@ -42,7 +42,7 @@ public static partial class Scenes
 		player.GetComponent<LetTheFightBegin>().enemyTemplate = WaveEnemy().transform;
 	}
 
-	/// <summary>A map's ground, "Session" and the Player, made at the map's arrival point where it did not come along, with the camera over that point.</summary>
+	/// <summary>A map's ground, "Session" and the Player, made at the map's arrival point where it did not come along, with the camera following it.</summary>
 	static GameObject Arrive(Vector3 at)
 	{
 		Ground();
@@ -51,6 +51,7 @@ public static partial class Scenes
 		GameObject player = Player();
 		if (!came) player.transform.position = at;
 		Camera.main.transform.position = new Vector3(at.x, 100, at.z);
+		Camera.main.GetComponent<ARPGcamera>().target = player.transform;
 		return player;
 	}
 

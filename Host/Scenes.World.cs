@@ -59,6 +59,9 @@ public static partial class Scenes
 			typeof(MissionEndManagement), typeof(MissionDescription), typeof(MissionTimer), typeof(MissionArena), typeof(CToJS), typeof(SaveDataInDatabase), typeof(LetTheFightBegin),
 			typeof(WorldLocation), typeof(CharScript), typeof(DontDestroyOnLoad), typeof(AudioSource), typeof(Animation));
 		Child(player, "PlayerWeaponBook", typeof(WeaponBook), typeof(MeshFilter));
+		// SaveLoad's M and P show and hide the mini-map and the portrait, which go along with the Player
+		Child(player, "MiniCamera", typeof(Camera)).transform.localPosition = new Vector3(0, 60, 0);
+		Child(player, "PortretCamera", typeof(Camera), typeof(PortretCamera)).transform.localPosition = new Vector3(0, 1.5f, 2);
 		return player;
 	}
 }

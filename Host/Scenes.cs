@@ -19,7 +19,7 @@ public static partial class Scenes
 	public static void Build(string name)
 	{
 		made.Clear();
-		Obj("MainCamera", new Vector3(0, 100, 0), "MainCamera", typeof(Camera), typeof(AudioSource), typeof(Vignetting), typeof(BloomAndLensFlares), typeof(AntialiasingAsPostEffect));
+		Obj("MainCamera", new Vector3(0, 100, 0), "MainCamera", typeof(Camera), typeof(AudioSource), typeof(Vignetting), typeof(BloomAndLensFlares), typeof(AntialiasingAsPostEffect), typeof(ARPGcamera));
 		switch (name)
 		{
 			case "Loading": Obj("LoadingScreen", Vector3.zero, "Untagged", typeof(MainMenuExecuting)); break;

@@ -54,6 +54,20 @@ public class AvatarTests : Play
 	}
 
 	[Fact]
+	public void TheCameraFollowsThePlayerAndMAndPShowAndHideTheMiniMapAndThePortrait()
+	{
+		Start("MWFT2");
+		Do("frames 2", "move 1160 540", "key t", "frames 2");
+		Assert.Equal(new Vector3(163, 100, 132), Camera.main.transform.position);
+		Assert.Null(Find("MiniCamera"));
+		Do("key m", "frames 1", "key m", "frames 1", "key p", "frames 1", "key p", "frames 1");
+		Assert.NotNull(Find("MiniCamera"));
+		Assert.NotNull(Find("PortretCamera"));
+		Do("key m", "frames 1");
+		Assert.Null(Find("MiniCamera"));
+	}
+
+	[Fact]
 	public void CharScript2WalksAndItsHeldFire1HurtsTheEnemyInFrontByItsAttack()
 	{
 		Start("MWFT2");
