@@ -12,40 +12,58 @@ public static partial class Scenes
 	static void AvatarParts(GameObject player)
 	{
 		if (player.transform.Find("Weapons") != null) return;
-		Avatar(player, typeof(CharScript));
+		Type avatar = AvatarSetting();
+		Avatar(player, avatar);
 		// the scene's value: the spells wait for the spell icon of a wave
 		player.GetComponent<HealthBar>().canCastSpell = false;
 		Need<TeleportHomeLesson>(player);
 
+		// each avatar's weapon is the first (the selected) one under its PlayerWeapons
 		GameObject weapons = Child(player, "Weapons", typeof(PlayerWeapons));
 		Rigidbody spell = Projectile("SpellProjectile", 0, 20);
-		var off = Child(weapons, "OffensivSpell", typeof(OffensivSpell), typeof(AudioSource)).GetComponent<OffensivSpell>();
-		off.projectile = spell;
-		off.manaCost = 10;
-		var up = Child(weapons, "OffSpellUp", typeof(OffSpellUp), typeof(AudioSource)).GetComponent<OffSpellUp>();
-		up.projectile = spell;
-		up.manaCost = 15;
-		var troll = Child(weapons, "OffensiveSpellTroll", typeof(OffensiveSpellTroll), typeof(AudioSource)).GetComponent<OffensiveSpellTroll>();
-		troll.projectile = spell;
-		troll.manaCost = 10;
-		Rigidbody rocket = Projectile("Rocket", 10, 0);
-		rocket.gameObject.AddComponent<HomingArrow>();
-		Child(weapons, "RocketLauncher", typeof(RocketLauncher)).GetComponent<RocketLauncher>().projectile = rocket;
+		if (avatar == typeof(TrollCharscript))
+		{
+			var troll = Child(weapons, "OffensiveSpellTroll", typeof(OffensiveSpellTroll), typeof(AudioSource)).GetComponent<OffensiveSpellTroll>();
+			troll.projectile = spell;
+			troll.manaCost = 10;
+		}
+		else if (avatar == typeof(CharScript2))
+		{
+			var up = Child(weapons, "OffSpellUp", typeof(OffSpellUp), typeof(AudioSource)).GetComponent<OffSpellUp>();
+			up.projectile = spell;
+			up.manaCost = 15;
+			// the axe's Fire1 also fires the launcher, held at the attack point: a homing rocket that explodes
+			Rigidbody rocket = Projectile("Rocket", 10, 0);
+			With(rocket.gameObject, typeof(HomingArrow), typeof(ExplosionSimple));
+			GameObject launcher = Child(player.transform.Find("AttackPoint").gameObject, "Launcher", typeof(PlayerWeapons));
+			Child(launcher, "RocketLauncher", typeof(RocketLauncher)).GetComponent<RocketLauncher>().projectile = rocket;
+		}
+		else
+		{
+			var off = Child(weapons, "OffensivSpell", typeof(OffensivSpell), typeof(AudioSource)).GetComponent<OffensivSpell>();
+			off.projectile = spell;
+			off.manaCost = 10;
+		}
 	}
 
-	/// <summary>Gives the Player the avatar script of that type (CharScript, CharScript2 or TrollCharscript) in place of the one it has.</summary>
-	public static MonoBehaviour Avatar(GameObject player, Type avatar)
+	/// <summary>The avatar script that the setting GAME_AVATAR names (CharScript, CharScript2 or TrollCharscript); CharScript when unset.</summary>
+	static Type AvatarSetting()
 	{
-		foreach (Type t in new[] { typeof(CharScript), typeof(CharScript2), typeof(TrollCharscript) })
-			if (t != avatar && player.GetComponent(t) != null) UnityEngine.Object.DestroyImmediate(player.GetComponent(t));
-		Transform body = player.transform.Find("Body") ?? Child(player, "Body").transform;
-		Transform point = player.transform.Find("AttackPoint");
-		if (point == null)
-		{
-			point = Child(player, "AttackPoint").transform;
-			point.localPosition = new Vector3(0, 0, 1.5f);
-		}
-		var a = (MonoBehaviour)(player.GetComponent(avatar) ?? player.AddComponent(avatar));
+		string name = Environment.GetEnvironmentVariable("GAME_AVATAR");
+		if (string.IsNullOrEmpty(name)) return typeof(CharScript);
+		Type avatar = typeof(CharScript).Assembly.GetType(name);
+		if (avatar != typeof(CharScript) && avatar != typeof(CharScript2) && avatar != typeof(TrollCharscript))
+			throw new ArgumentException("GAME_AVATAR names no avatar script: " + name);
+		return avatar;
+	}
+
+	/// <summary>Gives the Player the avatar script of that type with its body and attack point.</summary>
+	static void Avatar(GameObject player, Type avatar)
+	{
+		Transform body = Child(player, "Body").transform;
+		Transform point = Child(player, "AttackPoint").transform;
+		point.localPosition = new Vector3(0, 0, 1.5f);
+		var a = (MonoBehaviour)player.AddComponent(avatar);
 		if (a is CharScript2 c2)
 		{
 			c2.body = body;
@@ -63,8 +81,6 @@ public static partial class Scenes
 			tr.body = body;
 			tr.mouseController = true;
 		}
-		Fill(a);
-		return a;
 	}
 
 	/// <summary>A flying projectile template: a trigger sphere without gravity that hurts the first Enemy it meets.</summary>

@@ -57,7 +57,7 @@ public static partial class Scenes
 			typeof(OnHoverSkillsTree), typeof(NewsDisplay), typeof(Prehistory), typeof(SelectBuilding), typeof(RotateBuildings),
 			typeof(BookOfTheGame), typeof(BuildingManagement), typeof(UnitsManagement), typeof(MissionAdmin), typeof(MissionManagement),
 			typeof(MissionEndManagement), typeof(MissionDescription), typeof(MissionTimer), typeof(MissionArena), typeof(CToJS), typeof(SaveDataInDatabase), typeof(LetTheFightBegin),
-			typeof(WorldLocation), typeof(CharScript), typeof(DontDestroyOnLoad), typeof(AudioSource), typeof(Animation));
+			typeof(WorldLocation), typeof(DontDestroyOnLoad), typeof(AudioSource), typeof(Animation));
 		Child(player, "PlayerWeaponBook", typeof(WeaponBook), typeof(MeshFilter));
 		// SaveLoad's M and P show and hide the mini-map and the portrait, which go along with the Player
 		Child(player, "MiniCamera", typeof(Camera)).transform.localPosition = new Vector3(0, 60, 0);

@@ -70,15 +70,15 @@ public class AvatarTests : Play
 	[Fact]
 	public void CharScript2WalksAndItsHeldFire1HurtsTheEnemyInFrontByItsAttack()
 	{
-		Start("MWFT2");
-		Do("frames 2");
+		Start("MWFT2", "CharScript2");
 		Get<Status>("Player").atk = 30;
-		var a = (CharScript2)Scenes.Avatar(Find("Player"), typeof(CharScript2));
+		Do("frames 2");
+		var a = Get<CharScript2>("Player");
 		Status orc = Orc(153, 134).GetComponent<Status>();
 		Do("hold fire1", "frames 40");
-		Assert.Equal(100, orc.health);
+		Assert.Equal(100 - 2 * 10, orc.health); // the launcher's rockets, one each 0.5 s
 		Do("frames 20", "release fire1", "frames 1");
-		Assert.Equal(70, orc.health);
+		Assert.Equal(100 - 3 * 10 - 30, orc.health);
 
 		Do("key 2", "frames 1");
 		Assert.True(a.attack2HandAxeUp && !a.attack2HandAxeMiddle);
@@ -93,10 +93,8 @@ public class AvatarTests : Play
 	[Fact]
 	public void TrollWalksToTheRightClickedPointAndPortsHome()
 	{
-		Start("MWFT2");
-		Do("frames 2");
-		Scenes.Avatar(Find("Player"), typeof(TrollCharscript));
-		Do("frames 1", "rclick 1160 540", "frames 150");
+		Start("MWFT2", "TrollCharscript");
+		Do("frames 3", "rclick 1160 540", "frames 150");
 		Assert.InRange(At("Player").x, 162.3f, 163);
 		Do("key z", "frames 1");
 		Assert.Equal((138, 138), (At("Player").x, At("Player").z));
@@ -135,7 +133,7 @@ public class AvatarTests : Play
 		Status orc = Orc(163, 132).GetComponent<Status>();
 		Do("tap 1160 540 2", "frames 1");
 		Assert.Equal(100, s.mana);
-		Do("click sandwatchStyle", "frames 1", "click spellStyle", "frames 1", "tap 1160 540 2", "frames 1");
+		Do("click sandwatchStyle", "frames 1", "click spellStyle", "frames 1", "tap 1160 540 2", "frames 2");
 		Assert.Equal(90, s.mana);
 		Assert.Equal(1, Count("SpellProjectile(Clone)"));
 		Do("frames 60");
@@ -147,37 +145,25 @@ public class AvatarTests : Play
 	}
 
 	[Fact]
-	public void TheOtherWeaponsShootAndTheExplosionPushes()
+	public void EachAvatarFiresItsOwnWeaponTheTrollsSpellTheSpellAtTheHitAndTheHomingRocket()
 	{
-		Start("MWFT2");
-		Do("frames 2");
-		Get<HealthBar>("Player").canCastSpell = true;
-		var s = Get<Status>("Player");
+		Start("MWFT2", "TrollCharscript");
 		Orc(163, 132);
-		var weapons = Get<PlayerWeapons>("Weapons");
-		weapons.SelectWeapon(1);
-		Do("tap 1160 540 2", "frames 1");
-		Assert.Equal(85, s.mana);
-		Assert.Equal(163, At("SpellProjectile(Clone)").x, 0);
-		weapons.SelectWeapon(2);
-		Do("frames 60", "move 1160 540", "key fire1", "frames 30");
-		Assert.Equal(75, s.mana);
-		weapons.SelectWeapon(3);
-		Do("key fire1", "frames 2");
-		Assert.Equal(19, Get<RocketLauncher>("RocketLauncher").ammoCount);
-		Assert.True(Find("Rocket(Clone)").transform.forward.x > 0.9f);
+		Do("frames 2", "click sandwatchStyle", "frames 1", "click spellStyle", "frames 60", "move 1160 540", "key fire1", "frames 30");
+		Assert.Equal(90, Get<Status>("Player").mana);
+		Assert.Equal(1, Count("SpellProjectile(Clone)"));
 
-		var crate = new GameObject("Crate");
-		crate.transform.position = new Vector3(200, 1, 200);
-		crate.AddComponent<BoxCollider>();
-		crate.AddComponent<Rigidbody>().useGravity = false;
-		var boom = new GameObject("Boom");
-		boom.transform.position = new Vector3(202, 1, 200);
-		boom.AddComponent<ExplosionSimple>();
-		Do("frames 2");
-		Assert.True(crate.GetComponent<Rigidbody>().velocity.x < 0);
+		Start("MWFT2", "CharScript2");
+		Status orc = Orc(163, 132).GetComponent<Status>();
+		Do("frames 2", "click sandwatchStyle", "frames 1", "click spellStyle", "frames 1", "tap 1160 540 2", "frames 2");
+		Assert.Equal(85, Get<Status>("Player").mana);
+		Assert.Equal(80, orc.health); // the spell appears at the hit point
+		Rigidbody rocket = Find("Rocket(Clone)").GetComponent<Rigidbody>();
+		Assert.Equal(19, Get<RocketLauncher>("RocketLauncher").ammoCount);
+		Assert.True(rocket.transform.forward.x > 0.9f, "the rocket turns to the enemy");
+		Assert.True(rocket.velocity.y > 0, "its explosion lifts it");
 		Do("frames 60");
-		Assert.Null(Find("Boom"));
+		Assert.Null(Find("Rocket(Clone)"));
 	}
 
 	[Fact]

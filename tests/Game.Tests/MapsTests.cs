@@ -180,8 +180,7 @@ public class MapsTests : Play
 	[Fact]
 	public void AnAvatarsWinPanelAtTheDreamsExitLeadsHome()
 	{
-		Start("MWFT2");
-		Scenes.Avatar(Find("Player"), typeof(TrollCharscript));
+		Start("MWFT2", "TrollCharscript");
 		Do("frames 2", "click 140 1040", "frames 1", "click 460 352", "frames 1", "click Accept", "frames 3");
 		Assert.Equal("GoblinDreams2", Application.loadedLevelName);
 		Find("Player").transform.position = Find("ReturnToMainMap").transform.position;

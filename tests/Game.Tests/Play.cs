@@ -23,11 +23,17 @@ public abstract class Play : IDisposable
 	public virtual void Dispose()
 	{
 		Engine.Log = Console.WriteLine;
+		Environment.SetEnvironmentVariable("GAME_AVATAR", null);
 		Directory.SetCurrentDirectory(before);
 		try { Directory.Delete(folder, true); } catch (IOException) { }
 	}
 
-	protected static void Start(string scene) { Runner.Begin(scene); }
+	/// <summary>A run from that scene, the Player made with the avatar script named (the setting GAME_AVATAR).</summary>
+	protected static void Start(string scene, string avatar = null)
+	{
+		Environment.SetEnvironmentVariable("GAME_AVATAR", avatar);
+		Runner.Begin(scene);
+	}
 	protected string Do(params string[] commands)
 	{
 		var o = new StringWriter();
