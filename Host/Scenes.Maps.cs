@@ -42,7 +42,7 @@ public static partial class Scenes
 		player.GetComponent<LetTheFightBegin>().enemyTemplate = WaveEnemy().transform;
 	}
 
-	/// <summary>A map's ground, "Session" and the Player, made at the map's arrival point where it did not come along, with the camera following it.</summary>
+	/// <summary>A map's ground, "Session" and the Player (made at the map's arrival point where it did not come along) with the camera following it, the loader of the server's records and the weapon book.</summary>
 	static GameObject Arrive(Vector3 at)
 	{
 		Ground();
@@ -52,6 +52,9 @@ public static partial class Scenes
 		if (!came) player.transform.position = at;
 		Camera.main.transform.position = new Vector3(at.x, 100, at.z);
 		Camera.main.GetComponent<ARPGcamera>().target = player.transform;
+		// every map loads the player's records, the chosen weapon into the map's own weapon book
+		Obj("DatabaseLoader", Vector3.zero, "Untagged", typeof(LoadGameDataFromDatabase));
+		Obj("PlayerWeaponBook", at, "Untagged", typeof(WeaponBook), typeof(MeshFilter));
 		return player;
 	}
 

@@ -11,7 +11,6 @@ public static partial class Scenes
 	static void MWFT2()
 	{
 		GameObject player = Arrive(spawn);
-		Obj("DatabaseLoader", Vector3.zero, "Untagged", typeof(LoadGameDataFromDatabase));
 		Obj("WorldManagement", Vector3.zero, "Untagged", typeof(LoadDataFromDatabase));
 		MWFT2Hud(player);
 		MWFT2Buildings(player);
@@ -58,7 +57,6 @@ public static partial class Scenes
 			typeof(BookOfTheGame), typeof(BuildingManagement), typeof(UnitsManagement), typeof(MissionAdmin), typeof(MissionManagement),
 			typeof(MissionEndManagement), typeof(MissionDescription), typeof(MissionTimer), typeof(MissionArena), typeof(CToJS), typeof(SaveDataInDatabase), typeof(LetTheFightBegin),
 			typeof(WorldLocation), typeof(DontDestroyOnLoad), typeof(AudioSource), typeof(Animation));
-		Child(player, "PlayerWeaponBook", typeof(WeaponBook), typeof(MeshFilter));
 		// SaveLoad's M and P show and hide the mini-map and the portrait, which go along with the Player
 		Child(player, "MiniCamera", typeof(Camera)).transform.localPosition = new Vector3(0, 60, 0);
 		Child(player, "PortretCamera", typeof(Camera), typeof(PortretCamera)).transform.localPosition = new Vector3(0, 1.5f, 2);

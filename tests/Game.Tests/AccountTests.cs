@@ -107,6 +107,25 @@ public class AccountTests : Play
 	}
 
 	[Fact]
+	public void TheHammerChosenInTheWeaponBookSummonsTheOgreKingOnceInTheEnemyForest()
+	{
+		Account();
+		Connect();
+		Do("click 1864 1044", "frames 1", "click weaponStyle", "frames 1", "click weapon2Style", "gui");
+		Assert.True(Drawn("Summoned Ogres have +100HP."));
+		Do("click weapon1Style", "gui", "frames 1");
+		Assert.True(Drawn("Click 'Q' to summon the King."));
+		Assert.Equal("mesh1", Find("PlayerWeaponBook").GetComponent<MeshFilter>().mesh.name);
+		Do("key q", "frames 1");
+		Assert.Equal(0, Count("ProjectileOgrKing(Clone)"));
+
+		Do("click 140 1040", "frames 1", "click 460 192", "frames 1", "click Accept", "frames 5");
+		Assert.Equal("MWFT2Enemy", Application.loadedLevelName);
+		Do("key q", "frames 1", "key q", "frames 1");
+		Assert.Equal(1, Count("ProjectileOgrKing(Clone)"));
+	}
+
+	[Fact]
 	public void EscapePausesAndPlayGoesOnAndGraphicChangesWhatItNames()
 	{
 		Start("MWFT2");

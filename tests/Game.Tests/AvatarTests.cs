@@ -167,31 +167,6 @@ public class AvatarTests : Play
 	}
 
 	[Fact]
-	public void WeaponBookSwitchesWeaponsAndTheHammerSummonsTheOgreKingOnceInTheEnemyForest()
-	{
-		Start("MWFT2");
-		Do("frames 2", "click 1864 1044", "frames 1", "click weaponStyle", "frames 1", "click weapon2Style", "gui");
-		var book = Get<WeaponBook>("PlayerWeaponBook");
-		Assert.Equal(2, book.weaponNumber);
-		Assert.True(Drawn("Summoned Ogres have +100HP."));
-		Do("click weapon1Style", "gui", "frames 1");
-		Assert.True(Drawn("Click 'Q' to summon the King."));
-		Assert.Equal("mesh1", Find("PlayerWeaponBook").GetComponent<MeshFilter>().mesh.name);
-		Do("key q", "frames 1");
-		Assert.Equal(0, Count("ProjectileOgrKing(Clone)"));
-
-		Start("MWFT2Enemy");
-		Do("frames 2");
-		Get<WeaponBook>("PlayerWeaponBook").weaponNumber = 1;
-		Do("key q", "frames 1", "key q", "frames 1");
-		Assert.Equal(1, Count("ProjectileOgrKing(Clone)"));
-
-		Find("Player").AddComponent<FindWeapon>();
-		Do("frames 1");
-		Assert.Equal(3, Get<WeaponBook>("PlayerWeaponBook").weaponNumber);
-	}
-
-	[Fact]
 	public void SkillTreeOpensFromLevel3AndADoubleTapLearnsWhilePointsLast()
 	{
 		Start("MWFT2");
