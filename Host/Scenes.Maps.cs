@@ -23,6 +23,13 @@ public static partial class Scenes
 		Arrive(at);
 		if (name == "MWFT2Enemy")
 			for (int i = 0; i < 3; i++) Enemy(Obj("EnemyOrc" + i, new Vector3(60 + 3 * i, 1, 60), "Enemy", enemyParts));
+		// the dreams' enemies wait near the arrival, on its level
+		if (name == "BridgeArcade") Unit(Obj("HanibalOgr", at + new Vector3(10, 0, 0), "Enemy", typeof(HanibalOgreAISettingsEnemy), typeof(CharacterMotor)), 150, 10, troopParts);
+		if (name == "GoblinDreams2")
+		{
+			NavEnemy(Obj("DeadBarbar", at + new Vector3(6, 0, 0), "Enemy", typeof(NavMDeadBarbar)));
+			NavEnemy(Obj("OrcMace", at + new Vector3(0, 0, 6), "Enemy", typeof(NavMOrcMace)));
+		}
 		if (name == "BridgeArcade" || name == "GoblinDreams2")
 		{
 			GameObject exit = Obj("ReturnToMainMap", at + new Vector3(40, 0, 0), "Untagged", typeof(BoxCollider), typeof(GoblinDreamsEnd));
@@ -56,6 +63,20 @@ public static partial class Scenes
 		Obj("DatabaseLoader", Vector3.zero, "Untagged", typeof(LoadGameDataFromDatabase));
 		Obj("PlayerWeaponBook", at, "Untagged", typeof(WeaponBook), typeof(MeshFilter));
 		return player;
+	}
+
+	/// <summary>An enemy that runs on the nav mesh: its agent, a body that physics moves only while it jumps, its reach and where its strike starts.</summary>
+	static void NavEnemy(GameObject enemy)
+	{
+		Unit(With(enemy, typeof(Status), typeof(NavMeshAgent), typeof(Rigidbody)), 150, 10, troopParts);
+		enemy.GetComponent<Rigidbody>().isKinematic = true;
+		enemy.GetComponent<Rigidbody>().useGravity = false;
+		enemy.GetComponent<NavMeshAgent>().stoppingDistance = 1.5f;
+		foreach (MonoBehaviour ai in enemy.GetComponents<MonoBehaviour>())
+		{
+			ai.GetType().GetField("approachDistance")?.SetValue(ai, 2f);
+			ai.GetType().GetField("attackPoint")?.SetValue(ai, enemy.transform);
+		}
 	}
 
 	static readonly Type[] enemyParts = { typeof(CharacterController), typeof(CharacterMotor), typeof(Status), typeof(AIset), typeof(Animation), typeof(AudioSource) };

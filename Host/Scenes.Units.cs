@@ -11,6 +11,10 @@ public static partial class Scenes
 	{
 		Unit(Obj("OgrAlly", new Vector3(120, 1, 200), "Alliance", typeof(AIOgrSettings)), 120, 10, troopParts);
 		Unit(Obj("OgrEnemy", new Vector3(120, 1, 230), "Enemy", typeof(AIOgrSettingsEnemy)), 120, 8, troopParts);
+		// At the farm's edge, in reach of the chicken: the enemy that hunts the farm animals, its shot aimed at them.
+		CowEaterAI eater = Unit(Obj("CowEater", new Vector3(200, 1, 123), "Enemy", typeof(CowEaterAI), typeof(CharacterMotor)), 80, 6, troopParts).GetComponent<CowEaterAI>();
+		eater.enemyTargetTag = "Alliance";
+		eater.allianceTag = "Enemy";
 		// The other parts' units and their templates fire the same shot.
 		foreach (GameObject go in made.ToArray()) Shot(go);
 		SpawnEnemy4 mobs = Obj("MobSpawner", new Vector3(220, 1, 60), "Untagged", typeof(SpawnEnemy4)).GetComponent<SpawnEnemy4>();
@@ -56,6 +60,8 @@ public static partial class Scenes
 		Unit(Obj("Serene", new Vector3(80, 1, 80), "Enemy", typeof(AISerene)), 100, 8, moba);
 		Unit(Obj("Bear", new Vector3(80, 1, 50), "Enemy", typeof(IQSetBear)), 150, 10, moba);
 		Unit(Obj("AllyTower", new Vector3(-60, 1, -60), "Alliance", typeof(AITowerAlli)), 300, 10, typeof(CharacterController));
+		// the enemy tower that finds it, within the towers' reach
+		Unit(Obj("EnemyTower", new Vector3(-60, 1, -58), "Enemy", typeof(AITowerEnemy)), 300, 10, typeof(CharacterController));
 		GameObject form = Obj("AzazelForm", Vector3.up, "Untagged", typeof(AzazelForm));
 		Child(form, "Azazel", typeof(Azazel), typeof(CharacterController)).SetActive(false);
 	}

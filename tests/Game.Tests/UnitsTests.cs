@@ -72,6 +72,24 @@ public class UnitsTests : Play
 	}
 
 	[Fact]
+	public void EachMapsEnemyKindFindsItsTargetWalksUpAndItsShotHurts()
+	{
+		// the dreams' enemies chase the Player that arrives; the enemy tower shoots the ally tower; the cow eater hunts the chicken
+		foreach (var (scene, unit, target) in new[] { ("BridgeArcade", "HanibalOgr", "Player"), ("GoblinDreams2", "DeadBarbar", "Player"),
+			("GoblinDreams2", "OrcMace", "Player"), ("MobaAI", "EnemyTower", "AllyTower"), ("MWFT2", "CowEater", "ChickenAnimal") })
+		{
+			Start(scene);
+			Vector3 to = Find(target).transform.position;
+			float before = Vector3.Distance(Find(unit).transform.position, to);
+			Do("frames 2", "click 850 125", "frames 250");
+			float after = Vector3.Distance(Find(unit).transform.position, to);
+			Assert.True(after < 2.5f && (after < before - 3 || unit == "EnemyTower"), unit + " walks up to " + target);
+			if (unit == "CowEater") Assert.Equal("Alliance", Find("Hit(Clone)").GetComponent<BulletStatus>().targetTag);
+			else Assert.True(Get<Status>(target).health < Get<Status>(target).maxHealth, unit + "'s shot hurts " + target);
+		}
+	}
+
+	[Fact]
 	public void MobaUnitsChaseAnAllyNearAndPatrolWhenItIsGone()
 	{
 		Start("MobaAI");
