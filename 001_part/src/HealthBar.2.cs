@@ -752,7 +752,7 @@ public partial class HealthBar: MonoBehaviour
 					fireTrapBuy = false;
 					fireTrapBoolean = false;
 					
-					// Only the trap counter changes in this branch.
+					GetComponent<Status>().gold = GetComponent<Status>().gold - 1;
 					GetComponent<MissionAdmin>().trapCounter = GetComponent<MissionAdmin>().trapCounter + 1;
 					}
 				
@@ -786,6 +786,7 @@ public partial class HealthBar: MonoBehaviour
 					coldTrapBuy = false;
 					coldTrapBoolean = false;
 					
+					GetComponent<Status>().gold = GetComponent<Status>().gold - 1;
 					GetComponent<MissionAdmin>().trapCounter = GetComponent<MissionAdmin>().trapCounter + 1;
 					}
 				
@@ -820,6 +821,7 @@ public partial class HealthBar: MonoBehaviour
 					lightningBuy = false;
 					lightningBoolean = false;
 					
+					GetComponent<Status>().gold = GetComponent<Status>().gold - 1;
 					GetComponent<MissionAdmin>().trapCounter = GetComponent<MissionAdmin>().trapCounter + 1;
 					}
 				
@@ -853,6 +855,7 @@ public partial class HealthBar: MonoBehaviour
 					wallTrapBuy = false;
 					wallBoolean = false;
 					
+					GetComponent<Status>().gold = GetComponent<Status>().gold - 1;
 					GetComponent<MissionAdmin>().trapCounter = GetComponent<MissionAdmin>().trapCounter + 1;
 					}
 				
@@ -886,6 +889,7 @@ public partial class HealthBar: MonoBehaviour
 					groundTrapBuy = false;
 					groundTrapBoolean = false;
 					
+					GetComponent<Status>().gold = GetComponent<Status>().gold - 1;
 					GetComponent<MissionAdmin>().trapCounter = GetComponent<MissionAdmin>().trapCounter + 1;
 					}
 				
@@ -905,8 +909,7 @@ public partial class HealthBar: MonoBehaviour
 		
 		if (cowTrapBuy && (Input.GetMouseButtonDown(0)) && player.GetComponent<Status>().gold >= 2 && GetComponent<Status>().level >= 1 && GetComponent<MissionAdmin>().trapCounter < GetComponent<MissionAdmin>().maxTrapCounter
 			&& Physics.Raycast(ray.origin, ray.direction, out rch, Mathf.Infinity)){
-				// The cow trap is the trap that changes gold: it needs and takes 2. Above y 1 it
-				// is dropped.
+				// The cow trap needs and takes 2 gold. Above y 1 it is dropped.
 				if(rch.point.y > 1){
 					cowTrapBuy = false;
 					cowTrapBoolean = false;

@@ -124,10 +124,10 @@ public class MissionArena : MonoBehaviour {
 
 			//zahlen bsp 12/12
 			textOverlay = enemyCount.ToString();
-			GUI.Label(new Rect(779, 30, 100, 50), textOverlay, enemyStyle);
+			GUI.Label(new Rect(946, 30, 100, 50), textOverlay, enemyStyle);
 
 			textOverlay = alliCount.ToString();
-			GUI.Label(new Rect(946, 30, 100, 50), textOverlay, alliStyle);
+			GUI.Label(new Rect(779, 30, 100, 50), textOverlay, alliStyle);
 		}
 
 	}

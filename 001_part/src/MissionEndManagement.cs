@@ -70,10 +70,11 @@ public class MissionEndManagement : MonoBehaviour {
 		} 
 
 		// The defeat penalty must run after the Moba1 check above. That check reads gameover in
-		// the same frame, before it is cleared here. Clearing it makes the 2-gold loss apply once
-		// per defeat, not every frame.
-		if (GetComponent<MissionArena>().gameover) {
+		// the same frame, before it is cleared here. MissionArena raises gameover again every
+		// frame while the defeat holds, so hasLoseMoney makes the 2-gold loss apply once.
+		if (GetComponent<MissionArena>().gameover && !GetComponent<MissionArena>().hasLoseMoney) {
 			GetComponent<Status>().gold = GetComponent<Status>().gold - 2;
+			GetComponent<MissionArena>().hasLoseMoney = true;
 			GetComponent<MissionArena>().gameover = false;
 		}
 
@@ -129,6 +130,7 @@ public class MissionEndManagement : MonoBehaviour {
 			levelEndCastle = false;
 			levelEndEnemyForest = false;
 			GetComponent<MissionArena>().gamewon = false;
+			GetComponent<MissionArena>().hasLoseMoney = false;
 			moveToMainMap = false;
 		}
 
@@ -372,10 +374,8 @@ public class MissionEndManagement : MonoBehaviour {
 			GUI.DrawTexture (new Rect (579, 80, 341, 465), questBookTexture);	
 			
 			if(GUI.Button(new Rect(879, 100, 21, 21), "", closeStyle)) { 
-				// The save runs before the 100 wood is added, so this call's save does not include
-				// that wood.
-				SaveDataInInternet();
 				GetComponent<Status>().wood = GetComponent<Status>().wood + 100;
+				SaveDataInInternet();
 				moveToMainMap = true;
 				Application.LoadLevel("MWFT2");
 			}			
@@ -402,8 +402,8 @@ public class MissionEndManagement : MonoBehaviour {
 			GUI.Label (new Rect (621, 470, 16, 32), "Back to the Forest:", textStyleWhite);
 
 			if(GUI.Button(new Rect(811, 440, 85, 85), "Go", goldStyle)) {
-				SaveDataInInternet();
 				GetComponent<Status>().wood = GetComponent<Status>().wood + 100;
+				SaveDataInInternet();
 				moveToMainMap = true;
 				Application.LoadLevel("MWFT2");
 			}
@@ -416,9 +416,8 @@ public class MissionEndManagement : MonoBehaviour {
 			GUI.DrawTexture (new Rect (579, 80, 341, 465), questBookTexture);	
 			
 			if(GUI.Button(new Rect(879, 100, 21, 21), "", closeStyle)) { 
-				// Same order as the first dream: save first, then add 100 wood.
-				SaveDataInInternet();
 				GetComponent<Status>().wood = GetComponent<Status>().wood + 100;
+				SaveDataInInternet();
 				moveToMainMap = true;
 				Application.LoadLevel("MWFT2");
 			}			
@@ -446,8 +445,8 @@ public class MissionEndManagement : MonoBehaviour {
 			GUI.Label (new Rect (621, 470, 16, 32), "Back to the Forest:", textStyleWhite);
 
 			if(GUI.Button(new Rect(811, 440, 85, 85), "Go", goldStyle)) {
-				SaveDataInInternet();
 				GetComponent<Status>().wood = GetComponent<Status>().wood + 100;
+				SaveDataInInternet();
 				moveToMainMap = true;
 				Application.LoadLevel("MWFT2");
 			}

@@ -143,6 +143,21 @@ public class AccountTests : Play
 	}
 
 	[Fact]
+	public void TheDreamsWoodIsThereBackHomeAndAtTheNextLogin()
+	{
+		Account();
+		Connect();
+		Do("frames 2", "click 140 1040", "frames 1", "click 460 232", "frames 1", "click Accept", "frames 3");
+		Find("Player").transform.position = Find("ReturnToMainMap").transform.position;
+		Do("frames 2", "click Go", "frames 5");
+		Assert.Equal("MWFT2", Application.loadedLevelName);
+		Assert.Equal(100, Get<Status>("Player").wood);
+
+		Connect();
+		Assert.Equal(100, Get<Status>("Player").wood);
+	}
+
+	[Fact]
 	public void RestartBringsANewGameLoadReloadsAndQuitEnds()
 	{
 		Account();

@@ -49,6 +49,20 @@ public class HudTests : Play
 	}
 
 	[Fact]
+	public void EachTrapTakesTheGoldItsTooltipNames()
+	{
+		Start("MWFT2");
+		Me.gold = 5; Me.level = 20;
+		Do("frames 1");
+		Me.level = 21; // the cold trap's level; the caps stay those of level 20
+		Do("click 152 656");
+		string[] icons = { "152 404", "152 478", "152 552", "68 552", "68 478" };
+		for (int i = 0; i < icons.Length; i++) Do("frames 1", "click " + icons[i], "frames 1", "click " + (1000 + 100 * i) + " 900", "frames 1");
+		Assert.Equal(5, Get<MissionAdmin>("Player").trapCounter);
+		Assert.Equal(0, Me.gold);
+	}
+
+	[Fact]
 	public void UpgradeIconOpensEachKindsPanelAndCloseClosesIt()
 	{
 		Start("MWFT2");

@@ -135,6 +135,8 @@ public class UnitsTests : Play
 		MissionArena arena = Get<MissionArena>("Player");
 		Assert.Equal(GameObject.FindGameObjectsWithTag("Enemy").Length, arena.enemyCount);
 		Assert.Equal(11, arena.alliCount);
+		Do("gui");
+		Assert.True(Drawn("Label (779,30,100,50) 11") && Drawn("Label (946,30,100,50) " + arena.enemyCount), "each count beside its side's icon");
 		Assert.NotNull(Find("OgrEnemyLevel2(Clone)"));
 		Assert.False(arena.gamewon);
 		foreach (GameObject e in GameObject.FindGameObjectsWithTag("Enemy")) e.GetComponent<Status>().OnDamage(1000);
@@ -154,9 +156,12 @@ public class UnitsTests : Play
 		Assert.Equal(12, Get<SpawnEnemy>("SpawnerPoint").spawnCounter);
 		Assert.Equal(12, Get<SpawnEnemy>("AlliSpawner").spawnCounter);
 		Assert.False(Get<MissionArena>("Player").gameover);
+		int gold = Get<Status>("Player").gold;
 		foreach (GameObject a in GameObject.FindGameObjectsWithTag("Alliance")) if (a.name != "Player") a.GetComponent<Status>().OnDamage(1000);
 		Do("frames 2");
 		Assert.True(Get<MissionArena>("Player").gameover);
+		Do("frames 20");
+		Assert.Equal(gold - 2, Get<Status>("Player").gold);
 	}
 
 	[Fact]
