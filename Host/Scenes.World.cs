@@ -10,9 +10,10 @@ public static partial class Scenes
 
 	static void MWFT2()
 	{
+		// made before the Player, so that the local loader starts first and fills CToJS before the Player's scripts read it
+		Obj("WorldManagement", Vector3.zero, "Untagged", typeof(LoadDataFromDatabase), typeof(SaveJS));
 		GameObject player = Arrive(spawn);
 		Obj("DatabaseLoader", Vector3.zero, "Untagged", typeof(LoadGameDataFromDatabase));
-		Obj("WorldManagement", Vector3.zero, "Untagged", typeof(LoadDataFromDatabase));
 		MWFT2Hud(player);
 		MWFT2Buildings(player);
 		MWFT2Avatar(player);

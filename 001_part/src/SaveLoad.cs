@@ -429,7 +429,7 @@ public class SaveLoad : MonoBehaviour {
 
     public virtual void SaveBeforeChangeMap() {
         var worldManagement = GameObject.Find("WorldManagement");
-        worldManagement.GetComponent<LoadDataFromDatabase>().SaveGame();
+        worldManagement.GetComponent<SaveJS>().SaveGame();
     }
 
     /// <summary>

@@ -236,7 +236,7 @@ public class LoadDataFromDatabase : MonoBehaviour {
             deadWallsObjects = GameObject.FindGameObjectsWithTag("DeadWall");
 
             SaveGame();
-            
+            GetComponent<SaveJS>().SaveGame();
         }
         // Pressing V reloads from disk and replaces the current Alliance, Interactable and Wall
         // objects with the saved ones.
@@ -253,7 +253,7 @@ public class LoadDataFromDatabase : MonoBehaviour {
     /// Builds one string in the format name,x|y|z|,qx|qy|qz|qw|; per object, then overwrites
     /// Save.txt in a single write.
     /// </summary>
-    public void SaveGame()
+    void SaveGame()
     {
 
 
