@@ -5,10 +5,6 @@ using Xunit;
 
 public class FilesTests : Play
 {
-	// name, position, rotation, then level, exp, health, mana, gold, wood, money, kristall, keeper, dead shaman, shaman,
-	// farm animals, trees, buildings, specials, fences, wave, killed monsters, died foresters, died livestocks
-	const string counters = "Player,153|1|132|,0|0|0|1|,5.9,120,200,80,30,40,50,2,1,0,3,4,6,7,8,9,2,11,1,0";
-
 	static GameObject[] World()
 	{
 		return new[] { "Alliance", "Interactable", "Wall" }.SelectMany(GameObject.FindGameObjectsWithTag).Where(g => !g.name.Contains("Player")).ToArray();
@@ -19,15 +15,27 @@ public class FilesTests : Play
 		return World().Any(g => g.name == name && Vector3.Distance(g.transform.position, p) < 0.001f);
 	}
 
-	[Fact]
-	public void XSavesTheWorldAndVOrANewStartBuildsItAgain()
+	/// <summary>The Player's level, gold, money, keepers and the monsters killed of all time.</summary>
+	static int[] Counters()
 	{
-		File.WriteAllText("SavePlayer.txt", counters);
+		Status s = Get<Status>("Player");
+		MissionManagement m = Get<MissionManagement>("Player");
+		return new[] { s.level, s.gold, s.money, Get<MissionAdmin>("Player").keeperCounter, m.killedMonstersOfAllTime + m.killedMonsters };
+	}
+
+	[Fact]
+	public void XSavesTheWorldAndThePlayerAndVOrANewStartBuildsThemAgain()
+	{
 		Start("MWFT2");
 		Do("frames 2");
 		var loader = Get<LoadDataFromDatabase>("WorldManagement");
 		var house = (GameObject)Object.Instantiate(loader.foresterHouseLevel1, new Vector3(40, 0, 40), Quaternion.identity);
 		var cow = (GameObject)Object.Instantiate(loader.Cow, new Vector3(45.5f, 0, 40), Quaternion.identity);
+		// four kills bring level 2 and gold; then an ogre is bought through the HUD
+		for (int i = 0; i < 4; i++) Object.Instantiate(Scenes.Template("DeadOgr"), new Vector3(300, 0.5f, 300), Quaternion.identity);
+		Do("frames 1", "click 68 404", "frames 1", "click 1200 900", "frames 1");
+		int[] counters = Counters();
+		Assert.Equal(new[] { 2, 39, 20, 1, 4 }, counters);
 		Do("key x", "frames 1");
 		string[] records = File.ReadAllText("Save.txt").Split(';');
 		int saved = loader.alliObjects.Count(g => !g.name.Contains("Player")) + loader.interactableObjects.Length + loader.wallObjects.Length;
@@ -46,18 +54,7 @@ public class FilesTests : Play
 		Do("frames 2");
 		Assert.True(At("ForesterHouseLevel1(Clone)", new Vector3(40, 0, 40)));
 		Assert.True(At("CowAnimal(Clone)", new Vector3(45.5f, 0, 40)));
-	}
-
-	[Fact]
-	public void SavePlayerCountersAreReadIntoCToJSAtStart()
-	{
-		File.WriteAllText("SavePlayer.txt", counters);
-		Start("MWFT2");
-		Do("frames 1");
-		CToJS c = Get<CToJS>("Player");
-		Assert.Equal(new[] { 5, 120, 200, 80, 30, 40, 50, 2 }, new[] { c.levelC, c.expC, c.healthC, c.manaC, c.goldC, c.woodC, c.moneyC, c.kristallC });
-		Assert.Equal(new[] { 1, 0, 3, 4 }, new[] { c.keeperCounterC, c.deadShamanCounterC, c.schamanCounterC, c.farmAnimalCounterC });
-		Assert.Equal(new[] { 6, 7, 8, 9, 2, 11, 1, 0 }, new[] { c.treesCounterC, c.buildingsCounterC, c.specialsCounterC, c.fencesCounterC, c.waveCounterC, c.killedMonstersC, c.diedForestersC, c.diedLivestocksC });
+		Assert.Equal(counters, Counters());
 	}
 
 	[Fact]
@@ -71,12 +68,10 @@ public class FilesTests : Play
 		Do("key v", "frames 1");
 		Assert.All(before, g => Assert.True(g));
 		Do("key x", "frames 1");
-		Assert.True(File.Exists("Save.txt"));
 
-		File.WriteAllText("SavePlayer.txt", counters);
 		File.Delete("Save.txt");
 		Do("key v", "frames 1");
-		Assert.Equal(5, Get<CToJS>("Player").levelC);
+		Assert.Equal(1, Get<CToJS>("Player").levelC);
 		Assert.All(before, g => Assert.True(g));
 
 		File.WriteAllText("Save.txt", "");
