@@ -98,16 +98,18 @@ namespace UnityEngine
 			{
 				Vector3 oc = ray.origin - bounds.center;
 				float b = Vector3.Dot(oc, ray.direction), c = oc.sqrMagnitude - Radius * Radius, disc = b * b - c;
-				if (disc < 0) return false;
+				if (disc < 0 || c < 0) return false;
 				t = -b - (float)Math.Sqrt(disc);
 				if (t < 0) t = -b + (float)Math.Sqrt(disc);
 				return t >= 0;
 			}
 			Bounds bb = bounds;
 			float tmin = 0f, tmax = float.PositiveInfinity;
+			bool inside = true;
 			for (int i = 0; i < 3; i++)
 			{
 				float o = Axis(ray.origin, i), d = Axis(ray.direction, i), lo = Axis(bb.min, i), hi = Axis(bb.max, i);
+				inside &= o > lo && o < hi;
 				if (Mathf.Abs(d) < 1e-9f) { if (o < lo || o > hi) return false; continue; }
 				float t1 = (lo - o) / d, t2 = (hi - o) / d;
 				if (t1 > t2) { float s = t1; t1 = t2; t2 = s; }
@@ -115,7 +117,7 @@ namespace UnityEngine
 				if (tmin > tmax) return false;
 			}
 			t = tmin;
-			return true;
+			return !inside;
 		}
 	}
 
@@ -181,16 +183,17 @@ namespace UnityEngine
 			}
 		}
 
-		/// <summary>Moves by the motion given; it stands on the colliders under it and tells the scripts what it touched.</summary>
+		/// <summary>Moves by the motion given; it stands on the colliders under it (not its own object's) and tells the scripts what it touched.</summary>
 		public CollisionFlags Move(Vector3 motion)
 		{
 			Vector3 start = transform.position;
 			transform.position = start + motion;
 			CollisionFlags flags = CollisionFlags.None;
 			float half = bounds.extents.y;
-			Vector3 top = transform.position + center + Vector3.up * half;
+			// it steps onto nothing higher than stepOffset over its feet before the move
+			Vector3 step = transform.position + center + Vector3.up * (stepOffset - half - motion.y);
 			RaycastHit hit;
-			if (Physics.Raycast(new Ray(top, new Vector3(0, -1, 0)), out hit, half * 2f + 0.05f, this) && motion.y <= 0f)
+			if (motion.y <= 0f && Physics.Raycast(new Ray(step, new Vector3(0, -1, 0)), out hit, stepOffset - motion.y + 0.05f, this))
 			{
 				Vector3 p = transform.position;
 				p.y = hit.point.y + half - center.y;
@@ -242,7 +245,7 @@ namespace UnityEngine
 		public static bool Raycast(Vector3 origin, Vector3 direction, float distance) { return Raycast(new Ray(origin, direction), out RaycastHit hit, distance, null); }
 		public static bool Raycast(Vector3 origin, Vector3 direction) { return Raycast(origin, direction, float.PositiveInfinity); }
 
-		/// <summary>The nearest collider along the ray, within the distance, on the layers of the mask.</summary>
+		/// <summary>The nearest collider along the ray, within the distance, on the layers of the mask; not one the ray starts in, nor one of the except collider's object.</summary>
 		internal static bool Raycast(Ray ray, out RaycastHit hit, float distance, Collider except, int layerMask = -1)
 		{
 			hit = new RaycastHit();
@@ -250,7 +253,7 @@ namespace UnityEngine
 			bool found = false;
 			foreach (Collider c in All())
 			{
-				if (c == except || c.isTrigger || (layerMask & (1 << c.gameObject.layer)) == 0) continue;
+				if (except != null && c.gameObject == except.gameObject || c.isTrigger || (layerMask & (1 << c.gameObject.layer)) == 0) continue;
 				if (c.Raycast(ray, out float t) && t <= best)
 				{
 					best = t;

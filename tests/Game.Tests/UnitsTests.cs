@@ -43,6 +43,19 @@ public class UnitsTests : Play
 	}
 
 	[Fact]
+	public void ControllersThatMeetStayWithinAStepOfTheGround()
+	{
+		Start("Moba2");
+		Get<Status>("Player").level = 2;
+		Do("frames 2", "click 850 125");
+		for (int i = 0; i < 40; i++)
+		{
+			Do("frames 30");
+			Assert.All(Engine.Objects.Where(g => g.GetComponent<CharacterController>() != null), g => Assert.InRange(g.transform.position.y, 1f, 1.3f));
+		}
+	}
+
+	[Fact]
 	public void EveryThirdHitOfTheEnemyOgreIsThreefoldWithOgreKing()
 	{
 		Start("MWFT2");
