@@ -94,10 +94,11 @@ public static partial class Scenes
 		return body.transform;
 	}
 
-	/// <summary>The shot that an AI fires (a hit that reaches a target within its approach distance), where it has none.</summary>
+	/// <summary>The shot that an AI fires (a hit that reaches a target within its approach distance, with the body a shot carries, kinematic: it stays where it is made), where it has none.</summary>
 	static GameObject Shot(GameObject go)
 	{
-		GameObject hit = Template("Hit", "Untagged", typeof(SphereCollider), typeof(BulletStatus));
+		GameObject hit = Template("Hit", "Untagged", typeof(Rigidbody), typeof(SphereCollider), typeof(BulletStatus));
+		hit.GetComponent<Rigidbody>().isKinematic = true;
 		hit.GetComponent<SphereCollider>().isTrigger = true;
 		hit.GetComponent<SphereCollider>().radius = 2f;
 		foreach (MonoBehaviour mb in go.GetComponents<MonoBehaviour>())

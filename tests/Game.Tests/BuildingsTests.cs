@@ -104,6 +104,17 @@ public class BuildingsTests : Play
 	}
 
 	[Fact]
+	public void AWaveEnemysShotsBringTheOgreHouseDown()
+	{
+		Start("MWFT2");
+		GameObject ogres = Find("OgrHouseLevel1");
+		Do("frames 2", "click sandwatchIcon", "frames 300");
+		Assert.InRange(ogres.GetComponent<Status>().health, 1, 99);
+		Do("frames 600");
+		Assert.False(ogres);
+	}
+
+	[Fact]
 	public void TrapsHurtWhatWalksInAndShowTheNumber()
 	{
 		Start("MWFT2");
