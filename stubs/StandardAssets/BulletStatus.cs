@@ -1,4 +1,4 @@
-// Stand-in for the outside BulletStatus script: the spawned hit that hurts the first object of the target tag it touches, then is gone.
+// Stand-in for the outside BulletStatus script: the spawned hit that hurts the first object of the target tag it touches and makes it flinch away, then is gone.
 using System;
 using UnityEngine;
 
@@ -47,6 +47,7 @@ public class BulletStatus : MonoBehaviour
 		{
 			status.OnMagicDamage(matk);
 		}
+		other.SendMessage("Flinch", (other.transform.position - transform.position).normalized, SendMessageOptions.DontRequireReceiver);
 		Destroy(gameObject);
 	}
 }

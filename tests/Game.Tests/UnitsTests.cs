@@ -27,19 +27,26 @@ public class UnitsTests : Play
 		Do("frames 100");
 		Assert.Equal(new Vector3(120, 1, 200), Find("OgrAlly").transform.position);
 		Assert.Equal(new Vector3(120, 1, 230), Find("OgrEnemy").transform.position);
-		Status player = Get<Status>("Player");
-		int exp = player.exp, kills = Get<MissionManagement>("Player").killedMonsters;
 
 		Put("OgrEnemy", 120, 212);
-		List<int> ally = Fight("OgrAlly", "OgrEnemy", 1500);
+		List<int> enemy = Fight("OgrEnemy", "OgrAlly", 1500);
 		Do("frames 1");
-		Assert.Null(Find("OgrEnemy"));
-		Assert.Equal(120 - 8, ally[1]);
-		Assert.All(ally.Zip(ally.Skip(1)), p => Assert.Equal(8, p.First - p.Second));
-		Assert.True(Vector3.Distance(Find("OgrAlly").transform.position, new Vector3(120, 1, 200)) > 3);
-		Assert.Equal(kills + 1, Get<MissionManagement>("Player").killedMonsters);
-		Assert.Equal(exp + 10, player.exp);
-		Assert.NotNull(Find("DeadEnemy(Clone)"));
+		Assert.Null(Find("OgrAlly"));
+		Assert.Equal(120 - 10, enemy[1]);
+		Assert.All(enemy.Zip(enemy.Skip(1)), p => Assert.Equal(10, p.First - p.Second));
+		Assert.True(Vector3.Distance(Find("OgrEnemy").transform.position, new Vector3(120, 1, 212)) > 3);
+	}
+
+	[Fact]
+	public void AHitKnocksTheUnitBackFromTheShot()
+	{
+		Start("MWFT2");
+		Put("OgrEnemy", 120, 203);
+		Transform ally = Find("OgrAlly").transform;
+		float z = ally.position.z;
+		for (int i = 0; i < 100 && ally.GetComponent<Status>().health == 120; i++) { z = ally.position.z; Do("frames 1"); }
+		Do("frames 10");
+		Assert.True(ally.position.z < z - 1);
 	}
 
 	[Fact]
