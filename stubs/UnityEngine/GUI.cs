@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine: the immediate GUI. Each call is recorded as a line (kind, rect on the
-// screen, text); a Button answers the host's click at a point or on its text, a TextField what the host typed.
+// screen, text); a Button answers the host's click at a point or on its text, a TextField what the host typed (no longer than its maxLength).
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -170,7 +170,11 @@ namespace UnityEngine
 		public static void Box(Texture image, params GUILayoutOption[] options) { GUI.Box(GUI.NextLayout(), image); }
 		public static string TextField(string text, params GUILayoutOption[] options) { return GUI.TextField(GUI.NextLayout(), text); }
 		public static string TextField(string text, GUIStyle style, params GUILayoutOption[] options) { return GUI.TextField(GUI.NextLayout(), text); }
-		public static string TextField(string text, int maxLength, GUIStyle style, params GUILayoutOption[] options) { return GUI.TextField(GUI.NextLayout(), text); }
+		public static string TextField(string text, int maxLength, GUIStyle style, params GUILayoutOption[] options)
+		{
+			string t = GUI.TextField(GUI.NextLayout(), text);
+			return t.Length > maxLength ? t.Substring(0, maxLength) : t;
+		}
 		public static GUILayoutOption Width(float w) { return new GUILayoutOption(); }
 		public static GUILayoutOption Height(float h) { return new GUILayoutOption(); }
 	}

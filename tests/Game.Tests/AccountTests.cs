@@ -84,6 +84,14 @@ public class AccountTests : Play
 	}
 
 	[Fact]
+	public void TypedTextStopsAtTheFieldsLength()
+	{
+		Start("MenuForGame");
+		Do("frames 1", "click Register", "frames 1", "type 0 abcdefghijklmnopqrstuvwxy", "frames 1");
+		Assert.Equal("abcdefghijklmnopqr", Get<Database>("Database").user);
+	}
+
+	[Fact]
 	public void ConnectDrawsTheBarAndLoadsTheUsersPlayerFromTheServer()
 	{
 		Account();
