@@ -84,6 +84,14 @@ public class AccountTests : Play
 	}
 
 	[Fact]
+	public void TypedTextStopsAtTheFieldsLength()
+	{
+		Start("MenuForGame");
+		Do("frames 1", "click Register", "frames 1", "type 0 abcdefghijklmnopqrstuvwxy", "frames 1");
+		Assert.Equal("abcdefghijklmnopqr", Get<Database>("Database").user);
+	}
+
+	[Fact]
 	public void ConnectDrawsTheBarAndLoadsTheUsersPlayerFromTheServer()
 	{
 		Account();
@@ -159,6 +167,21 @@ public class AccountTests : Play
 		Connect();
 		Assert.Equal(777, Get<Status>("Player").gold);
 		Assert.Contains(Engine.Objects, g => g.name.StartsWith("ForesterHouseLevel1") && g.transform.position == at);
+	}
+
+	[Fact]
+	public void TheDreamsWoodIsThereBackHomeAndAtTheNextLogin()
+	{
+		Account();
+		Connect();
+		Do("frames 2", "click 140 1040", "frames 1", "click 460 232", "frames 1", "click Accept", "frames 3");
+		Find("Player").transform.position = Find("ReturnToMainMap").transform.position;
+		Do("frames 2", "click Go", "frames 5");
+		Assert.Equal("MWFT2", Application.loadedLevelName);
+		Assert.Equal(100, Get<Status>("Player").wood);
+
+		Connect();
+		Assert.Equal(100, Get<Status>("Player").wood);
 	}
 
 	[Fact]

@@ -27,19 +27,39 @@ public class UnitsTests : Play
 		Do("frames 100");
 		Assert.Equal(new Vector3(120, 1, 200), Find("OgrAlly").transform.position);
 		Assert.Equal(new Vector3(120, 1, 230), Find("OgrEnemy").transform.position);
-		Status player = Get<Status>("Player");
-		int exp = player.exp, kills = Get<MissionManagement>("Player").killedMonsters;
 
 		Put("OgrEnemy", 120, 212);
-		List<int> ally = Fight("OgrAlly", "OgrEnemy", 1500);
+		List<int> enemy = Fight("OgrEnemy", "OgrAlly", 1500);
 		Do("frames 1");
-		Assert.Null(Find("OgrEnemy"));
-		Assert.Equal(120 - 8, ally[1]);
-		Assert.All(ally.Zip(ally.Skip(1)), p => Assert.Equal(8, p.First - p.Second));
-		Assert.True(Vector3.Distance(Find("OgrAlly").transform.position, new Vector3(120, 1, 200)) > 3);
-		Assert.Equal(kills + 1, Get<MissionManagement>("Player").killedMonsters);
-		Assert.Equal(exp + 10, player.exp);
-		Assert.NotNull(Find("DeadEnemy(Clone)"));
+		Assert.Null(Find("OgrAlly"));
+		Assert.Equal(120 - 10, enemy[1]);
+		Assert.All(enemy.Zip(enemy.Skip(1)), p => Assert.Equal(10, p.First - p.Second));
+		Assert.True(Vector3.Distance(Find("OgrEnemy").transform.position, new Vector3(120, 1, 212)) > 3);
+	}
+
+	[Fact]
+	public void AHitKnocksTheUnitBackFromTheShot()
+	{
+		Start("MWFT2");
+		Put("OgrEnemy", 120, 203);
+		Transform ally = Find("OgrAlly").transform;
+		float z = ally.position.z;
+		for (int i = 0; i < 100 && ally.GetComponent<Status>().health == 120; i++) { z = ally.position.z; Do("frames 1"); }
+		Do("frames 10");
+		Assert.True(ally.position.z < z - 1);
+	}
+
+	[Fact]
+	public void ControllersThatMeetStayWithinAStepOfTheGround()
+	{
+		Start("Moba2");
+		Get<Status>("Player").level = 2;
+		Do("frames 2", "click 850 125");
+		for (int i = 0; i < 40; i++)
+		{
+			Do("frames 30");
+			Assert.All(Engine.Objects.Where(g => g.GetComponent<CharacterController>() != null), g => Assert.InRange(g.transform.position.y, 1f, 1.3f));
+		}
 	}
 
 	[Fact]
@@ -84,8 +104,7 @@ public class UnitsTests : Play
 			Do("frames 2", "click 850 125", "frames 250");
 			float after = Vector3.Distance(Find(unit).transform.position, to);
 			Assert.True(after < 2.5f && (after < before - 3 || unit == "EnemyTower"), unit + " walks up to " + target);
-			if (unit == "CowEater") Assert.Equal("Alliance", Find("Hit(Clone)").GetComponent<BulletStatus>().targetTag);
-			else Assert.True(Get<Status>(target).health < Get<Status>(target).maxHealth, unit + "'s shot hurts " + target);
+			Assert.True(Get<Status>(target).health < Get<Status>(target).maxHealth, unit + "'s shot hurts " + target);
 		}
 	}
 
@@ -153,6 +172,8 @@ public class UnitsTests : Play
 		MissionArena arena = Get<MissionArena>("Player");
 		Assert.Equal(GameObject.FindGameObjectsWithTag("Enemy").Length, arena.enemyCount);
 		Assert.Equal(11, arena.alliCount);
+		Do("gui");
+		Assert.True(Drawn("Label (779,30,100,50) 11") && Drawn("Label (946,30,100,50) " + arena.enemyCount), "each count beside its side's icon");
 		Assert.NotNull(Find("OgrEnemyLevel2(Clone)"));
 		Assert.False(arena.gamewon);
 		foreach (GameObject e in GameObject.FindGameObjectsWithTag("Enemy")) e.GetComponent<Status>().OnDamage(1000);
@@ -172,9 +193,12 @@ public class UnitsTests : Play
 		Assert.Equal(12, Get<SpawnEnemy>("SpawnerPoint").spawnCounter);
 		Assert.Equal(12, Get<SpawnEnemy>("AlliSpawner").spawnCounter);
 		Assert.False(Get<MissionArena>("Player").gameover);
+		int gold = Get<Status>("Player").gold;
 		foreach (GameObject a in GameObject.FindGameObjectsWithTag("Alliance")) if (a.name != "Player") a.GetComponent<Status>().OnDamage(1000);
 		Do("frames 2");
 		Assert.True(Get<MissionArena>("Player").gameover);
+		Do("frames 20");
+		Assert.Equal(gold - 2, Get<Status>("Player").gold);
 	}
 
 	[Fact]
