@@ -1,5 +1,6 @@
-// The Player's avatar parts: the avatar script with its body and attack point, the spells and the rocket
-// under PlayerWeapons, their projectile templates (in MWFT2, or on the map that made the Player); and
+// The Player's avatar parts: the avatar script that GAME_AVATAR names with its body and attack point, the
+// avatar's weapon under PlayerWeapons (the axe avatar's rocket launcher at its attack point) and their
+// projectile templates (in MWFT2, or on the map that made the Player); and
 // "Lessons", a scene of its own for the ability lessons, whose keys the avatar answers too (Z, 3, V).
 using System;
 using UnityEngine;
