@@ -84,6 +84,14 @@ public class AccountTests : Play
 	}
 
 	[Fact]
+	public void TypedTextStopsAtTheFieldsLength()
+	{
+		Start("MenuForGame");
+		Do("frames 1", "click Register", "frames 1", "type 0 abcdefghijklmnopqrstuvwxy", "frames 1");
+		Assert.Equal("abcdefghijklmnopqr", Get<Database>("Database").user);
+	}
+
+	[Fact]
 	public void ConnectDrawsTheBarAndLoadsTheUsersPlayerFromTheServer()
 	{
 		Account();
@@ -104,6 +112,25 @@ public class AccountTests : Play
 		SkillsTree t = Get<SkillsTree>("Player");
 		Assert.True(t.skillsPointCounter == 7 && t.canOgrChampion && !t.canOgrWarlord);
 		Assert.Equal(2, Get<WeaponBook>("PlayerWeaponBook").weaponNumber);
+	}
+
+	[Fact]
+	public void TheHammerChosenInTheWeaponBookSummonsTheOgreKingOnceInTheEnemyForest()
+	{
+		Account();
+		Connect();
+		Do("click 1864 1044", "frames 1", "click weaponStyle", "frames 1", "click weapon2Style", "gui");
+		Assert.True(Drawn("Summoned Ogres have +100HP."));
+		Do("click weapon1Style", "gui", "frames 1");
+		Assert.True(Drawn("Click 'Q' to summon the King."));
+		Assert.Equal("mesh1", Find("PlayerWeaponBook").GetComponent<MeshFilter>().mesh.name);
+		Do("key q", "frames 1");
+		Assert.Equal(0, Count("ProjectileOgrKing(Clone)"));
+
+		Do("click 140 1040", "frames 1", "click 460 192", "frames 1", "click Accept", "frames 5");
+		Assert.Equal("MWFT2Enemy", Application.loadedLevelName);
+		Do("key q", "frames 1", "key q", "frames 1");
+		Assert.Equal(1, Count("ProjectileOgrKing(Clone)"));
 	}
 
 	[Fact]
@@ -140,6 +167,21 @@ public class AccountTests : Play
 		Connect();
 		Assert.Equal(777, Get<Status>("Player").gold);
 		Assert.Contains(Engine.Objects, g => g.name.StartsWith("ForesterHouseLevel1") && g.transform.position == at);
+	}
+
+	[Fact]
+	public void TheDreamsWoodIsThereBackHomeAndAtTheNextLogin()
+	{
+		Account();
+		Connect();
+		Do("frames 2", "click 140 1040", "frames 1", "click 460 232", "frames 1", "click Accept", "frames 3");
+		Find("Player").transform.position = Find("ReturnToMainMap").transform.position;
+		Do("frames 2", "click Go", "frames 5");
+		Assert.Equal("MWFT2", Application.loadedLevelName);
+		Assert.Equal(100, Get<Status>("Player").wood);
+
+		Connect();
+		Assert.Equal(100, Get<Status>("Player").wood);
 	}
 
 	[Fact]

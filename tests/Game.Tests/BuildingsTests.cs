@@ -121,6 +121,15 @@ public class BuildingsTests : Play
 	}
 
 	[Fact]
+	public void AWaveEnemysShotsHurtTheOgreHouse()
+	{
+		Start("MWFT2");
+		GameObject ogres = Find("OgrHouseLevel1");
+		Do("frames 2", "click sandwatchIcon", "frames 300");
+		Assert.InRange(ogres.GetComponent<Status>().health, 1, 499); // a building's 500, until the units that guard it kill the enemy
+	}
+
+	[Fact]
 	public void TrapsHurtWhatWalksInAndShowTheNumber()
 	{
 		Start("MWFT2");

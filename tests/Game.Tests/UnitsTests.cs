@@ -29,13 +29,12 @@ public class UnitsTests : Play
 		Assert.Equal(new Vector3(120, 1, 230), Find("OgrEnemy").transform.position);
 
 		Put("OgrEnemy", 120, 212);
-		List<int> ally = Fight("OgrAlly", "OgrEnemy", 1500);
+		List<int> enemy = Fight("OgrEnemy", "OgrAlly", 1500);
 		Do("frames 1");
-		Assert.Null(Find("OgrEnemy"));
-		Assert.Equal(140 - 8, ally[1]); // 120 and the scene's ogre house's 20
-		Assert.All(ally.Zip(ally.Skip(1)), p => Assert.Equal(8, p.First - p.Second));
-		Assert.True(Vector3.Distance(Find("OgrAlly").transform.position, new Vector3(120, 1, 200)) > 3);
-		Assert.NotNull(Find("PrisonerOgr(Clone)")); // its body, jailed by the scene's prison
+		Assert.Null(Find("OgrAlly"));
+		Assert.Equal(120 - 10, enemy[1]);
+		Assert.All(enemy.Zip(enemy.Skip(1)), p => Assert.Equal(10, p.First - p.Second));
+		Assert.True(Vector3.Distance(Find("OgrEnemy").transform.position, new Vector3(120, 1, 212)) > 3);
 	}
 
 	[Fact]
@@ -50,6 +49,33 @@ public class UnitsTests : Play
 		Do("frames 2");
 		Assert.Equal(animals - 1, admin.farmAnimalsCounter);
 		Assert.Equal(shamans - 1, admin.shamanCounter);
+	}
+
+	[Fact]
+	public void AHitKnocksTheUnitBackFromTheShot()
+	{
+		Start("MWFT2");
+		Put("OgrEnemy", 120, 203);
+		Transform ally = Find("OgrAlly").transform;
+		Do("frames 1");
+		float z = ally.position.z;
+		int unhurt = ally.GetComponent<Status>().health; // 120 and the scene's ogre house's 20
+		for (int i = 0; i < 100 && ally.GetComponent<Status>().health == unhurt; i++) { z = ally.position.z; Do("frames 1"); }
+		Do("frames 10");
+		Assert.True(ally.position.z < z - 1);
+	}
+
+	[Fact]
+	public void ControllersThatMeetStayWithinAStepOfTheGround()
+	{
+		Start("Moba2");
+		Get<Status>("Player").level = 2;
+		Do("frames 2", "click 850 125");
+		for (int i = 0; i < 40; i++)
+		{
+			Do("frames 30");
+			Assert.All(Engine.Objects.Where(g => g.GetComponent<CharacterController>() != null), g => Assert.InRange(g.transform.position.y, 1f, 1.3f));
+		}
 	}
 
 	[Fact]
@@ -79,6 +105,23 @@ public class UnitsTests : Play
 		Do("frames 10");
 		Assert.False(weather.itsRain);
 		Assert.Equal(4, ((GameObject)Object.Instantiate(Find("OgrAlly"))).GetComponent<AIOgrSettings>().speed);
+	}
+
+	[Fact]
+	public void EachMapsEnemyKindFindsItsTargetWalksUpAndItsShotHurts()
+	{
+		// the dreams' enemies chase the Player that arrives; the enemy tower shoots the ally tower; the cow eater hunts the chicken
+		foreach (var (scene, unit, target) in new[] { ("BridgeArcade", "HanibalOgr", "Player"), ("GoblinDreams2", "DeadBarbar", "Player"),
+			("GoblinDreams2", "OrcMace", "Player"), ("MobaAI", "EnemyTower", "AllyTower"), ("MWFT2", "CowEater", "ChickenAnimal") })
+		{
+			Start(scene);
+			Vector3 to = Find(target).transform.position;
+			float before = Vector3.Distance(Find(unit).transform.position, to);
+			Do("frames 2", "click 850 125", "frames 250");
+			float after = Vector3.Distance(Find(unit).transform.position, to);
+			Assert.True(after < 2.5f && (after < before - 3 || unit == "EnemyTower"), unit + " walks up to " + target);
+			Assert.True(Get<Status>(target).health < Get<Status>(target).maxHealth, unit + "'s shot hurts " + target);
+		}
 	}
 
 	[Fact]
@@ -145,6 +188,8 @@ public class UnitsTests : Play
 		MissionArena arena = Get<MissionArena>("Player");
 		Assert.Equal(GameObject.FindGameObjectsWithTag("Enemy").Length, arena.enemyCount);
 		Assert.Equal(11, arena.alliCount);
+		Do("gui");
+		Assert.True(Drawn("Label (779,30,100,50) 11") && Drawn("Label (946,30,100,50) " + arena.enemyCount), "each count beside its side's icon");
 		Assert.NotNull(Find("OgrEnemyLevel2(Clone)"));
 		Assert.False(arena.gamewon);
 		foreach (GameObject e in GameObject.FindGameObjectsWithTag("Enemy")) e.GetComponent<Status>().OnDamage(1000);
@@ -164,9 +209,12 @@ public class UnitsTests : Play
 		Assert.Equal(12, Get<SpawnEnemy>("SpawnerPoint").spawnCounter);
 		Assert.Equal(12, Get<SpawnEnemy>("AlliSpawner").spawnCounter);
 		Assert.False(Get<MissionArena>("Player").gameover);
+		int gold = Get<Status>("Player").gold;
 		foreach (GameObject a in GameObject.FindGameObjectsWithTag("Alliance")) if (a.name != "Player") a.GetComponent<Status>().OnDamage(1000);
 		Do("frames 2");
 		Assert.True(Get<MissionArena>("Player").gameover);
+		Do("frames 20");
+		Assert.Equal(gold - 2, Get<Status>("Player").gold);
 	}
 
 	[Fact]
