@@ -1,6 +1,6 @@
-// MWFT2's buildings, traps and forest: the building prefabs that the loader and the upgrades copy (named as
-// LoadGameDataFromDatabase's fields), dead bodies, the traps, teleports, fires, suns, weather and sound in the scene,
-// all away from the Player's spawn.
+// MWFT2's buildings, traps and forest: the parts of each building kind, of every level and wherever it stands (the
+// scene, the loaders' and the upgrades' templates), the dead bodies that Prison jails, the main home, the traps,
+// teleports, fires, suns, weather and sound in the scene, all away from the Player's spawn.
 using System;
 using System.Reflection;
 using UnityEngine;

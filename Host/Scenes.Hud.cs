@@ -1,5 +1,5 @@
 // MWFT2's HUD: the Player's HUD scripts, one of each building and unit kind with its upgrade panel
-// (named as SelectBuilding knows them), and the prefabs that the left panels and the panels place.
+// (named as SelectBuilding knows them), the kinds' parts and next levels, and the prefabs that the left panels place.
 using System;
 using System.Collections.Generic;
 using System.Linq;

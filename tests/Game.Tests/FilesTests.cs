@@ -62,13 +62,13 @@ public class FilesTests : Play
 	{
 		Start("MWFT2");
 		Do("frames 2", "key x", "frames 1");
-		File.AppendAllText("Save.txt", "Invisiblus(Clone),140|0|128|,0|0|0|1|;");
+		File.AppendAllText("Save.txt", "Invisiblus(Clone),133|0|119|,0|0|0|1|;"); // by the wave's west spawn point
 		Do("key v", "frames 2", "click 264 1044", "frames 1", "point ForesterHouseLevel1(Clone)", "frames 1", "gui");
 		Assert.True(Get<UpgradeForesterHouse>("ForesterHouseLevel1(Clone)").canUpgradeForesterHouse && Drawn("bookTexture"));
 		Assert.Equal(100, Find("OgrHammer(Clone)").GetComponent<EnemyBar>().hpBarEnemy.pixelInset.width);
-		Assert.Equal(10, Find("Invisiblus(Clone)").GetComponent<Status>().atk);
-		Assert.NotNull(Get<AIInvisiblusSettings>("Invisiblus(Clone)"));
 		Assert.NotNull(Get<Teleport>("Teleportation1(Clone)"));
+		Do("click sandwatchIcon", "frames 60");
+		Assert.Same(Get<LetTheFightBegin>("Player").waveEnemies[2].transform, Get<AIInvisiblusSettings>("Invisiblus(Clone)").followTarget);
 	}
 
 	[Fact]

@@ -120,13 +120,15 @@ public class HudTests : Play
 	{
 		Start("MWFT2");
 		Me.level = 14; Me.gold = 10;
-		// an ogre and a troll by the wave's east spawn point, a lightning trap on its west one
+		// an ogre, a troll and an orc guard by the wave's east spawn point, a lightning trap on its west one
 		Do("frames 2", "click 68 404", "frames 1", "click 1520 840", "frames 1", "click 68 330", "frames 1", "click 1440 840", "frames 1",
+			"click 68 552", "frames 1", "click 1480 880", "frames 1",
 			"click 152 656", "frames 1", "click 152 552", "frames 1", "click 440 840", "frames 1", "click sandwatchIcon", "frames 5");
 		LetTheFightBegin fight = Get<LetTheFightBegin>("Player");
 		Assert.Equal(50, fight.waveEnemies[2].GetComponent<Status>().health);
 		Assert.Single(Find("OgrHammer(Clone)").GetComponents<Status>());
 		Assert.Same(fight.waveEnemies[1].transform, Find("TrollGuard(Clone)").GetComponent<AITrollSettings>().followTarget);
+		Assert.Same(fight.waveEnemies[1].transform, Find("OrcGuard(Clone)").GetComponent<IQSetOgrGuard>().followTarget);
 		Do("frames 300");
 		Assert.False(fight.waveEnemies[1]);
 	}
