@@ -131,6 +131,7 @@ public class HudTests : Play
 		Assert.Same(fight.waveEnemies[1].transform, Find("OrcGuard(Clone)").GetComponent<IQSetOgrGuard>().followTarget);
 		Do("frames 300");
 		Assert.False(fight.waveEnemies[1]);
+		Assert.True(Count("PrisonerOrc(Clone)") > 0); // its body, an orc's, jailed by the scene's prison
 	}
 
 	[Fact]
