@@ -62,7 +62,8 @@ public static partial class Scenes
 			Template(e).GetComponent<Collider>().isTrigger = true;
 	}
 
-	/// <summary>What each of HealthBar's panel icons places, by the icon's tooltip (OnHoverDescription); the others are named after their field.</summary>
+	/// <summary>What each of HealthBar's and UnitsPanel's icons places, by the icon's tooltip (OnHoverDescription; the fence's slot is the shaman's
+	/// and counts shamans); the others are named after their field.</summary>
 	static readonly Dictionary<string, string> placed = new Dictionary<string, string>
 	{
 		["Ogr"] = "OgrHammer", ["Troll"] = "TrollGuard", ["Orc"] = "OrcGuard", ["Fence"] = "ShamanForester", ["Archer"] = "OrcArcher",
