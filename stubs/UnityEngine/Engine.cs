@@ -54,10 +54,11 @@ namespace UnityEngine
 		{
 			if (pendingLevel != null) LoadScene(pendingLevel);
 			Input.BeginFrame();
-			foreach (MonoBehaviour mb in Live()) if (!mb.started) { mb.started = true; Call(mb, "Start", null, false); }
+			StartNew();
 			foreach (MonoBehaviour mb in Live()) Call(mb, "FixedUpdate", null, false);
 			Physics.Step();
 			Input.MouseMessages();
+			StartNew(); // what the physics step made starts before the Update phase, as Unity's delayed start does
 			foreach (MonoBehaviour mb in Live()) if (mb.started) Call(mb, "Update", null, false);
 			foreach (GameObject go in objects.ToArray())
 			{
@@ -85,6 +86,11 @@ namespace UnityEngine
 			objects.RemoveAll(g => !g);
 			Time.Advance();
 			frameCount++;
+		}
+
+		static void StartNew()
+		{
+			foreach (MonoBehaviour mb in Live()) if (!mb.started) { mb.started = true; Call(mb, "Start", null, false); }
 		}
 
 		static IEnumerable<MonoBehaviour> Live()

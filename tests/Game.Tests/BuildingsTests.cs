@@ -121,12 +121,16 @@ public class BuildingsTests : Play
 	}
 
 	[Fact]
-	public void AWaveEnemysShotsHurtTheOgreHouse()
+	public void AWaveEnemysShotsHurtTheOgreHouseAndTheGuardsKillsPayThoughThePrisonJailsTheBodies()
 	{
 		Start("MWFT2");
 		GameObject ogres = Find("OgrHouseLevel1");
 		Do("frames 2", "click sandwatchIcon", "frames 300");
 		Assert.InRange(ogres.GetComponent<Status>().health, 1, 499); // a building's 500, until the units that guard it kill the enemy
+		Do("frames 1200");
+		int killed = Get<MissionManagement>("Player").killedMonsters;
+		Assert.True(killed > 0 && Engine.Objects.Any(g => g.name.StartsWith("Prisoner")));
+		Assert.Equal(20 * killed, Get<Status>("Player").exp);
 	}
 
 	[Fact]
