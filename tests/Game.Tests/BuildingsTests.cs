@@ -104,6 +104,22 @@ public class BuildingsTests : Play
 	}
 
 	[Fact]
+	public void AWaveEnemysShotsBringABoughtWellDownThroughPhysicEngine()
+	{
+		Start("MWFT2");
+		Get<Status>("Player").level = 7;
+		Get<Status>("Player").gold = 1;
+		// a well by the wave's east spawn point, hurt in an earlier wave
+		Do("frames 2", "click 68 656", "frames 1", "click 152 404", "frames 1", "click 1520 840", "frames 1", "click sandwatchIcon");
+		GameObject well = Find("WellLevel1(Clone)");
+		well.GetComponent<Status>().OnDamage(300);
+		bool fell = false;
+		for (int i = 0; i < 1500 && well; i++) { fell |= !well.GetComponent<Rigidbody>().isKinematic; Do("frames 1"); }
+		Assert.True(fell, "PhysicEngine lets it fall");
+		Assert.False(well);
+	}
+
+	[Fact]
 	public void AnEnemyBringsABoughtGallowDownThroughItsPieces()
 	{
 		Start("MWFT2");
