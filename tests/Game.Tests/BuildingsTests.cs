@@ -103,16 +103,21 @@ public class BuildingsTests : Play
 		Assert.False(forester);
 	}
 
+	/// <summary>At that level, with one gold, buys from the panel the icon at its point, places it by the wave's east spawn point and calls the wave.</summary>
+	GameObject BoughtByTheWave(int level, string panel, string icon, string name)
+	{
+		Start("MWFT2");
+		Get<Status>("Player").level = level;
+		Get<Status>("Player").gold = 1;
+		Do("frames 2", "click " + panel, "frames 1", "click " + icon, "frames 1", "click 1520 840", "frames 1", "click sandwatchIcon");
+		return Find(name);
+	}
+
 	[Fact]
 	public void AWaveEnemysShotsBringABoughtWellDownThroughPhysicEngine()
 	{
-		Start("MWFT2");
-		Get<Status>("Player").level = 7;
-		Get<Status>("Player").gold = 1;
-		// a well by the wave's east spawn point, hurt in an earlier wave
-		Do("frames 2", "click 68 656", "frames 1", "click 152 404", "frames 1", "click 1520 840", "frames 1", "click sandwatchIcon");
-		GameObject well = Find("WellLevel1(Clone)");
-		well.GetComponent<Status>().OnDamage(300);
+		GameObject well = BoughtByTheWave(7, "68 656", "152 404", "WellLevel1(Clone)");
+		well.GetComponent<Status>().OnDamage(300); // hurt in an earlier wave
 		bool fell = false;
 		for (int i = 0; i < 1500 && well; i++) { fell |= !well.GetComponent<Rigidbody>().isKinematic; Do("frames 1"); }
 		Assert.True(fell, "PhysicEngine lets it fall");
@@ -122,12 +127,7 @@ public class BuildingsTests : Play
 	[Fact]
 	public void AnEnemyBringsABoughtGallowDownThroughItsPieces()
 	{
-		Start("MWFT2");
-		Get<Status>("Player").level = 20;
-		Get<Status>("Player").gold = 1;
-		// a gallow by the wave's east spawn point
-		Do("frames 2", "click 152 730", "frames 1", "click 152 256", "frames 1", "click 1520 840", "frames 1", "click sandwatchIcon");
-		GameObject gallow = Find("GallowLevel1(Clone)");
+		GameObject gallow = BoughtByTheWave(20, "152 730", "152 256", "GallowLevel1(Clone)");
 		int buildings = Get<MissionAdmin>("Player").buildingsCounter;
 		Do("frames 600");
 		Assert.Equal(2, gallow.transform.childCount);
@@ -143,10 +143,12 @@ public class BuildingsTests : Play
 		GameObject ogres = Find("OgrHouseLevel1");
 		Do("frames 2", "click sandwatchIcon", "frames 300");
 		Assert.InRange(ogres.GetComponent<Status>().health, 1, 499); // a building's 500, until the units that guard it kill the enemy
-		Do("frames 1200");
-		int killed = Get<MissionManagement>("Player").killedMonsters;
-		Assert.True(killed > 0 && Engine.Objects.Any(g => g.name.StartsWith("Prisoner")));
-		Assert.Equal(20 * killed, Get<Status>("Player").exp);
+		int Jailed() { return Engine.Objects.Count(g => g.name.StartsWith("Prisoner")); }
+		for (int i = 0; i < 3000 && Jailed() == 0; i++) Do("frames 1");
+		Do("frames 2");
+		Assert.Equal(1, Jailed());
+		Assert.Equal(1, Get<MissionManagement>("Player").killedMonsters);
+		Assert.Equal(20, Get<Status>("Player").exp);
 	}
 
 	[Fact]
