@@ -37,6 +37,7 @@ public static partial class Scenes
 			case "Scarecrow": Pieces(go, "Straw", new[] { typeof(DestroyParentFromChild), typeof(ab) }); return;
 			case "Prison": PrisonPrefab(go, int.Parse(level)); return;
 			case "Teleportation": Teleporter(go, level == "1" ? typeof(Teleport) : typeof(Teleport2)); return;
+			case "DeadlyForestTrap": DeadlyTrap(go); return;
 		}
 		if (family.StartsWith("ForesterHouse")) Forester(go, family == "ForesterHouseDefence");
 		Type trap = Array.Find(trapKinds, t => t.Name == go.name);
@@ -114,9 +115,7 @@ public static partial class Scenes
 	{
 		for (int i = 0; i < trapKinds.Length; i++) Kind(Obj(trapKinds[i].Name, new Vector3(260 + 10 * i, 1, 260), "Untagged"));
 
-		GameObject deadly = Obj("DeadlyForestTrap", new Vector3(260, 0, 290), "Untagged", typeof(DeadlyForestTrapActivation));
-		Child(deadly, "DeadlyForestSpikes", typeof(DeadlyForestTrap));
-		Trigger(Child(deadly, "DeadlyForestTrapTrigger", typeof(DeadlyForestTrapIncomming)));
+		Kind(Obj("DeadlyForestTrap", new Vector3(260, 0, 290), "Untagged"));
 
 		GameObject cata = Obj("TrapCata", new Vector3(280, 0, 290), "Untagged", typeof(TrapCataActivation));
 		Child(cata, "MainChain").transform.position = new Vector3(280, 4, 290);
@@ -126,6 +125,15 @@ public static partial class Scenes
 
 		Kind(Obj("Teleportation1", new Vector3(260, 1, 320), "Alliance"));
 		Kind(Obj("Teleportation2", new Vector3(290, 1, 320), "Alliance"));
+	}
+
+	/// <summary>The deadly trap: its spikes, shown while an enemy stands on its trigger.</summary>
+	static void DeadlyTrap(GameObject go)
+	{
+		With(go, typeof(DeadlyForestTrapActivation));
+		if (go.transform.childCount > 0) return;
+		Child(go, "DeadlyForestSpikes", typeof(DeadlyForestTrap));
+		Trigger(Child(go, "DeadlyForestTrapTrigger", typeof(DeadlyForestTrapIncomming)));
 	}
 
 	/// <summary>A trap's popup, and its effect named after it.</summary>

@@ -175,16 +175,21 @@ public class BuildingsTests : Play
 	}
 
 	[Fact]
-	public void TheDeadlyTrapAndTheCatapultShowAndResetOnTheirTimers()
+	public void ABoughtDeadlyTrapAndTheCatapultShowAndResetOnTheirTimers()
 	{
 		Start("MWFT2");
-		GameObject spikes = Find("DeadlyForestSpikes"), chain = Find("MainChain"), ball = Find("BallFire");
+		GameObject chain = Find("MainChain"), ball = Find("BallFire");
+		Get<Status>("Player").level = 66;
+		Get<Status>("Player").gold = 1;
+		Do("frames 2", "click 152 730", "frames 1", "click 152 404", "frames 1", "click 1200 900", "frames 1");
+		Transform trap = Find("DeadlyForestTrap(Clone)").transform;
+		GameObject spikes = trap.GetChild(0).gameObject;
 		Do("frames 2");
 		Assert.False(spikes.activeSelf);
 		Assert.False(ball.activeSelf);
 		GameObject orc = Walker("OrcEnemy", "Enemy", new Vector3(270, 1, 305));
 		Do("frames 1");
-		orc.transform.position = new Vector3(260, 1, 290);
+		orc.transform.position = trap.position + Vector3.up;
 		Do("frames 2");
 		Assert.True(spikes.activeSelf);
 		orc.transform.position = new Vector3(280, 1, 290);
