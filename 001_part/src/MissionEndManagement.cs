@@ -114,7 +114,7 @@ public class MissionEndManagement : MonoBehaviour {
 		
 		// The reset runs only after "MWFT2" has loaded while moveToMainMap is still true. It
 		// restores the time scale frozen by the panels and clears every end flag so no panel
-		// reopens on the map. It also clears gamewon so the arena endings do not fire again.
+		// reopens on the map. It also clears gamewon and gameover so the arena endings and the loss penalty do not fire again.
 		if(Application.loadedLevelName.Equals("MWFT2") && moveToMainMap) {
 			Time.timeScale = 1;
 			// Fixed spawn point on the main map. This needs player, found in Start, to be
@@ -131,6 +131,7 @@ public class MissionEndManagement : MonoBehaviour {
 			levelEndEnemyForest = false;
 			GetComponent<MissionArena>().gamewon = false;
 			GetComponent<MissionArena>().hasLoseMoney = false;
+			GetComponent<MissionArena>().gameover = false;
 			moveToMainMap = false;
 		}
 

@@ -213,6 +213,7 @@ public class Status : MonoBehaviour
 			{
 				player.GetComponent<Status>().level = player.GetComponent<Status>().level - 2;// if this sequence condition is true in accordance with the atmostnding condition ...
 				player.GetComponent<Status>().health = player.GetComponent<Status>().maxHealth; 
+				dead = false; enabled = true; // the player goes on and can be hurt again
 				GetComponent<SaveDataInDatabase>().SaveGame();
 				
 			}	

@@ -112,6 +112,10 @@ public class MapsTests : Play
 		Assert.Equal(30 + 6 * 2, Player().gold); // the five farm animals and the forester house
 		Do("click Done", "frames 2");
 		Assert.Equal(43, Player().gold);
+		Do("key x", "frames 1"); // the count saved comes back on a new start
+		Start("MWFT2");
+		Do("frames 2");
+		Assert.Equal(1, Get<LetTheFightBegin>("Player").waveCounter);
 	}
 
 	[Fact]
@@ -141,9 +145,8 @@ public class MapsTests : Play
 		Assert.Equal(Player().maxHealth, Player().health);
 		Assert.Contains(",3,", Posted("saveplayerdata.php"));
 
-		Start("MWFT2");
-		Do("frames 2");
-		Player().level = 2;
+		// the player goes on: hurt again, a second death costs two more levels, below three the game is reset
+		Assert.Equal(10, Player().OnDamage(10));
 		Player().OnDamage(1000);
 		Do("frames 2");
 		Assert.Contains(",1,0,100,100,0,0,0,0,", Posted("saveplayerdata.php"));

@@ -213,7 +213,8 @@ public class UnitsTests : Play
 		foreach (GameObject a in GameObject.FindGameObjectsWithTag("Alliance")) if (a.name != "Player") a.GetComponent<Status>().OnDamage(1000);
 		Do("frames 2");
 		Assert.True(Get<MissionArena>("Player").gameover);
-		Do("frames 20");
+		Do("frames 20", "click Go", "frames 3");
+		Assert.Equal("MWFT2", Application.loadedLevelName);
 		Assert.Equal(gold - 2, Get<Status>("Player").gold);
 	}
 
