@@ -95,7 +95,7 @@ public static partial class Scenes
 		return t;
 	}
 
-	/// <summary>A prison with its cells; the jailed and turned units of each kind.</summary>
+	/// <summary>A prison with its cells; the jailed units of each kind, and the turned ones: the ally unit of that kind, as the loaders rebuild it.</summary>
 	static void PrisonPrefab(GameObject t, int cells)
 	{
 		Building(t, false);
@@ -105,7 +105,7 @@ public static partial class Scenes
 		{
 			string f = char.ToLowerInvariant(k[0]) + k.Substring(1);
 			typeof(Prison).GetField(f + "Projectile").SetValue(p, Template("Prisoner" + k, "Prisoner"));
-			typeof(Prison).GetField(f + "BetrayerProjectile").SetValue(p, With(Template(k + "Betrayer", "Alliance"), typeof(Status)));
+			typeof(Prison).GetField(f + "BetrayerProjectile").SetValue(p, Saved(SavedName(k)));
 		}
 		if (t.transform.childCount > 0) return;
 		Child(t, "PrisonCell").transform.localPosition = new Vector3(0, 0, 2);

@@ -61,7 +61,8 @@ public static partial class Scenes
 		Camera.main.GetComponent<ARPGcamera>().target = player.transform;
 		// every map loads the player's records, the chosen weapon into the map's own weapon book
 		Obj("DatabaseLoader", Vector3.zero, "Untagged", typeof(LoadGameDataFromDatabase));
-		Obj("PlayerWeaponBook", at, "Untagged", typeof(WeaponBook), typeof(MeshFilter));
+		// the hammer's King is the ogre that the loaders know as OgrHammerKing
+		Obj("PlayerWeaponBook", at, "Untagged", typeof(WeaponBook), typeof(MeshFilter)).GetComponent<WeaponBook>().projectileOgrKing = Template("OgrHammerKing");
 		return player;
 	}
 

@@ -99,13 +99,14 @@ public static partial class Scenes
 		return Template("Dead" + (Array.Find(prisonKinds, k => name.Contains(k)) ?? "Orc")).transform;
 	}
 
-	/// <summary>The units' parts by kind: the dead bodies of animals and shamans and whose they are, the Invisiblus, and every unit's shot.</summary>
+	/// <summary>The units' parts by kind: the dead bodies of animals and shamans and whose they are, the Ogre King (an ogre), the Invisiblus, and every unit's shot.</summary>
 	static partial void UnitKind(GameObject go, string family)
 	{
 		switch (family)
 		{
 			case "DeadAnimal": With(go, typeof(AdminDeadAnimal)); return;
 			case "ShamanBody": With(go, typeof(AdminDeadShaman)); return;
+			case "OgrHammerKing": HudKind(go, "OgrHammer"); break;
 			case "Invisiblus":
 				go.tag = "Alliance";
 				Unit(With(go, typeof(AIInvisiblusSettings)), 120, 10, troopParts);

@@ -115,7 +115,7 @@ public class AccountTests : Play
 	}
 
 	[Fact]
-	public void TheHammerChosenInTheWeaponBookSummonsTheOgreKingOnceInTheEnemyForest()
+	public void TheHammerChosenInTheWeaponBookSummonsTheOgreKingOnceInTheEnemyForestAnAllyOgreThatFightsAndCanDie()
 	{
 		Account();
 		Connect();
@@ -125,12 +125,22 @@ public class AccountTests : Play
 		Assert.True(Drawn("Click 'Q' to summon the King."));
 		Assert.Equal("mesh1", Find("PlayerWeaponBook").GetComponent<MeshFilter>().mesh.name);
 		Do("key q", "frames 1");
-		Assert.Equal(0, Count("ProjectileOgrKing(Clone)"));
+		Assert.Equal(0, Count("OgrHammerKing(Clone)"));
 
 		Do("click 140 1040", "frames 1", "click 460 192", "frames 1", "click Accept", "frames 5");
 		Assert.Equal("MWFT2Enemy", Application.loadedLevelName);
+		Find("Player").transform.position = new Vector3(50, 1, 60); // by the enemy's orcs
 		Do("key q", "frames 1", "key q", "frames 1");
-		Assert.Equal(1, Count("ProjectileOgrKing(Clone)"));
+		Assert.Equal(1, Count("OgrHammerKing(Clone)"));
+		GameObject king = Find("OgrHammerKing(Clone)");
+		Status life = king.GetComponent<Status>(), orc = Get<Status>("EnemyOrc0");
+		int unhurt = life.health;
+		Assert.True(king.tag == "Alliance" && king.GetComponent<AIOgrSettings>().enabled);
+		Do("frames 150");
+		Assert.True(orc.health < orc.maxHealth && life.health < unhurt); // he fights them, and they him
+		life.OnDamage(1000);
+		Do("frames 1");
+		Assert.False(king);
 	}
 
 	[Fact]

@@ -228,9 +228,24 @@ public class BuildingsTests : Play
 		Assert.Equal(0, Named("DeadOgr"));
 		Assert.Equal(1, Named("PrisonerOgr"));
 		Do("frames 520");
-		int turned = Named("OgrBetrayer");
+		int turned = Named("Betrayer");
 		Assert.Equal(1, turned + Named("PrisonerOgr"));
 		Assert.Equal(1 - turned, Engine.Objects.First(g => g.GetComponent<Prison>() != null).GetComponent<Prison>().prisonersCounterEngaged);
+	}
+
+	[Fact]
+	public void JailedOrcsThatTurnComeBackAsOrcGuardsThatFightTheEnemy()
+	{
+		Start("MWFT2");
+		Do("frames 2");
+		Status ogre = Get<Status>("OgrEnemy");
+		// orcs fallen by the enemy ogre, that the scene's prison jails; every 10 s each one may turn
+		for (int i = 0; i < 30; i++) Place("DeadOrc", 112 + i % 10 * 2, 218 + i / 10 * 2);
+		for (int i = 0; i < 5 && Named("Betrayer") == 0; i++) Do("frames 520");
+		GameObject turned = Engine.Objects.First(g => g.name.EndsWith("Betrayer"));
+		Assert.True(turned.tag == "Alliance" && turned.GetComponent<IQSetOgrGuard>() != null);
+		Do("frames 300");
+		Assert.True(ogre.health < ogre.maxHealth);
 	}
 
 	[Fact]
