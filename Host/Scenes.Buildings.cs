@@ -13,7 +13,7 @@ public static partial class Scenes
 	{
 		With(player, typeof(CollideRigidWithCharachterController));
 		With(player, typeof(PlayerUtils));
-		Kind(Obj("B_MainHome", new Vector3(200, 0, 141), "Alliance", typeof(BoxCollider)));
+		Kind(Obj("B_MainHome", new Vector3(200, 0, 141), "Untagged", typeof(BoxCollider)));
 		With(Template("ForestSide"), typeof(ForestSide));
 		Traps();
 		Forest();
@@ -31,7 +31,7 @@ public static partial class Scenes
 			case "Well": With(Building(go, true), typeof(Well), typeof(AudioSource), typeof(UnderAttack)); return;
 			case "Fountain": With(Building(go, true), typeof(Fountain)); return;
 			case "OgrHouse": With(Building(go, true), typeof(OgrHouse)); return;
-			case "B_MainHome": Building(go, true).tag = "Alliance"; return;
+			case "B_MainHome": Building(go, true); return;
 			case "WhichHouse": Pieces(go, "WhichHouseWall", new[] { typeof(WhichHouse), typeof(DestroyParent) }, typeof(PhysicEngineBellow)); return;
 			case "Gallow": Pieces(go, "Beam", new[] { typeof(Rigidbody), typeof(PhysicEngineOver), typeof(aa) }).GetComponent<Rigidbody>().isKinematic = true; return;
 			case "Scarecrow": Pieces(go, "Straw", new[] { typeof(DestroyParentFromChild), typeof(ab) }); return;
@@ -40,8 +40,10 @@ public static partial class Scenes
 			case "DeadlyForestTrap": DeadlyTrap(go); return;
 		}
 		if (family.StartsWith("ForesterHouse")) Forester(go, family == "ForesterHouseDefence");
-		Type trap = Array.Find(trapKinds, t => t.Name == go.name);
+		Type trap = Array.Find(trapKinds, t => t.Name == family);
 		if (trap != null) Trap(Trigger(With(go, trap)).GetComponent(trap));
+		// a ground trap of any level takes SelectBuilding's click on a body of its own; its trigger takes no clicks
+		if (family == "LowTrap" && go.transform.childCount == 0) Child(go, "LowTrapBody", typeof(BoxCollider));
 		string dead = Array.Find(prisonKinds, k => family == "Dead" + k);
 		if (dead == null) return;
 		go.tag = "Prisoner";
@@ -113,7 +115,8 @@ public static partial class Scenes
 
 	static void Traps()
 	{
-		for (int i = 0; i < trapKinds.Length; i++) Kind(Obj(trapKinds[i].Name, new Vector3(260 + 10 * i, 1, 260), "Untagged"));
+		// the ground trap stands among the kinds, as LowTrapLevel1
+		for (int i = 0; i < trapKinds.Length; i++) if (trapKinds[i] != typeof(LowTrap)) Kind(Obj(trapKinds[i].Name, new Vector3(260 + 10 * i, 1, 260), "Untagged"));
 
 		Kind(Obj("DeadlyForestTrap", new Vector3(260, 0, 290), "Untagged"));
 

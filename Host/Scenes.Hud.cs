@@ -68,7 +68,7 @@ public static partial class Scenes
 	{
 		["Ogr"] = "OgrHammer", ["Troll"] = "TrollGuard", ["Orc"] = "OrcGuard", ["Fence"] = "ShamanForester", ["Archer"] = "OrcArcher",
 		["OrcWarrior"] = "DarkTorturer", ["OrcWarlord"] = "Warlord", ["ForestKeeper"] = "ShamanSpirit",
-		["LightningTrap"] = "LightningTrap", ["ColdTrap"] = "Blizzard", ["GroundTrap"] = "LowTrap", ["CowTrap"] = "CowTrapLevel1",
+		["LightningTrap"] = "LightningTrap", ["ColdTrap"] = "Blizzard", ["GroundTrap"] = "LowTrapLevel1", ["CowTrap"] = "CowTrapLevel1",
 		["House1"] = "TowerLevel1", ["House2"] = "OgrHouseLevel1", ["House4"] = "WhichHouseLevel1", ["House5"] = "WellLevel1", ["House6"] = "FountainLevel1",
 		["House7"] = "FenceLevel1", ["House8"] = "GroundCataLevel1", ["House9"] = "ForesterHouseLevel1", ["House10"] = "WorkOutPlaceLevel1",
 		["Special1"] = "PrisonLevel1", ["Special2"] = "GallowLevel1", ["Special4"] = "ScarecrowLevel1", ["Special5"] = "DeadlyForestTrap", ["Special6"] = "Invisiblus",

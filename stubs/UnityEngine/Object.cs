@@ -130,8 +130,8 @@ namespace UnityEngine
 		{
 			var copy = new GameObject(name, true) { tag = tag, layer = layer, activeSelf_ = activeSelf_ };
 			Transform t = transform, ct = copy.transform;
-			ct.localPosition = t.localPosition; ct.localRotation = t.localRotation; ct.localScale = t.localScale;
 			if (parent != null) ct.SetParent(parent);
+			ct.localPosition = t.localPosition; ct.localRotation = t.localRotation; ct.localScale = t.localScale;
 			for (int i = 1; i < components.Count; i++)
 			{
 				Component src = components[i];

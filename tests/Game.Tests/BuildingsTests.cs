@@ -161,7 +161,7 @@ public class BuildingsTests : Play
 		GameObject ally = Walker("OgrAlly", "Alliance", new Vector3(290, 1, 240));
 		Do("frames 1");
 		orc.transform.position = new Vector3(260, 1, 260);
-		animal.transform.position = new Vector3(270, 1, 260);
+		animal.transform.position = Find("LowTrapLevel1").transform.position;
 		ally.transform.position = new Vector3(290, 1, 260);
 		Do("frames 1", "gui");
 		Assert.Equal(50, orc.GetComponent<Status>().health);
@@ -172,6 +172,27 @@ public class BuildingsTests : Play
 		orc.transform.position = new Vector3(280, 1, 260);
 		Do("frames 1");
 		Assert.Equal(47, orc.GetComponent<Status>().health);
+	}
+
+	[Fact]
+	public void TheBoughtGroundTrapHurtsAnEnemyAndItsUpgradeToo()
+	{
+		Start("MWFT2");
+		Get<Status>("Player").level = 12;
+		Get<Status>("Player").gold = 6;
+		Do("frames 2", "click 152 656", "frames 1", "click 68 478", "frames 1", "click 1200 900", "frames 1");
+		Vector3 at = Find("LowTrapLevel1(Clone)").transform.position;
+		GameObject orc = Walker("OrcEnemy", "Enemy", at + new Vector3(0, 0, -20));
+		Do("frames 1");
+		orc.transform.position = at;
+		Do("frames 110");
+		Assert.Equal(98, orc.GetComponent<Status>().health);
+		orc.transform.position = at + new Vector3(0, 0, -20);
+		Do("frames 1", "click 264 1044", "frames 1", "point LowTrapLevel1(Clone)", "frames 1", "click Upgrade", "frames 2");
+		orc.transform.position = at;
+		Do("frames 110");
+		Assert.Equal(96, orc.GetComponent<Status>().health);
+		Assert.Equal(at, Find("LowTrapLevel2(Clone)").transform.position);
 	}
 
 	[Fact]

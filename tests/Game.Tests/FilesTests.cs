@@ -58,6 +58,20 @@ public class FilesTests : Play
 	}
 
 	[Fact]
+	public void TheMainHomeStandsThroughVAndANewStartAndItsKeysStillWork()
+	{
+		Start("MWFT2");
+		Get<Status>("Player").gold = 41;
+		Do("frames 2", "key b", "frames 1", "key x", "frames 1", "key v", "frames 1", "key n", "frames 1");
+		Assert.NotNull(Find("B_MainHomeLevel3(Clone)"));
+
+		Start("MWFT2");
+		Do("frames 2", "key b", "frames 1");
+		Assert.NotNull(Find("B_MainHomeLevel2(Clone)"));
+		Assert.Equal(39, Get<Status>("Player").gold);
+	}
+
+	[Fact]
 	public void ALoadedWorldIsRebuiltWithItsKindsScripts()
 	{
 		Start("MWFT2");

@@ -141,7 +141,7 @@ public class HudTests : Play
 		Me.gold = 41;
 		Do("frames 1", "key b", "frames 1", "key n", "frames 1");
 		Assert.Null(Find("B_MainHome"));
-		Assert.Equal("Alliance", Find("B_MainHomeLevel3(Clone)").tag);
+		Assert.NotNull(Find("B_MainHomeLevel3(Clone)"));
 		Assert.Equal(0, Me.gold);
 	}
 
