@@ -58,6 +58,8 @@ public static partial class Scenes
 			typeof(BookOfTheGame), typeof(BuildingManagement), typeof(UnitsManagement), typeof(MissionAdmin), typeof(MissionManagement),
 			typeof(MissionEndManagement), typeof(MissionDescription), typeof(MissionTimer), typeof(MissionArena), typeof(CToJS), typeof(SaveDataInDatabase), typeof(LetTheFightBegin),
 			typeof(WorldLocation), typeof(DontDestroyOnLoad), typeof(AudioSource), typeof(Animation));
+		// the Player's attack, as a unit's: the axe avatar's hit hurts by it
+		player.GetComponent<Status>().atk = 10;
 		// SaveLoad's M and P show and hide the mini-map and the portrait, which go along with the Player
 		Child(player, "MiniCamera", typeof(Camera)).transform.localPosition = new Vector3(0, 60, 0);
 		Child(player, "PortretCamera", typeof(Camera), typeof(PortretCamera)).transform.localPosition = new Vector3(0, 1.5f, 2);

@@ -187,6 +187,12 @@ namespace UnityEngine
 		public CollisionFlags Move(Vector3 motion)
 		{
 			Vector3 start = transform.position;
+			Bounds b = bounds;
+			// placed into a collider with its centre over it and within a step of its top (as a teleport puts it on a point of the top),
+			// it is pushed out to stand on it; what it walks into sideways or what is placed under it does not lift it
+			foreach (Collider c in Physics.Touching(this))
+				if (!c.isTrigger && !(c is CharacterController) && Math.Abs(c.bounds.max.y - b.center.y) <= stepOffset && c.bounds.Contains(new Vector3(b.center.x, c.bounds.center.y, b.center.z)))
+					start.y = Math.Max(start.y, c.bounds.max.y + b.extents.y - center.y);
 			transform.position = start + motion;
 			CollisionFlags flags = CollisionFlags.None;
 			float half = bounds.extents.y;

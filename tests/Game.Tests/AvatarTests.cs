@@ -71,14 +71,13 @@ public class AvatarTests : Play
 	public void CharScript2WalksAndItsHeldFire1HurtsTheEnemyInFrontByItsAttack()
 	{
 		Start("MWFT2", "CharScript2");
-		Get<Status>("Player").atk = 30;
 		Do("frames 2");
 		var a = Get<CharScript2>("Player");
 		Status orc = Orc(153, 134).GetComponent<Status>();
 		Do("hold fire1", "frames 40");
 		Assert.Equal(100 - 2 * 10, orc.health); // the launcher's rockets, one each 0.5 s
 		Do("frames 20", "release fire1", "frames 1");
-		Assert.Equal(100 - 3 * 10 - 30, orc.health);
+		Assert.Equal(100 - 3 * 10 - 10, orc.health); // and the axe, by the Player's attack
 
 		Do("key 2", "frames 1");
 		Assert.True(a.attack2HandAxeUp && !a.attack2HandAxeMiddle);
@@ -88,6 +87,17 @@ public class AvatarTests : Play
 		Assert.Equal(new Vector3(138, 1, 138), At("Player"));
 		Do("key f", "hold d", "frames 50", "release d", "frames 1");
 		Assert.Equal(150, At("Player").x, 0);
+	}
+
+	[Fact]
+	public void TheAvatarsThatMoveTheirControllerStandOnTheGroundWhereTTeleportsThem()
+	{
+		foreach (string avatar in new[] { "CharScript2", "TrollCharscript" })
+		{
+			Start("MWFT2", avatar);
+			Do("frames 2", "move 1160 540", "key t", "frames 20");
+			Assert.Equal(new Vector3(163, 1, 132), At("Player"));
+		}
 	}
 
 	[Fact]

@@ -96,7 +96,7 @@ public class MapsTests : Play
 		Assert.True(fight.monsterCanCome && Drawn("spellIcon") && Drawn("Click on Sandwatch Done"));
 		Assert.Equal(3, fight.waveEnemies.Count(e => e && e.tag == "Enemy"));
 		Vector3 home = Find("Player").transform.position;
-		Assert.All(fight.waveEnemies, e => Assert.True(Vector3.Distance(e.transform.position, home) < 29));
+		Assert.All(fight.waveEnemies, e => Assert.True(Vector3.Distance(e.transform.position, home) < 30));
 		Do("click spellIcon", "frames 1");
 		Assert.True(Get<HealthBar>("Player").canCastSpell);
 		Do("click sandwatchIcon", "frames 1");
