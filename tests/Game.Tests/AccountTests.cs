@@ -129,7 +129,7 @@ public class AccountTests : Play
 
 		Do("click 140 1040", "frames 1", "click 460 192", "frames 1", "click Accept", "frames 5");
 		Assert.Equal("MWFT2Enemy", Application.loadedLevelName);
-		Find("Player").transform.position = new Vector3(50, 1, 60); // by the enemy's orcs
+		Do("move 1800 10", "key t", "frames 1"); // by the enemy's orcs
 		Do("key q", "frames 1", "key q", "frames 1");
 		Assert.Equal(1, Count("OgrHammerKing(Clone)"));
 		GameObject king = Find("OgrHammerKing(Clone)");
