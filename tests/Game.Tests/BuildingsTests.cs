@@ -265,7 +265,7 @@ public class BuildingsTests : Play
 		for (int i = 0; i < 5 && Named("Betrayer") == 0; i++) Do("frames 520");
 		GameObject turned = Engine.Objects.First(g => g.name.EndsWith("Betrayer"));
 		Assert.True(turned.tag == "Alliance" && turned.GetComponent<IQSetOgrGuard>() != null);
-		Do("frames 300");
+		for (int i = 0; i < 40 && ogre.health == ogre.maxHealth; i++) Do("frames 50");
 		Assert.True(ogre.health < ogre.maxHealth);
 	}
 
