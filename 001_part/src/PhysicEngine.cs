@@ -73,7 +73,7 @@ public class PhysicEngine : UnityEngine.MonoBehaviour
             UnityEngine.Object.Instantiate (this.projectileFire, this.transform.position, this.transform.rotation);
         }
         // Runs every frame while health stays under the threshold, so the bonus subtraction below
-        // repeats each frame until the object is gone.
+        // repeats each frame until the object is gone; the forester house kills the player on the first only.
         if (((Status)((UnityEngine.GameObject)this.gameObject).GetComponent (typeof(Status))).health < this.timeToNoGravity && this.tag.Equals ("Alliance")) {
             ((UnityEngine.GameObject)this.gameObject).rigidbody.isKinematic = false;
             // Troll houses lower trollHealthBuff by 10, 20, 30 or 40 depending on the level in the
@@ -104,7 +104,7 @@ public class PhysicEngine : UnityEngine.MonoBehaviour
             } else if (((UnityEngine.GameObject)this.gameObject).name.Contains ("OgrHouseLevelIsTen") && this.player.tag.Equals ("Alliance")) {
                 ((UnitsManagement)this.player.GetComponent (typeof(UnitsManagement))).ogrHealthBuff = ((UnitsManagement)this.player.GetComponent (typeof(UnitsManagement))).ogrHealthBuff - 120;
                 UnityEngine.Object.Destroy (this.gameObject);
-            } else if (((UnityEngine.GameObject)this.gameObject).name.Contains ("ForesterHouse") && this.player.tag.Equals ("Alliance")) {
+            } else if (((UnityEngine.GameObject)this.gameObject).name.Contains ("ForesterHouse") && this.player.tag.Equals ("Alliance") && !this.canBeDestroyed) {
                 ((Status)this.player.GetComponent (typeof(Status))).health = 0;
             }
             // Once set, Update starts a fresh DestroyObj coroutine every frame until the object is

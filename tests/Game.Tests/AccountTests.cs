@@ -180,6 +180,24 @@ public class AccountTests : Play
 	}
 
 	[Fact]
+	public void AFallingForesterHouseIsOneDeathThePlayerAtLevelFiveGoesToThreeAndPlaysOn()
+	{
+		Account();
+		Post("saveplayerdata", "user", "ann", "data", record.Replace("|,4,", "|,5,"));
+		Connect();
+		Status s = Get<Status>("Player");
+		var house = (GameObject)UnityEngine.Object.Instantiate(Scenes.Template("ForesterHouseLevel1"), new Vector3(40, 0, 40), Quaternion.identity);
+		Do("frames 2");
+		house.GetComponent<Status>().health = 150;
+		Do("frames 200");
+		Assert.False(house);
+		Assert.True(s.level == 3 && s.health == s.maxHealth);
+		Assert.Equal("3", Post("getplayerdata", "user", "ann").Split(',')[3]);
+		s.OnDamage(10);
+		Assert.True(s.health < s.maxHealth);
+	}
+
+	[Fact]
 	public void TheDreamsWoodIsThereBackHomeAndAtTheNextLogin()
 	{
 		Account();

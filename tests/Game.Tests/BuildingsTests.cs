@@ -175,11 +175,11 @@ public class BuildingsTests : Play
 	}
 
 	[Fact]
-	public void TheBoughtGroundTrapHurtsAnEnemyAndItsUpgradeToo()
+	public void TheBoughtGroundTrapHurtsAnEnemyAndItsUpgradeTooAndVLeavesTheTraps()
 	{
 		Start("MWFT2");
 		Get<Status>("Player").level = 12;
-		Get<Status>("Player").gold = 6;
+		Get<Status>("Player").gold = 8;
 		Do("frames 2", "click 152 656", "frames 1", "click 68 478", "frames 1", "click 1200 900", "frames 1");
 		Vector3 at = Find("LowTrapLevel1(Clone)").transform.position;
 		GameObject orc = Walker("OrcEnemy", "Enemy", at + new Vector3(0, 0, -20));
@@ -193,6 +193,8 @@ public class BuildingsTests : Play
 		Do("frames 110");
 		Assert.Equal(96, orc.GetComponent<Status>().health);
 		Assert.Equal(at, Find("LowTrapLevel2(Clone)").transform.position);
+		Do("click 68 404", "frames 1", "click 1200 800", "frames 1", "key x", "frames 1", "key v", "frames 1");
+		Assert.True(Find("LowTrapLevel2(Clone)") && Find("CowTrapLevel1(Clone)"));
 	}
 
 	[Fact]
