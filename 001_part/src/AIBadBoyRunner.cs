@@ -71,7 +71,9 @@ public class AIBadBoyRunner : MonoBehaviour {
 			this.animator.SetLayerWeight(1, 1);
         this.gameObject.tag = "Enemy";
         if(!followTarget) {
-			followTarget = FindClosest ().transform; // Because the Player object can be destroy, require physical on enemy to the nearest target.
+			GameObject closestTarget = FindClosest ();
+			if(closestTarget)
+				followTarget = closestTarget.transform; // Because the Player object can be destroy, require physical on enemy to the nearest target.
 			if(easyWayPointBoolean)
             	StartCoroutine(Patrol());  
         }
@@ -106,7 +108,7 @@ public class AIBadBoyRunner : MonoBehaviour {
             if(Vector3.Distance(waypointPosition, transform.position) <= pickNextWaypointDistance)
                 curWayPoint = PickNextWaypoint(curWayPoint);
             // Leaving the loop ends patrolling. Update then handles the chase from the Idle state.
-            if(Vector3.Distance (player.transform.position, transform.position) <= detectRange) break;
+            if(player && Vector3.Distance (player.transform.position, transform.position) <= detectRange) break;
             MoveTowards(waypointPosition);
             yield return null;
         }
@@ -143,7 +145,7 @@ public class AIBadBoyRunner : MonoBehaviour {
             dot = Mathf.Clamp01(dot);
 			
 			// For HumanController.js, the Jump is using as Run, instead of ture Jump.
-			this.animator.SetBool("Run", !this.animator.GetBool("Run"));
+			this.animator.SetBool("Run", true);
             SendMessage("SetSpeed", speed * dot, SendMessageOptions.DontRequireReceiver);
         }
     }
