@@ -148,7 +148,7 @@ public class AIInvisiblusSettings : MonoBehaviour {
 		}
 		//--------------------------//
 		// Follow the closest target if followTarget is null
-		if(!followTarget) followTarget = FindClosest().transform;
+		if(!followTarget && FindClosest()!=null) followTarget = FindClosest().transform;
 		if(!attackPoint) attackPoint = transform;
 		// atk and mtak detect
 		atk = GetComponent<Status>().atk;
@@ -179,6 +179,8 @@ public class AIInvisiblusSettings : MonoBehaviour {
 		if(FindClosest()!=null)followTarget=FindClosest().transform;
 		else animation.CrossFade(idleAnimation.name,0.2f);
 		}else animation.CrossFade(idleAnimation.name,0.2f);
+		// Without a live target there is nothing to chase or face this frame.
+		if(!followTarget) return;
 		
 		// healthStatus holds the last health seen. A drop starts Damage, which copies the new
 		// health back after 0.2 s.
