@@ -370,9 +370,12 @@ public class AIOgrSettings : MonoBehaviour
 
 	public  virtual  IEnumerator Damage()
 	{
-		Vector3 look = this.followTarget.position;
-		look.y = this.transform.position.y;
-		this.transform.LookAt(look);
+		if (this.followTarget != null)
+		{
+			Vector3 look = this.followTarget.position;
+			look.y = this.transform.position.y;
+			this.transform.LookAt(look);
+		}
 		this.knock = this.transform.TransformDirection(Vector3.back);
 		// Needs a clip named "Damage" on the Animation component.
 		yield return new WaitForSeconds(0.2f);
