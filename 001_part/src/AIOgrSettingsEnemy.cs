@@ -190,6 +190,12 @@ public class AIOgrSettingsEnemy : MonoBehaviour
                 }
             }
 		
+			if (!followTarget && followState != AIOgrMovementsEnemy.Idle){
+				followState = AIOgrMovementsEnemy.Idle;
+				animation.CrossFade(idleAnimation.name, 0.2f);
+				isWalking = false;
+			}
+		
 			if (followState == AIOgrMovementsEnemy.Moving){
 
 				if ((followTarget.position - transform.position).magnitude <= approachDistance){
@@ -409,9 +415,12 @@ public class AIOgrSettingsEnemy : MonoBehaviour
 	
 	public virtual IEnumerator Damage ()
 	{
-		Vector3 look = followTarget.position;
-		look.y = transform.position.y;
-		transform.LookAt(look);
+		if (followTarget)
+		{
+			Vector3 look = followTarget.position;
+			look.y = transform.position.y;
+			transform.LookAt(look);
+		}
 		
 		knock = transform.TransformDirection(Vector3.back); 
 		
