@@ -145,7 +145,8 @@ public class AISerene : MonoBehaviour
 		gameObject.tag = "Enemy";
 		if (!followTarget)
 		{
-			followTarget = FindClosest().transform;
+			GameObject closest = FindClosest();
+			followTarget = closest ? closest.transform : null;
 			if (easyWayPointBoolean)
 			{
 				StartCoroutine(Patrol());
@@ -197,7 +198,7 @@ public class AISerene : MonoBehaviour
 			}
 			// Patrol ends once the object named "Player" is within detectRange. followState is not
 			// changed here.
-			if (Vector3.Distance(player.transform.position, transform.position) <= detectRange)
+			if (player && Vector3.Distance(player.transform.position, transform.position) <= detectRange)
 			{
 				break;
 			}
@@ -224,7 +225,7 @@ public class AISerene : MonoBehaviour
 		// 0.5, so speed 4 becomes 2. At 90 degrees or more it is 0.
 		float num = Vector3.Dot(lhs, vector.normalized);
 		num = Mathf.Clamp01(num);
-		animator.SetBool("Run", !animator.GetBool("Run"));
+		animator.SetBool("Run", true);
 		SendMessage("SetSpeed", speed * num, SendMessageOptions.DontRequireReceiver);
 	}
 
