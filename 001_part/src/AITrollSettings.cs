@@ -97,6 +97,7 @@ public class AITrollSettings : MonoBehaviour
     // FindClosest compares squared distances, which gives the same nearest object without a square
     // root.
     if (!followTarget){
+            if(FindClosest()!=null)
             followTarget =FindClosest().transform;
     }
         
@@ -148,6 +149,7 @@ public class AITrollSettings : MonoBehaviour
     }
     else{
     animation.CrossFade(idleAnimation.name,0.2f);}
+        if(!followTarget){ followState = AITrollMovements.Idle; isWalking =false; return;}
         // healthStatus holds the last health seen; any drop below it starts Damage, which catches
         // up only after its 0.2 s wait.
         if (healthStatus > GetComponent<Status>().health) { StartCoroutine(Damage());
