@@ -47,7 +47,7 @@ public class AIset : MonoBehaviour
     {
         gameObject.tag = "Enemy";
 
-        if (followTarget) { /* Do nothing */ } else { followTarget = FindClosest().transform;	 }
+        if (followTarget) { /* Do nothing */ } else if (FindClosest()) { followTarget = FindClosest().transform;	 }
         if (attackPoint) { /* Do nothing */ } else {attackPoint = transform;}
         // Attack values are read only here, so later changes to Status atk or matk do not reach
         // the bullets.
@@ -76,7 +76,7 @@ public class AIset : MonoBehaviour
         var controller = (CharacterController)GetComponent(typeof(CharacterController));
         // The target is picked again every frame, so the enemy always chases the nearest Alliance
         // object rather than the one it first locked onto.
-        if (GameObject.FindGameObjectsWithTag("Alliance") != null) { followTarget = FindClosest().transform; }
+        if (GameObject.FindGameObjectsWithTag("Alliance").Length > 0) { followTarget = FindClosest().transform; }
         Scareable();
         Fearable();
 
@@ -408,7 +408,7 @@ public class AIset : MonoBehaviour
         int x = Random.Range(0, 3);
         Vector3 dir = Vector3.zero;
         // A new random turn is applied every frame, which makes the enemy walk erratically.
-        transform.Rotate(new Vector3(Random.value, transform.position.y, Random.value));
+        transform.Rotate(new Vector3(0, x, 0));
         if (isOnFear)
         {
             // This moves the transform directly rather than through the CharacterController, so
