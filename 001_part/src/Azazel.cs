@@ -6,7 +6,7 @@ public class Azazel : MonoBehaviour
 {
 	public virtual void Start()
 	{
-		if (!followTarget)
+		if (!followTarget && FindClosest())
 		{
 			followTarget = FindClosest().transform;
 		}
@@ -18,7 +18,12 @@ public class Azazel : MonoBehaviour
 		// gone.
 		if (!followTarget)
 		{
-			followTarget = FindClosest().transform;
+			GameObject closest = FindClosest();
+			if (!closest)
+			{
+				return;
+			}
+			followTarget = closest.transform;
 		}
 		CharacterController component = (CharacterController)GetComponent(typeof(CharacterController));
 		// The move uses the facing from the previous frame; LookAt below turns the unit only after
