@@ -116,6 +116,8 @@ public class CharScript : MonoBehaviour
 		}
 
 		if (Input.GetKeyDown("space") && springBoolean){
+			springBoolean = false;
+			springTime = 0;
 			StartCoroutine(Jump());
 		}
 
@@ -192,7 +194,7 @@ public class CharScript : MonoBehaviour
 		}
 
 		// Jump sets the cooldown timer to zero only when it finishes, so the 10 second wait counts
-		// from landing; springBoolean is never cleared at the start, so space can start
+		// from landing; springBoolean is cleared when the jump starts, so space cannot start
 		// overlapping jumps during the 2 seconds of the arc.
 		springTime += Time.deltaTime;
 		if(((springTime>10)))
@@ -371,13 +373,14 @@ public class CharScript : MonoBehaviour
 	}
 
 	/// <summary>
-	/// freezeBoolean is cleared at once but freezeTime is reset only at the end, so the cooldown
+	/// freezeBoolean and freezeTime are cleared at once and freezeTime again at the end, so the cooldown
 	/// starts after the roughly 4 scaled seconds of slow motion; WaitForSeconds runs on scaled
 	/// time, so each wait lasts longer in real time.
 	/// </summary>
 	public IEnumerator FreezeEnemy()
 	{
 		freezeBoolean = false;
+		freezeTime = 0;
 		Time.timeScale = 0.4f;
 		GameObject clone1 = null;
 		GameObject clone2 = null;
