@@ -20,8 +20,10 @@ public class CleanForestQuest1 : UnityEngine.MonoBehaviour
         if (!player)
             player = (UnityEngine.GameObject)UnityEngine.GameObject.Find("Player");
         // Players at level 3 or higher skip the tutorial entirely.
-        if (((Status)player.GetComponent(typeof(Status))).level >= 3)
+        if (((Status)player.GetComponent(typeof(Status))).level >= 3) {
+            enabled = false;
             UnityEngine.Object.Destroy((UnityEngine.Object)gameObject);
+        }
     }
     public virtual new void Update()
     {

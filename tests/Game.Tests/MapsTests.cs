@@ -75,12 +75,12 @@ public class MapsTests : Play
 		Do("gui");
 		Assert.True(Drawn("Kill him immediately!") && !Drawn("Done"));
 		Assert.Equal(4, Player().gold);
-		Assert.Equal(30 + 45, Player().exp);   // with CleanForestQuest1's bonus on the first frame
+		Assert.Equal(45, Player().exp);
 		Assert.Equal(14, admin.maxTrees);
 		admin.shamanCounter = 0;
 		Do("gui", "click Done", "frames 3");
 		Assert.Equal(8, Player().gold);
-		Assert.Equal(30 + 100, Player().exp);
+		Assert.Equal(100, Player().exp);
 		Assert.Null(Find("QuestShamanKill"));
 	}
 
@@ -104,7 +104,7 @@ public class MapsTests : Play
 		foreach (GameObject e in fight.waveEnemies) e.GetComponent<Status>().OnDamage(1000);
 		Do("frames 2");
 		Assert.Equal(3, Get<MissionManagement>("Player").killedMonsters);
-		Assert.Equal(30 + 3 * 20, Player().exp);
+		Assert.Equal(3 * 20, Player().exp);
 		Assert.Equal(3 * 10, Player().gold);
 		Do("click sandwatchIcon", "frames 2");
 		Assert.False(fight.monsterCanCome);
