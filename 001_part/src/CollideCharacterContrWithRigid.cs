@@ -26,7 +26,10 @@ public class CollideCharacterContrWithRigid
         // Subtracts dmg (100 by default) from the Status health of whatever this object collides
         // with.
         var myRigidbody = collision.collider.gameObject.GetComponent(typeof(Status));
-        ((Status)myRigidbody).health = ((Status)myRigidbody).health - dmg;
+        if (myRigidbody != null)
+        {
+            ((Status)myRigidbody).health = ((Status)myRigidbody).health - dmg;
+        }
     }
 	
 	public virtual void Main()
