@@ -160,9 +160,9 @@ public class Database : MonoBehaviour
 			GUILayout.Label("Name", fieldsStylePass);
 			userName = GUILayout.TextField(userName, 18, fieldTextPass);
 			GUILayout.Label("Password", fieldsStylePass);
-			password = GUILayout.TextField(password, 18, fieldTextPass);
+			password = GUILayout.PasswordField(password, '*', 18, fieldTextPass);
 			GUILayout.Label("Re-password", fieldsStylePass);
-			rePassword = GUILayout.TextField(rePassword, 18, fieldTextPass);
+			rePassword = GUILayout.PasswordField(rePassword, '*', 18, fieldTextPass);
 			if (GUI.Button(new Rect(20, 420, 128, 32), "Back", loginStyle))
 			{
 				isRegister = false;
@@ -202,10 +202,14 @@ public class Database : MonoBehaviour
 				GUI.DrawTexture(new Rect(1600, 180, 220, 35), developerDF);
 				GUI.DrawTexture(new Rect(-35, 0, 400, 500), book);
 				GUI.DrawTexture(new Rect(-10, 262, 360, 5), separator);
+				if (message != string.Empty)
+				{
+					GUILayout.Box(message);
+				}
 				GUILayout.Label("User:", fieldsStyle);
 				user = GUILayout.TextField(user, 18, fieldText);
 				GUILayout.Label("Password:", fieldsStylePass);
-				password = GUILayout.TextField(password, 18, fieldTextPass);
+				password = GUILayout.PasswordField(password, '*', 18, fieldTextPass);
 				GUI.Label(new Rect(20, 310, 128, 128), "If you are first time here!", textNormalStyle);
 				GUI.Label(new Rect(20, 340, 128, 128), "please register!", textNormalStyle);
 				if (GUI.Button(new Rect(20, 270, 128, 32), "Login", loginStyle))

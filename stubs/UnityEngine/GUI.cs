@@ -153,8 +153,11 @@ namespace UnityEngine
 			Record("TextField", position, text);
 			return typed.TryGetValue(textFieldIndex++, out string t) ? t : text;
 		}
-		public static string PasswordField(Rect position, string password, char maskChar) { return TextField(position, password); }
-		public static string PasswordField(Rect position, string password, char maskChar, GUIStyle style) { return TextField(position, password); }
+		public static string PasswordField(Rect position, string password, char maskChar)
+		{
+			Record("PasswordField", position, new string(maskChar, password.Length));
+			return typed.TryGetValue(textFieldIndex++, out string t) ? t : password;
+		}
 
 		internal static Rect NextLayout() { var r = new Rect(0, layoutY, 300, 24); layoutY += 24; return r; }
 	}
@@ -173,6 +176,11 @@ namespace UnityEngine
 		public static string TextField(string text, int maxLength, GUIStyle style, params GUILayoutOption[] options)
 		{
 			string t = GUI.TextField(GUI.NextLayout(), text);
+			return t.Length > maxLength ? t.Substring(0, maxLength) : t;
+		}
+		public static string PasswordField(string password, char maskChar, int maxLength, GUIStyle style, params GUILayoutOption[] options)
+		{
+			string t = GUI.PasswordField(GUI.NextLayout(), password, maskChar);
 			return t.Length > maxLength ? t.Substring(0, maxLength) : t;
 		}
 		public static GUILayoutOption Width(float w) { return new GUILayoutOption(); }
