@@ -14,6 +14,7 @@ public class DestroyParent
     public int timeBeforeDie;
     public GameObject player;
     public GameObject deadBody;
+    private bool destroyStarted;
 
     public DestroyParent()
     {
@@ -33,7 +34,8 @@ public class DestroyParent
         numberOfExistedChildren = transform.childCount;
 
         // Fires once two or fewer children remain (by default).
-        if (numberOfExistedChildren <= numberOfChilrenToDie) {
+        if (!destroyStarted && numberOfExistedChildren <= numberOfChilrenToDie) {
+            destroyStarted = true;
             StartCoroutine_Auto(DestroyObj());
         }
      }
