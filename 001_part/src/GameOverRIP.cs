@@ -46,10 +46,10 @@ public class GameOverRIP : MonoBehaviour {
 	
 	public IEnumerator Start ()
 	{
-		// Pausing at zero time scale does not stall WaitForSeconds in this wait, which uses scaled
-		// time, so the markers spawn only once time resumes.
+		// Pausing at zero time scale does not stall this wait, which uses unscaled real time,
+		// so the markers spawn after the delay while time stays frozen.
 		Time.timeScale = 0 ;
-		yield return(new WaitForSeconds(delay))   ;
+		yield return(new WaitForSecondsRealtime(delay))   ;
 		Screen.lockCursor = false ;
 	    // Four markers at 3 units along plus and minus x and z around this object, all with its
 	    // rotation.

@@ -340,13 +340,19 @@ namespace UnityEngine
 		public WaitForSeconds(float seconds) { this.seconds = seconds; }
 	}
 
+	public class WaitForSecondsRealtime : YieldInstruction
+	{
+		internal float seconds;
+		public WaitForSecondsRealtime(float seconds) { this.seconds = seconds; }
+	}
+
 	public sealed class Coroutine : YieldInstruction
 	{
 		internal readonly IEnumerator routine;
 		internal readonly string name;
 		readonly MonoBehaviour owner;
 		readonly Stack<IEnumerator> stack = new Stack<IEnumerator>();
-		float waitUntil;
+		float waitUntil, waitUntilRealtime;
 		object waitFor;
 		internal bool done;
 
@@ -362,7 +368,7 @@ namespace UnityEngine
 
 		internal bool Ready()
 		{
-			if (Time.time < waitUntil) return false;
+			if (Time.time < waitUntil || Time.realtimeSinceStartup < waitUntilRealtime) return false;
 			if (waitFor is WWW w) w.Wait();
 			if (waitFor is Coroutine c && !c.done) return false;
 			if (waitFor is AsyncOperation a && !a.isDone) return false;
@@ -382,6 +388,7 @@ namespace UnityEngine
 				object y = top.Current;
 				if (y is IEnumerator nested) { stack.Push(nested); continue; }
 				if (y is WaitForSeconds ws) waitUntil = Time.time + ws.seconds;
+				else if (y is WaitForSecondsRealtime wr) waitUntilRealtime = Time.realtimeSinceStartup + wr.seconds;
 				else waitFor = y;
 				return;
 			}
