@@ -58,6 +58,7 @@ public class GravityWalkLesson : MonoBehaviour
         yield return new WaitForSeconds(0.2f);
         gravity = -6f;
         yield return new WaitForSeconds(0.2f);
+        gravity = 50f;
     }
 
     public virtual void Main()
