@@ -61,7 +61,7 @@ public class HanibalOgreAISettingsEnemy : MonoBehaviour {
     
     public virtual void Start () {
 		player = GameObject.Find(alliancePlayerName);
-        if (!followTarget) followTarget = FindClosest().transform;
+        if (!followTarget && FindClosest()) followTarget = FindClosest().transform;
 
         if (!attackPoint) attackPoint = transform;
         // atk and matk are read once here, so later Status changes do not reach bullets.
@@ -95,7 +95,7 @@ public class HanibalOgreAISettingsEnemy : MonoBehaviour {
 			animation.CrossFade(idleAnimation.name, 0.2f);
 		}else
 		animation.CrossFade(idleAnimation.name, 0.2f);
-		
+		if(!followTarget) return;
 		
 		// Health below the last recorded value starts the hurt reaction. healthStatus only catches
 		// up at the end of Damage, 0.2 s later.
