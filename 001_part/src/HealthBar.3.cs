@@ -160,7 +160,7 @@ public partial class HealthBar : MonoBehaviour {
 					moveToAttackEnemyVillages = true;
 					if(Application.loadedLevelName.Equals("MWFT2"))
 						SaveDataInInternet();
-					if(!Application.loadedLevelName.Contains("MWFT2"))
+					else
 						SaveOnlyPlayerInInternet();
 					Application.LoadLevel ("MWFT2Enemy");
 				}
@@ -785,8 +785,8 @@ public partial class HealthBar : MonoBehaviour {
 			}
 			
 			if(GUI.Button(new Rect(120, 624, 64, 64), unitsIcon, unitsIconStyle)){
-				canSeeUnitsLeftPanel = false;
-				canSeeNormalLeftPanel = true;
+				canSeeUnitsLeftPanel = true;
+				canSeeNormalLeftPanel = false;
 				canSeeForestPanel = false;
 				canSeeBuildingPanel = false;
 				canSeeSpecialPanel = false;
@@ -931,8 +931,8 @@ public partial class HealthBar : MonoBehaviour {
 			}
 			
 			if(GUI.Button(new Rect(120, 624, 64, 64), unitsIcon, unitsIconStyle)){
-				canSeeUnitsLeftPanel = false;
-				canSeeNormalLeftPanel = true;
+				canSeeUnitsLeftPanel = true;
+				canSeeNormalLeftPanel = false;
 				canSeeForestPanel = false;
 				canSeeBuildingPanel = false;
 				canSeeSpecialPanel = false;
@@ -1071,8 +1071,8 @@ public partial class HealthBar : MonoBehaviour {
 			}
 			
 			if(GUI.Button(new Rect(120, 624, 64, 64), unitsIcon, unitsIconStyle)){
-				canSeeUnitsLeftPanel = false;
-				canSeeNormalLeftPanel = true;
+				canSeeUnitsLeftPanel = true;
+				canSeeNormalLeftPanel = false;
 				canSeeForestPanel = false;
 				canSeeBuildingPanel = false;
 				canSeeSpecialPanel = false;

@@ -42,7 +42,7 @@ public class HudTests : Play
 		Assert.NotNull(Find("OgrHouseLevel1(Clone)").GetComponent<UpgradeOgrHouse>());
 		Assert.Equal(0, Me.gold);
 		// With too little gold nothing is placed; at the keeper cap the ogre's icon is greyed out.
-		Do("click 152 656", "frames 1", "click 68 404", "frames 1", "click 1200 900", "frames 1");
+		Do("click 68 656", "frames 1", "click 68 404", "frames 1", "click 1200 900", "frames 1");
 		Assert.Equal(1, Count("OgrHammer(Clone)"));
 		Get<MissionAdmin>("Player").keeperCounter = Get<MissionAdmin>("Player").maxKeepers;
 		Do("frames 1");
