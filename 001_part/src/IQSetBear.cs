@@ -147,7 +147,9 @@ using Object = UnityEngine.Object;
         public virtual void Start() {
             gameObject.tag = this.tagname;
             if (!followTarget) {
-                followTarget = ((Transform)(this.FindClosest().transform));
+                var closest = this.FindClosest();
+                if (closest)
+                    followTarget = ((Transform)(closest.transform));
                 if (easyWayPointBoolean)
                     StartCoroutine(Patrol());
             }
@@ -207,7 +209,7 @@ using Object = UnityEngine.Object;
                 var waypointPosition = curWayPoint.transform.position;
                 if (Vector3.Distance(waypointPosition, transform.position) <= pickNextWaypointDistance)
                     curWayPoint = PickNextWaypoint(curWayPoint);
-                if (Vector3.Distance(player.transform.position, transform.position) <= detectRange)
+                if (player && Vector3.Distance(player.transform.position, transform.position) <= detectRange)
                     break;
                 MoveTowards(waypointPosition);
                 yield return null;
@@ -279,7 +281,7 @@ using Object = UnityEngine.Object;
         /// </summary>
         public virtual void Update() {
             var controller = ((CharacterController)GetComponent(typeof(CharacterController)));
-            if (GameObject.FindGameObjectsWithTag(tagenemy) != null)
+            if (GameObject.FindGameObjectsWithTag(tagenemy).Length > 0)
                 followTarget = ((Transform)(this.FindClosest().transform));
             // Knockback runs before the freeze check, so a hit pushes the bear even mid-attack. 6
             // units/s for 0.2 s moves it about 1.2 units.
