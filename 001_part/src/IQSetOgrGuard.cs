@@ -43,7 +43,7 @@ public class IQSetOgrGuard : MonoBehaviour {
 	public void Start () {
 
 		gameObject.tag="Alliance";
-		if(!followTarget) followTarget = FindClosest().transform;
+		if(!followTarget && FindClosest()) followTarget = FindClosest().transform;
 		if(!attackPoint) attackPoint = transform;
 		// atk and matk are read once, so later Status changes do not reach new projectiles.
 		atk = GetComponent<Status>().atk;
@@ -75,14 +75,15 @@ public void Update ()
 {
 	CharacterController motor = (CharacterController)GetComponent(typeof(CharacterController));
 
-	if(GameObject.FindGameObjectsWithTag("Enemy") != null)
+	if(GameObject.FindGameObjectsWithTag("Enemy").Length > 0)
 	{
 	followTarget = FindClosest().transform;
 	}
-	else if(GameObject.FindGameObjectsWithTag("Enemy") == null)
+	else if(GameObject.FindGameObjectsWithTag("Enemy").Length == 0)
 	{
 		animation.CrossFade(idleAnimation.name, 0.2f);
 	}
+	if(!followTarget) return;
 	
 	// healthStatus holds the last health seen. A drop in Status health starts Damage, which only
 	// catches healthStatus up after its 0.2 s wait.
