@@ -1,5 +1,6 @@
 using UnityEngine;
 using System.Collections;
+using System.Globalization;
 
 [System.Serializable]
 public class LoadGameDataFromDatabase  : MonoBehaviour{
@@ -467,14 +468,14 @@ public virtual IEnumerator GetPlayerData(WWW w) {
 			pos = posO.Split("|"[0]);
 			rot = rotO.Split("|"[0]);
 			if(Application.loadedLevelName.Equals("MWFT2")){
-			position.x = float.Parse(pos[0]);
-			position.y = float.Parse(pos[1]);
-			position.z = float.Parse(pos[2]);
+			position.x = float.Parse(pos[0], CultureInfo.InvariantCulture);
+			position.y = float.Parse(pos[1], CultureInfo.InvariantCulture);
+			position.z = float.Parse(pos[2], CultureInfo.InvariantCulture);
 				
-			rotation.x = float.Parse(rot[0]);
-			rotation.y = float.Parse(rot[1]);
-			rotation.z = float.Parse(rot[2]);
-			rotation.w = float.Parse(rot[3]);
+			rotation.x = float.Parse(rot[0], CultureInfo.InvariantCulture);
+			rotation.y = float.Parse(rot[1], CultureInfo.InvariantCulture);
+			rotation.z = float.Parse(rot[2], CultureInfo.InvariantCulture);
+			rotation.w = float.Parse(rot[3], CultureInfo.InvariantCulture);
 			}
 			if(Application.loadedLevelName.Equals("Moba1")){
 			playerObject.transform.position =  new Vector3(37,1,70);
@@ -546,14 +547,14 @@ public virtual IEnumerator GetGameData(WWW w) {
 				rotO = recordSelected[2].ToString();
 				pos = posO.Split("|"[0]);
 				rot = rotO.Split("|"[0]);
-				position.x = float.Parse(pos[0]);
-				position.y = float.Parse(pos[1]);
-				position.z = float.Parse(pos[2]);
+				position.x = float.Parse(pos[0], CultureInfo.InvariantCulture);
+				position.y = float.Parse(pos[1], CultureInfo.InvariantCulture);
+				position.z = float.Parse(pos[2], CultureInfo.InvariantCulture);
 				
-				rotation.x = float.Parse(rot[0]);
-				rotation.y = float.Parse(rot[1]);
-				rotation.z = float.Parse(rot[2]);
-				rotation.w = float.Parse(rot[3]);
+				rotation.x = float.Parse(rot[0], CultureInfo.InvariantCulture);
+				rotation.y = float.Parse(rot[1], CultureInfo.InvariantCulture);
+				rotation.z = float.Parse(rot[2], CultureInfo.InvariantCulture);
+				rotation.w = float.Parse(rot[3], CultureInfo.InvariantCulture);
 			
 			if((nameO == "ForesterHouseLevel1")||(nameO == "ForesterHouseLevel1(Clone)")){
 			Instantiate(foresterHouseLevel1,position,rotation);
@@ -584,6 +585,18 @@ public virtual IEnumerator GetGameData(WWW w) {
 			}
 			if((nameO == "ForesterHouseLevelTen")||(nameO == "ForesterHouseLevelTen(Clone)")){
 			Instantiate(foresterHouseLevelTen,position,rotation);
+			}
+			if((nameO == "ForesterHouseDarkLevel11")||(nameO == "ForesterHouseDarkLevel11(Clone)")){
+			Instantiate(foresterHouseDarkLevel11,position,rotation);
+			}
+			if((nameO == "ForesterHouseDefenceLevel11")||(nameO == "ForesterHouseDefenceLevel11(Clone)")){
+			Instantiate(foresterHouseDefenceLevel11,position,rotation);
+			}
+			if((nameO == "ForesterHouseEcoLevel11")||(nameO == "ForesterHouseEcoLevel11(Clone)")){
+			Instantiate(foresterHouseEcoLevel11,position,rotation);
+			}
+			if((nameO == "ForesterHouseForestLevel11")||(nameO == "ForesterHouseForestLevel11(Clone)")){
+			Instantiate(foresterHouseForestLevel11,position,rotation);
 			}
 			if((nameO == "OgrHouseLevel1")||(nameO == "OgrHouseLevel1(Clone)")){
 			Instantiate(OgrHouseLevel1,position,rotation);
@@ -620,6 +633,9 @@ public virtual IEnumerator GetGameData(WWW w) {
 			}
 			if((nameO == "WellLevel2")||(nameO == "WellLevel2(Clone)")){
 			Instantiate(WellLevel2,position,rotation);
+			}
+			if((nameO == "WellLevel3")||(nameO == "WellLevel3(Clone)")){
+			Instantiate(WellLevel3,position,rotation);
 			}
 			if((nameO == "FountainLevel1")||(nameO == "FountainLevel1(Clone)")){
 			Instantiate(FountainLevel1,position,rotation);
