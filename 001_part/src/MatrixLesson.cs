@@ -63,6 +63,8 @@ public class MatrixLesson : MonoBehaviour
         }
         yield return new WaitForSeconds(1);
         Time.timeScale = 0.5f;
+        yield return new WaitForSeconds(1);
+        Time.timeScale = 1.0f;
         // These remain null for any step where no effect prefab was assigned.
         UnityEngine.Object.Destroy(cloneEffect);
         UnityEngine.Object.Destroy(cloneEffect1);
