@@ -23,8 +23,8 @@ public class MissionTimer : MonoBehaviour {
 			missionEndCountdown += Time.deltaTime;
 
 		if(Application.loadedLevelName.Equals("ForestKeeper")){
-			// The game pauses once the accumulated count reaches 600. OnGUI resets the count each
-			// minute while the display is on.
+			// The game pauses once the accumulated count reaches 600. OnGUI splits the count into
+			// minutes and seconds for display only.
 			if(missionEndCountdown>=600){
 				Time.timeScale=0;
 			}
@@ -45,14 +45,12 @@ public class MissionTimer : MonoBehaviour {
 			if(Application.loadedLevelName.Equals("ForestKeeper")){
 			
 
-			// Example: a count of 75.4 floors to 75. That is at least 60, so the minute counter
-			// goes up and the count restarts at 0.
+			// Example: a count of 75.4 floors to 75, which shows as 1 minute and 15 seconds.
+			// The count itself keeps running.
 			int mCounter = Mathf.FloorToInt(missionEndCountdown);
 
-			if(mCounter>=60){
-				minCounter++;
-				missionEndCountdown = 0;
-			}
+			minCounter = mCounter / 60;
+			mCounter = mCounter % 60;
 
 			// After the first minute the label shows minutes then seconds, for example "1:5.s".
 			if(minCounter>=1)
