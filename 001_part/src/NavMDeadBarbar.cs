@@ -56,7 +56,7 @@ public class NavMDeadBarbar : MonoBehaviour
     public virtual void Start()
     {
         if (!followTarget)
-            followTarget = FindClosest().transform;
+            followTarget = ClosestTransform();
         else
             animation.CrossFade("idle", 0.2f);
         navComponent = (UnityEngine.NavMeshAgent)transform.GetComponent(typeof(UnityEngine.NavMeshAgent));
@@ -67,6 +67,10 @@ public class NavMDeadBarbar : MonoBehaviour
 
     public virtual void Update()
     {
+        if (!followTarget)
+            followTarget = ClosestTransform();
+        if (!followTarget)
+            return;
         // Horizontal distance only, because GetDestination copies our height onto the target.
         distance = (transform.position - GetDestination()).magnitude;
         // Only time spent chasing advances the three timers, so a standing enemy never earns a
@@ -194,6 +198,12 @@ public class NavMDeadBarbar : MonoBehaviour
         return closest;
     }
 
+    private UnityEngine.Transform ClosestTransform()
+    {
+        UnityEngine.GameObject closest = FindClosest();
+        return closest ? closest.transform : null;
+    }
+
     /// <summary>
     /// The bullet spawns 1 s into the animation. After 1 s of recovery, the enemy retargets the
     /// nearest ally and can strike again.
@@ -208,7 +218,7 @@ public class NavMDeadBarbar : MonoBehaviour
         ((BulletStatus)bulletShootout.GetComponent(typeof(BulletStatus))).Setting(atk, matk, "Alliance");
         yield return new WaitForSeconds(1);
         animation.CrossFade("run", 0.2f);
-        followTarget = FindClosest().transform;
+        followTarget = ClosestTransform();
         canAttack = true;
     }
 
@@ -242,7 +252,7 @@ public class NavMDeadBarbar : MonoBehaviour
         ((BulletStatus)bulletShootout.GetComponent(typeof(BulletStatus))).Setting(atk + 20, matk, "Alliance");
         yield return new WaitForSeconds(1);
         animation.CrossFade("run", 0.2f);
-        followTarget = FindClosest().transform;
+        followTarget = ClosestTransform();
         canAttack = true;
         doubleAttackCounter = 0;
         canDoubleAttack = false;
@@ -259,7 +269,7 @@ public class NavMDeadBarbar : MonoBehaviour
         ((BulletStatus)bulletShootout.GetComponent(typeof(BulletStatus))).Setting(atk + 50, matk, "Alliance");
         yield return new WaitForSeconds(1);
         animation.CrossFade("run", 0.2f);
-        followTarget = FindClosest().transform;
+        followTarget = ClosestTransform();
         canAttack = true;
         attackMiddleCountDown = 0;
         canMiddleAttack = false;
