@@ -55,7 +55,7 @@ public class NavMOrcMace : MonoBehaviour
     public virtual void Start()
     {
         if (!followTarget)
-            followTarget = FindClosest().transform;
+            Retarget();
         else
             animation.CrossFade("idle", 0.2f);
         // The cached speed restores the agent after it was set to 0 out of range.
@@ -67,6 +67,16 @@ public class NavMOrcMace : MonoBehaviour
 
     public virtual void Update()
     {
+        if (!followTarget)
+        {
+            Retarget();
+            if (!followTarget)
+            {
+                navComponent.speed = 0;
+                animation.CrossFade("idle", 0.2f);
+                return;
+            }
+        }
         // Horizontal distance, because GetDestination uses our own height.
         distance = (transform.position - GetDestination()).magnitude;
         if (distance < detectRange && distance > approachDistance && springTimer < 30)
@@ -163,6 +173,13 @@ public class NavMOrcMace : MonoBehaviour
         return closest;
     }
 
+    private void Retarget()
+    {
+        UnityEngine.GameObject closest = FindClosest();
+        if (closest)
+            followTarget = closest.transform;
+    }
+
     /// <summary>
     /// The bullet spawns at 0.4 s and the strike is free again at 0.7 s, after retargeting.
     /// </summary>
@@ -176,7 +193,7 @@ public class NavMOrcMace : MonoBehaviour
         ((BulletStatus)bulletShootout.GetComponent(typeof(BulletStatus))).Setting(atk, matk, "Alliance");
         yield return new WaitForSeconds(0.3f);
         animation.CrossFade("run", 0.2f);
-        followTarget = FindClosest().transform;
+        Retarget();
         canAttack = true;
     }
 
