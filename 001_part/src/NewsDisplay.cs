@@ -206,8 +206,9 @@ public class NewsDisplay : MonoBehaviour {
                 GUI.DrawTexture( new Rect( 1519, 860, 320, 100 ), informationFrame );
                 GUI.Label( new Rect( 1539, 870, 50, 50 ), "Congratulation to level 6!", congratulationStyle );
                 GUI.Label( new Rect( 1539, 900, 50, 50 ), "You can buy Animal Traps!", buildingsInfoStyle );
+                GUI.Label( new Rect( 1539, 930, 50, 50 ), "Upgrade Forester House", buildingsInfoStyle );
 
-                if( GUI.Button( new Rect( 1800, 870, 21, 21 ), "Upgrade Forester House", closeStyle ) ) {
+                if( GUI.Button( new Rect( 1800, 870, 21, 21 ), "", closeStyle ) ) {
                     showInformationLevel6   = false;
                 }
             }
@@ -231,8 +232,9 @@ public class NewsDisplay : MonoBehaviour {
                 GUI.DrawTexture( new Rect( 1519, 860, 320, 100 ), informationFrame );
                 GUI.Label( new Rect( 1539, 870, 50, 50 ), "Congratulation to level 8!", congratulationStyle );
                 GUI.Label( new Rect( 1539, 900, 50, 50 ), "You can build Fountain!", buildingsInfoStyle );
+                GUI.Label( new Rect( 1539, 930, 50, 50 ), "Upgrade Forester House", buildingsInfoStyle );
 
-                if( GUI.Button( new Rect( 1800, 870, 21, 21 ), "Upgrade Forester House", closeStyle ) ) {
+                if( GUI.Button( new Rect( 1800, 870, 21, 21 ), "", closeStyle ) ) {
                     showInformationLevel8   = false;
                 }
             }
