@@ -14,6 +14,7 @@ public class PhysicEngineOver : UnityEngine.MonoBehaviour
     public int numberOfChilrenToDie = 2;
     public bool canUseGravity = true;
     public int timeBeforeDie = 5;
+    private bool destroyStarted;
 
     public void Start ()
     {
@@ -34,9 +35,11 @@ public class PhysicEngineOver : UnityEngine.MonoBehaviour
                 ((UnityEngine.GameObject)this.gameObject).rigidbody.isKinematic = false;
                 ((UnityEngine.GameObject)this.gameObject).rigidbody.useGravity = false;
             }
-            // Started every frame while the condition holds, so several coroutines may wait at
-            // once.
-            this.StartCoroutine (this.DestroyObj ());
+            // Started once while the condition holds, so only one coroutine waits at a time.
+            if (!this.destroyStarted) {
+                this.destroyStarted = true;
+                this.StartCoroutine (this.DestroyObj ());
+            }
         }
     }
     
