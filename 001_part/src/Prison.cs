@@ -492,9 +492,9 @@ public class Prison : MonoBehaviour
             // longer at low frame rates.
             this.convertingTimer = 0;
             GameObject[] prisoners = null;
-            // This is the same tag search as in FindPrisoner, but with no "Dead" or "Alliance"
-            // filter. Every object carrying the tag is a conversion candidate, and each one rolls
-            // independently.
+            // This is the same tag search as in FindPrisoner. Bodies whose names still say "Dead"
+            // have not been captured and are skipped. Every other object carrying the tag is a
+            // conversion candidate, and each one rolls independently.
             prisoners = GameObject.FindGameObjectsWithTag(prisonersPlayerName);
             // The search returns an empty array when nothing is tagged, and the loop then does
             // nothing. A tag name that is not defined in the project makes the call throw instead.
@@ -507,6 +507,8 @@ public class Prison : MonoBehaviour
                 for (; prisonerIndex < prisonerCount; prisonerIndex++)
                 {
                     GameObject prisonersLooping = prisonersArray[prisonerIndex];
+                    if (prisonersLooping.name.Contains("Dead"))
+                        continue;
                     // The name test runs before the roll. A prisoner therefore only rolls for its
                     // own kind, and a failed roll falls through to the next kind checks. Those
                     // checks do nothing unless the name also contains another kind's text.
