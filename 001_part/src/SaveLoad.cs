@@ -77,6 +77,7 @@ public class SaveLoad : MonoBehaviour {
     public GUIStyle fullScreenOnStyle;
     public GUIStyle fullScreenOffStyle;
     private Vector3 treePosition;
+    private float disconnectTime;
 
     public virtual void Start() {
         // Looked up by name, so the scene's camera object must be named exactly "MainCamera"; the
@@ -115,13 +116,11 @@ public class SaveLoad : MonoBehaviour {
             portretCamera.SetActive(true);
             isPortretCamera = false;
         }
-        // time is a fresh local each frame, so it holds one frame's deltaTime and only passes 5 on
-        // a frame that itself lasts over 5 seconds.
+        // disconnectTime accumulates across frames, so the game quits about 5 seconds after the
+        // disconnect; the notice itself is drawn in OnGUI.
         if (isDisconnected) {
-            float time = 0;
-            time += Time.deltaTime;
-            GUI.DrawTexture(new Rect(400, 200, 1045, 143), connectionLosed);
-            if (time > 5) Application.Quit();
+            disconnectTime += Time.deltaTime;
+            if (disconnectTime > 5) Application.Quit();
         }
     }
 
@@ -150,6 +149,9 @@ public class SaveLoad : MonoBehaviour {
         float rx = Screen.width / nativeWidth;
         float ry = Screen.height / nativeHeight;
         GUI.matrix = Matrix4x4.TRS(new Vector3(0, 0, 0), Quaternion.identity, new Vector3(rx, ry, 1));
+        if (isDisconnected) {
+            GUI.DrawTexture(new Rect(400, 200, 1045, 143), connectionLosed);
+        }
         if (menu) {
             GUI.Box(new Rect(0, 210, 1920, 200), string.Empty);
             if (GUI.Button(new Rect(770, 260, 137, 87), playIcon, playStyle)) OnOffMenu();
@@ -263,9 +265,10 @@ public class SaveLoad : MonoBehaviour {
             PlayerPrefs.SetInt("PlayerHP", player.GetComponent<Status>().health);
             PlayerPrefs.SetInt("PlayerMaxMP", player.GetComponent<Status>().maxMana);
             PlayerPrefs.SetInt("PlayerMP", player.GetComponent<Status>().mana);
-            // Wall keys are numbered from wallsNumber, which is a field and never reset, so a
-            // second Save in one session writes after the first set of indices.
+            // Wall keys are numbered from wallsNumber, which is reset here so every Save writes
+            // from index 0.
             walls = GameObject.FindGameObjectsWithTag("Wall");
+            wallsNumber = 0;
             foreach (GameObject wall in walls) {
                 PlayerPrefs.SetFloat("TreesX" + wallsNumber, wall.transform.position.x);
                 PlayerPrefs.SetFloat("TreesY" + wallsNumber, wall.transform.position.y);
@@ -308,21 +311,20 @@ public class SaveLoad : MonoBehaviour {
             player.GetComponent<Status>().health = PlayerPrefs.GetInt("PlayerMaxHP");
             player.GetComponent<Status>().maxMana = PlayerPrefs.GetInt("PlayerMaxMP");
             player.GetComponent<Status>().mana = PlayerPrefs.GetInt("PlayerMaxMP");
-            // The loop below walks walls, filled only by Save, not wallsToDestroy; without a prior
-            // Save in this session walls is empty or unassigned.
+            // The loops below walk wallsToDestroy, the walls currently in the scene.
             wallsToDestroy = GameObject.FindGameObjectsWithTag("Wall");
-            foreach (GameObject wall in walls) {
+            wallsNumberLoad = 0;
+            foreach (GameObject wall in wallsToDestroy) {
                 Destroy(wall);
             }
-            foreach (GameObject wall in walls) {
+            foreach (GameObject wall in wallsToDestroy) {
                 treePosition.x = PlayerPrefs.GetFloat("TreesX" + wallsNumberLoad);
                 treePosition.z = PlayerPrefs.GetFloat("TreesZ" + wallsNumberLoad);
                 treePosition.y = PlayerPrefs.GetFloat("TreesY" + wallsNumberLoad);
                 // Destroy is deferred to frame end, so the objects destroyed above can still be
                 // cloned here as templates.
                 Instantiate(wall, treePosition, transform.rotation);
-                // wallsNumberLoad also persists between calls, so a second Load reads indices past
-                // the first set.
+                // wallsNumberLoad is reset at the start of each Load, so reading starts at index 0.
                 wallsNumberLoad++;
             }
         }
