@@ -197,6 +197,8 @@ public class TrollCharscript : MonoBehaviour
 		}
 		if (Input.GetKeyDown("space") && springBoolean)
 		{
+			springBoolean = false;
+			springTime = 0;
 			StartCoroutine(Jump());
 		}
 		if (Input.GetKeyDown("t") && teleportBoolean)
@@ -209,6 +211,8 @@ public class TrollCharscript : MonoBehaviour
 		}
 		if (Input.GetKeyDown("r") && freezeBoolean)
 		{
+			freezeBoolean = false;
+			freezeTime = 0;
 			StartCoroutine(FreezeEnemy());
 		}
 		if (Input.GetKeyDown("f"))
