@@ -89,7 +89,7 @@ public class Tutorial : MonoBehaviour {
                      player.GetComponent<Status>().gold = player.GetComponent<Status>().gold + 2;
                      player.GetComponent<Status>().exp = player.GetComponent<Status>().exp + 45;
                      
-					 audio.PlayOneShot(rewardSound, 0.5f);
+					 AudioSource.PlayClipAtPoint(rewardSound, transform.position, 0.5f);
 					 Destroy(this.gameObject);
                  }
 				 

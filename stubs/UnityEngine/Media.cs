@@ -85,6 +85,7 @@ namespace UnityEngine
 		public void Stop() { isPlaying = false; }
 		public void PlayOneShot(AudioClip c) { lastPlayed = c; }
 		public void PlayOneShot(AudioClip c, float volumeScale) { lastPlayed = c; }
+		public static void PlayClipAtPoint(AudioClip clip, Vector3 position, float volume) { }
 	}
 
 	public class Renderer : Component
