@@ -70,20 +70,31 @@ public class UpgradeChicken : MonoBehaviour
 
     /// <summary>
     /// Each upgrade flag is set by the panel's Upgrade button and acted on here on the next frame.
-    /// A successful upgrade destroys this object, which ends the polling. If gold is short, the
-    /// flag stays set, so the check runs again and the warning sound replays every frame until the
-    /// object goes away.
+    /// Each flag is cleared before it is acted on, so every click is handled exactly once. If gold
+    /// is short, the warning sound plays once and nothing else changes.
     /// </summary>
     public virtual void Update()
     {
         if (canUpgradeLevelOneToLevelTwo)
+        {
+            canUpgradeLevelOneToLevelTwo = false;
             UpgradeChickenToLevelTwo();
+        }
         if (canUpgradeLevelOneToLevelThree)
+        {
+            canUpgradeLevelOneToLevelThree = false;
             UpgradeChickenToLevelThree();
+        }
         if (canUpgradeLevelOneToLevelFour)
+        {
+            canUpgradeLevelOneToLevelFour = false;
             UpgradeChickenToLevelFour();
+        }
         if (canUpgradeLevelOneToLevelFive)
+        {
+            canUpgradeLevelOneToLevelFive = false;
             UpgradeChickenToLevelFive();
+        }
 
         // These values are copied each frame so the panel shows live numbers. This object must
         // also carry Status and RessourceIncoming, or these lines throw.
@@ -110,7 +121,7 @@ public class UpgradeChicken : MonoBehaviour
         {
             // Which panel is drawn depends on substrings of the object's name. Renaming a prefab
             // changes which panel and which upgrade button appears.
-            if (name.Contains("ChickenAnimal"))
+            if (name.Contains("ChickenAnimal") && !name.Contains("ChickenAnimal2") && !name.Contains("ChickenAnimal3") && !name.Contains("ChickenAnimal4"))
             {
                 GUI.DrawTexture(new Rect(1579, 80, 341, 465), bookTexture);
 
