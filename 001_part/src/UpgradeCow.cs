@@ -107,7 +107,7 @@ public class UpgradeCow : MonoBehaviour
 	  if(canUpgradeCow)
 	  {
 	   // ---> CowAnimal1 <---
-	   if(this.name.Contains("CowAnimal"))
+	   if(this.name.Contains("CowAnimal") && !this.name.Contains("CowAnimal2") && !this.name.Contains("CowAnimal3") && !this.name.Contains("CowAnimal4"))
 	   {
 	    GUI.DrawTexture(new Rect(1579,80,341,465),bookTexture);
 	    
