@@ -51,25 +51,29 @@ public class UpgradeDarkTorturer : UnityEngine.MonoBehaviour
 
 	/// <summary>
 	/// The upgrade flags are set from the panel buttons in OnGUI and acted on here on the next
-	/// frame. A successful upgrade destroys this object, so the flag never needs clearing. If gold
-	/// is short, the flag stays set and the check repeats every frame.
+	/// frame. A successful upgrade destroys this object. Each flag is cleared before its check, so
+	/// while gold is short one click plays the warning once and nothing is bought later.
 	/// </summary>
 	public virtual void Update()
 	{
 		if (canUpgradeLevelOneToLevelTwo)
 		{
+			canUpgradeLevelOneToLevelTwo = false;
 			UpgradeDarkTorturerToLevelTwo();
 		}
 		if (canUpgradeLevelOneToLevelThree)
 		{
+			canUpgradeLevelOneToLevelThree = false;
 			UpgradeDarkTorturerToLevelThree();
 		}
 		if (canUpgradeLevelOneToLevelFour)
 		{
+			canUpgradeLevelOneToLevelFour = false;
 			UpgradeDarkTorturerToLevelFour();
 		}
 		if (canUpgradeLevelOneToLevelFive)
 		{
+			canUpgradeLevelOneToLevelFive = false;
 			UpgradeDarkTorturerToLevelFive();
 		}
 		// The displayed stats are refreshed every frame from Status and AIOgrSettings on this same
@@ -100,9 +104,9 @@ public class UpgradeDarkTorturer : UnityEngine.MonoBehaviour
 		if ((canUpgradeDarkTorturer))
 		{
 			// Any name containing a numbered variant such as "DarkTorturer2" also contains
-			// "DarkTorturer", so this block runs for those objects too. The later, more specific
-			// blocks then draw over it in the same rectangles.
-			if (name.Contains("DarkTorturer"))
+			// "DarkTorturer", so those variants are excluded here and drawn only by the later,
+			// more specific blocks.
+			if (name.Contains("DarkTorturer") && !name.Contains("DarkTorturer2") && !name.Contains("DarkTorturer3") && !name.Contains("DarkTorturer4"))
 			{							
 				UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(1579,80,341,465),bookTexture);
 				if (UnityEngine.GUI.Button(new UnityEngine.Rect(1880,100,21,21),"",closeStyle))
