@@ -36,21 +36,24 @@ public class UpgradeDarkTower : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Each flag stays set until a successful upgrade destroys this object. While gold is short,
-	/// the attempt is repeated every frame.
+	/// Each flag is cleared when Update picks it up, so every press makes a single attempt.
+	/// While gold is short, the attempt is not repeated until the button is pressed again.
 	/// </summary>
 	public virtual void Update()
 	{
 		if (canUpgradeLevelOneToLevelEight)
 		{
+			canUpgradeLevelOneToLevelEight = false;
 			UpgradeTowerToLevelEight();
 		}
 		if (canUpgradeLevelOneToLevelNine)
 		{
+			canUpgradeLevelOneToLevelNine = false;
 			UpgradeTowerToLevelNine();
 		}
 		if (canUpgradeLevelOneToLevelTen)
 		{
+			canUpgradeLevelOneToLevelTen = false;
 			UpgradeTowerToLevelTen();
 		}
 	}
