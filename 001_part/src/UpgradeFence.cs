@@ -71,9 +71,8 @@ public class UpgradeFence : MonoBehaviour
 	/// </summary>
 	public virtual void Update()
 	{
-		// Each flag is set by an Upgrade button in OnGUI and never cleared here. While gold is
-		// short, the same upgrade method runs again every frame and replays the warning sound
-		// until the gold check passes.
+		// Each flag is set by an Upgrade button in OnGUI and cleared here after one attempt, so
+		// with too little gold the warning sound plays once and nothing is upgraded later.
 		if (canUpgradeLevelOneToLevelTwo)
 			UpgradeHouseToLevelTwo();
 		if (canUpgradeLevelOneToLevelThree)
@@ -92,6 +91,7 @@ public class UpgradeFence : MonoBehaviour
 			UpgradeHouseToLevelNine();
 		if (canUpgradeLevelOneToLevelTen)
 			UpgradeHouseToLevelTen();
+		canUpgradeLevelOneToLevelTwo = canUpgradeLevelOneToLevelThree = canUpgradeLevelOneToLevelFour = canUpgradeLevelOneToLevelFive = canUpgradeLevelOneToLevelSix = canUpgradeLevelOneToLevelSeven = canUpgradeLevelOneToLevelEight = canUpgradeLevelOneToLevelNine = canUpgradeLevelOneToLevelTen = false;
 		// Destroy in the upgrade methods only takes effect at the end of the frame, so this line
 		// still runs on the frame of an upgrade. It needs a Status component on this same object.
 		healthStatus = GetComponent<Status>().health;
@@ -461,10 +461,10 @@ public class UpgradeFence : MonoBehaviour
 	}
 	public virtual void UpgradeHouseToLevelFive()
 	{
-		// The gold needed here is 10, and 7 is subtracted.
+		// Level five costs 10 gold, both to check and to subtract.
 		if(player.GetComponent<Status>().gold >= 10)
 		{
-			player.GetComponent<Status>().gold -= 7;
+			player.GetComponent<Status>().gold -= 10;
 			player.GetComponent<SelectBuilding>().selectedBuildings = false;
 			var upgradeEffectPosition1 = new Vector3(transform.position.x,transform.position.y + 4,transform.position.z);
 			var upgradeEffectPosition2 = new Vector3(transform.position.x + 3,transform.position.y + 4,transform.position.z + 3);
@@ -501,10 +501,10 @@ public class UpgradeFence : MonoBehaviour
 	}
 	public virtual void UpgradeHouseToLevelSeven()
 	{
-		// For levels seven to ten, the gold needed is 12, and 7 is subtracted.
+		// Levels seven to ten cost 12 gold each, both to check and to subtract.
 		if(player.GetComponent<Status>().gold >= 12)
 		{
-			player.GetComponent<Status>().gold -= 7;
+			player.GetComponent<Status>().gold -= 12;
 			player.GetComponent<SelectBuilding>().selectedBuildings = false;
 			var upgradeEffectPosition1 = new Vector3(transform.position.x,transform.position.y + 4,transform.position.z);
 			var upgradeEffectPosition2 = new Vector3(transform.position.x + 3,transform.position.y + 4,transform.position.z + 3);
@@ -523,7 +523,7 @@ public class UpgradeFence : MonoBehaviour
 	{
 		if(player.GetComponent<Status>().gold >= 12)
 		{
-			player.GetComponent<Status>().gold -= 7;
+			player.GetComponent<Status>().gold -= 12;
 			player.GetComponent<SelectBuilding>().selectedBuildings = false;
 			var upgradeEffectPosition1 = new Vector3(transform.position.x,transform.position.y + 4,transform.position.z);
 			var upgradeEffectPosition2 = new Vector3(transform.position.x + 3,transform.position.y + 4,transform.position.z + 3);
@@ -542,7 +542,7 @@ public class UpgradeFence : MonoBehaviour
 	{
 		if(player.GetComponent<Status>().gold >= 12)
 		{
-			player.GetComponent<Status>().gold -= 7;
+			player.GetComponent<Status>().gold -= 12;
 			player.GetComponent<SelectBuilding>().selectedBuildings = false;
 			var upgradeEffectPosition1 = new Vector3(transform.position.x,transform.position.y + 4,transform.position.z);
 			var upgradeEffectPosition2 = new Vector3(transform.position.x + 3,transform.position.y + 4,transform.position.z + 3);
@@ -561,7 +561,7 @@ public class UpgradeFence : MonoBehaviour
 	{
 		if(player.GetComponent<Status>().gold >= 12)
 		{
-			player.GetComponent<Status>().gold -= 7;
+			player.GetComponent<Status>().gold -= 12;
 			player.GetComponent<SelectBuilding>().selectedBuildings = false;
 			var upgradeEffectPosition1 = new Vector3(transform.position.x,transform.position.y + 4,transform.position.z);
 			var upgradeEffectPosition2 = new Vector3(transform.position.x + 3,transform.position.y + 4,transform.position.z + 3);
