@@ -145,59 +145,71 @@ public class UpgradeForesterHouse : MonoBehaviour
 
 	public virtual void Update()
 	{
-		// None of these flags is cleared in this class. Once set, the matching upgrade method runs
-		// every frame until it succeeds and destroys this object. While gold stays short,
-		// NotEnoughMoney therefore runs every frame.
+		// Each flag is cleared before its upgrade method runs, so one click makes one attempt.
+		// While gold stays short, NotEnoughMoney runs once per click and nothing is bought later.
 		if (canUpgradeLevelOneToLevelTwo)
 		{
+			canUpgradeLevelOneToLevelTwo = false;
 			UpgradeHouseToLevelTwo();
 		}
 		if (canUpgradeLevelOneToLevelThree)
 		{
+			canUpgradeLevelOneToLevelThree = false;
 			UpgradeHouseToLevelThree();
 		}
 		if (canUpgradeLevelOneToLevelFour)
 		{
+			canUpgradeLevelOneToLevelFour = false;
 			UpgradeHouseToLevelFour();
 		}
 		if (canUpgradeLevelOneToLevelFive)
 		{
+			canUpgradeLevelOneToLevelFive = false;
 			UpgradeHouseToLevelFive();
 		}
 		if (canUpgradeLevelOneToLevelSix)
 		{
+			canUpgradeLevelOneToLevelSix = false;
 			UpgradeHouseToLevelSix();
 		}
 		if (canUpgradeLevelOneToLevelSeven)
 		{
+			canUpgradeLevelOneToLevelSeven = false;
 			UpgradeHouseToLevelSeven();
 		}
 		if (canUpgradeLevelOneToLevelEight)
 		{
+			canUpgradeLevelOneToLevelEight = false;
 			UpgradeHouseToLevelEight();
 		}
 		if (canUpgradeLevelOneToLevelNine)
 		{
+			canUpgradeLevelOneToLevelNine = false;
 			UpgradeHouseToLevelNine();
 		}
 		if (canUpgradeLevelOneToLevelTen)
 		{
+			canUpgradeLevelOneToLevelTen = false;
 			UpgradeHouseToLevelTen();
 		}
 		if (canUpgradeLevelOneToLevel11Eco)
 		{
+			canUpgradeLevelOneToLevel11Eco = false;
 			UpgradeHouseToLevel11Eco();
 		}
 		if (canUpgradeLevelOneToLevel11Dark)
 		{
+			canUpgradeLevelOneToLevel11Dark = false;
 			UpgradeHouseToLevel11Dark();
 		}
 		if (canUpgradeLevelOneToLevel11Forest)
 		{
+			canUpgradeLevelOneToLevel11Forest = false;
 			UpgradeHouseToLevel11Forest();
 		}
 		if (canUpgradeLevelOneToLevel11Defence)
 		{
+			canUpgradeLevelOneToLevel11Defence = false;
 			UpgradeHouseToLevel11Defence();
 		}
 		// These components are read from this house's own GameObject, not from the player. The
@@ -732,10 +744,10 @@ public class UpgradeForesterHouse : MonoBehaviour
 
 	public virtual void UpgradeHouseToLevelEight()
 	{
-		// The step to level eight requires and charges 15 gold.
-		if (((Status)player.GetComponent(typeof(Status))).gold >= 15)
+		// The step to level eight requires and charges 13 gold.
+		if (((Status)player.GetComponent(typeof(Status))).gold >= 13)
 		{
-			((Status)player.GetComponent(typeof(Status))).gold -= 15;
+			((Status)player.GetComponent(typeof(Status))).gold -= 13;
 			((SelectBuilding)player.GetComponent(typeof(SelectBuilding))).selectedBuildings = false;
 			float x = transform.position.x;
 			float y = transform.position.y + 4f;
@@ -763,10 +775,10 @@ public class UpgradeForesterHouse : MonoBehaviour
 
 	public virtual void UpgradeHouseToLevelNine()
 	{
-		// The step to level nine requires and charges 17 gold.
-		if (((Status)player.GetComponent(typeof(Status))).gold >= 17)
+		// The step to level nine requires and charges 15 gold.
+		if (((Status)player.GetComponent(typeof(Status))).gold >= 15)
 		{
-			((Status)player.GetComponent(typeof(Status))).gold -= 17;
+			((Status)player.GetComponent(typeof(Status))).gold -= 15;
 			((SelectBuilding)player.GetComponent(typeof(SelectBuilding))).selectedBuildings = false;
 			float x = transform.position.x;
 			float y = transform.position.y + 4f;
@@ -794,10 +806,10 @@ public class UpgradeForesterHouse : MonoBehaviour
 
 	public virtual void UpgradeHouseToLevelTen()
 	{
-		// The step to level ten requires and charges 19 gold.
-		if (((Status)player.GetComponent(typeof(Status))).gold >= 19)
+		// The step to level ten requires and charges 17 gold.
+		if (((Status)player.GetComponent(typeof(Status))).gold >= 17)
 		{
-			((Status)player.GetComponent(typeof(Status))).gold -= 19;
+			((Status)player.GetComponent(typeof(Status))).gold -= 17;
 			((SelectBuilding)player.GetComponent(typeof(SelectBuilding))).selectedBuildings = false;
 			float x = transform.position.x;
 			float y = transform.position.y + 4f;
@@ -825,11 +837,11 @@ public class UpgradeForesterHouse : MonoBehaviour
 
 	public virtual void UpgradeHouseToLevel11Eco()
 	{
-		// Needs at least 12 gold but charges 7, so a successful call always leaves the player at
-		// least 5 gold. The same amounts apply to the Forest, Dark and Defence variants.
+		// Costs 12 gold, both to check and to charge. The same amount applies to the Forest, Dark
+		// and Defence variants.
 		if (((Status)player.GetComponent(typeof(Status))).gold >= 12)
 		{
-			((Status)player.GetComponent(typeof(Status))).gold -= 7;
+			((Status)player.GetComponent(typeof(Status))).gold -= 12;
 			((SelectBuilding)player.GetComponent(typeof(SelectBuilding))).selectedBuildings = false;
 			float x = transform.position.x;
 			float y = transform.position.y + 4f;
@@ -862,7 +874,7 @@ public class UpgradeForesterHouse : MonoBehaviour
 	{
 		if (((Status)player.GetComponent(typeof(Status))).gold >= 12)
 		{
-			((Status)player.GetComponent(typeof(Status))).gold -= 7;
+			((Status)player.GetComponent(typeof(Status))).gold -= 12;
 			((SelectBuilding)player.GetComponent(typeof(SelectBuilding))).selectedBuildings = false;
 			float x = transform.position.x;
 			float y = transform.position.y + 4f;
@@ -895,7 +907,7 @@ public class UpgradeForesterHouse : MonoBehaviour
 	{
 		if (((Status)player.GetComponent(typeof(Status))).gold >= 12)
 		{
-			((Status)player.GetComponent(typeof(Status))).gold -= 7;
+			((Status)player.GetComponent(typeof(Status))).gold -= 12;
 			((SelectBuilding)player.GetComponent(typeof(SelectBuilding))).selectedBuildings = false;
 			float x = transform.position.x;
 			float y = transform.position.y + 4f;
@@ -928,7 +940,7 @@ public class UpgradeForesterHouse : MonoBehaviour
 	{
 		if (((Status)player.GetComponent(typeof(Status))).gold >= 12)
 		{
-			((Status)player.GetComponent(typeof(Status))).gold -= 7;
+			((Status)player.GetComponent(typeof(Status))).gold -= 12;
 			((SelectBuilding)player.GetComponent(typeof(SelectBuilding))).selectedBuildings = false;
 			float x = transform.position.x;
 			float y = transform.position.y + 4f;
