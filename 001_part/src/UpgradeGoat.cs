@@ -47,8 +47,8 @@ public class UpgradeGoat : UnityEngine.MonoBehaviour
     public UnityEngine.GameObject projectileUpgradeEffect;
 
     /// <summary>
-    /// These flags are set by the panel buttons and read every Update. While one stays true, its
-    /// upgrade is tried again each frame until it succeeds and the unit is destroyed.
+    /// These flags are set by the panel buttons and read every Update. Each request is tried once,
+    /// in the next Update, and then cleared.
     /// </summary>
     public bool canUpgradeLevelOneToLevelTwo = false;
     public bool canUpgradeLevelOneToLevelThree = false;
@@ -91,16 +91,20 @@ public class UpgradeGoat : UnityEngine.MonoBehaviour
         // Upgrade requests raised by the panel buttons are carried out here in Update rather than
         // inside OnGUI. A successful upgrade destroys this object, which ends further checks.
         if (this.canUpgradeLevelOneToLevelTwo) {
+            this.canUpgradeLevelOneToLevelTwo = false;
             this.UpgradeGoatToLevelTwo();
         }
         if (this.canUpgradeLevelOneToLevelThree) {
+            this.canUpgradeLevelOneToLevelThree = false;
             this.UpgradeGoatToLevelThree();
         }
         if (this.canUpgradeLevelOneToLevelFour) {
+            this.canUpgradeLevelOneToLevelFour = false;
             this.UpgradeGoatToLevelFour();
         }
 
         if (this.canUpgradeLevelOneToLevelFive) {
+            this.canUpgradeLevelOneToLevelFive = false;
             this.UpgradeGoatToLevelFive();
         }
 
@@ -126,7 +130,7 @@ public class UpgradeGoat : UnityEngine.MonoBehaviour
         {
             // Each level block checks for a substring of the object's name. Renaming the prefabs
             // changes which panel is drawn.
-            if (this.name.Contains("GoatAnimal"))
+            if (this.name.Contains("GoatAnimal") && !this.name.Contains("GoatAnimal2") && !this.name.Contains("GoatAnimal3") && !this.name.Contains("GoatAnimal4"))
             {
                 UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(1579, 80, 341, 465), this.bookTexture);
 
