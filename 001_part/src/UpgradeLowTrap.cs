@@ -40,20 +40,27 @@ public class UpgradeLowTrap : MonoBehaviour {
 	// Update
 	public virtual void  Update () {
 		
-		// Each flag stays true after a click; with too little gold the matching upgrade runs again
-		// every frame and plays the warning sound each time until gold suffices and the object is
-		// destroyed.
-		if( canUpgradeLevelOneToLevelTwo )
+		// Each flag is cleared before its upgrade runs, so a click with too little gold plays the
+		// warning sound once and the upgrade is not retried later.
+		if( canUpgradeLevelOneToLevelTwo ) {
+			canUpgradeLevelOneToLevelTwo = false;
 			UpgradeLowTrapToLevelTwo();
+		}
 		
-		if( canUpgradeLevelOneToLevelThree)
+		if( canUpgradeLevelOneToLevelThree) {
+			canUpgradeLevelOneToLevelThree = false;
 			UpgradeLowTrapToLevelThree();
+		}
 		
-		if( canUpgradeLevelOneToLevelFour )
+		if( canUpgradeLevelOneToLevelFour ) {
+			canUpgradeLevelOneToLevelFour = false;
 			UpgradeLowTrapToLevelFour();
+		}
 		
-		if( canUpgradeLevelOneToLevelFive )
+		if( canUpgradeLevelOneToLevelFive ) {
+			canUpgradeLevelOneToLevelFive = false;
 			UpgradeLowTrapToLevelFive();
+		}
 	}
 	
 	// OnGUI
