@@ -33,8 +33,8 @@ public class UpgradeOgr : MonoBehaviour
 	public GameObject projectileUpgradeEffect;
 	
 	/// <summary>
-	/// These flags are polled in Update, not in OnGUI. A flag stays set while gold is short, so the
-	/// warning sound replays every frame until the panel is closed or gold arrives.
+	/// These flags are polled in Update, not in OnGUI. A flag is cleared when polled, so one click
+	/// makes one attempt and plays the warning sound once if gold is short.
 	/// </summary>
 	public bool canUpgradeLevelOneToLevelTwo;
 	public bool canUpgradeLevelOneToLevelThree;
@@ -66,21 +66,25 @@ public class UpgradeOgr : MonoBehaviour
 		// frame. Later checks and the stat reads below still run this frame.
 		if (canUpgradeLevelOneToLevelTwo)
 		{
+			canUpgradeLevelOneToLevelTwo = false;
 			UpgradeOgrToLevelTwo();
 		}
 
 		if(canUpgradeLevelOneToLevelThree)
 		{
+			canUpgradeLevelOneToLevelThree = false;
 			UpgradeOgrToLevelThree();
 		}
 
 		if (canUpgradeLevelOneToLevelFour)
 		{
+			canUpgradeLevelOneToLevelFour = false;
 			UpgradeOgrToLevelFour();
 		}
 
 		if (canUpgradeLevelOneToLevelFive)
 		{
+			canUpgradeLevelOneToLevelFive = false;
 			UpgradeOgrToLevelFive();
 		}
 
@@ -106,12 +110,11 @@ public class UpgradeOgr : MonoBehaviour
 		GUI.matrix = Matrix4x4.TRS(new Vector3(0, 0, 0), Quaternion.identity, new Vector3(scaleX, scaleY, 1));
 	
 		// The panels are checked with Contains, not exact names. "OgrHammer2" also contains
-		// "OgrHammer", so a level-2 unit draws both the base panel and its own panel in the same
-		// spot.
+		// "OgrHammer", so the base panel excludes the higher-level names.
 		if(canUpgradeOgr)
 		{
 			// OgrHammer
-			if(transform.name.Contains("OgrHammer"))
+			if(transform.name.Contains("OgrHammer") && !transform.name.Contains("OgrHammer2") && !transform.name.Contains("OgrHammer3") && !transform.name.Contains("OgrHammer4"))
 			{
 				GUI.DrawTexture(new Rect(1579,80,341,465), bookTexture);
 				if(GUI.Button(new Rect(1880,100,21,21), "", closeStyle ))
