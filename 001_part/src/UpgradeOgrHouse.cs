@@ -75,23 +75,50 @@ public class UpgradeOgrHouse : MonoBehaviour
         // next Update. The upgrade methods call Destroy, which Unity applies after the current
         // frame, so each method body still runs to the end.
         if (canUpgradeLevelOneToLevelTwo)
+        {
+            canUpgradeLevelOneToLevelTwo = false;
             UpgradeHouseToLevelTwo();
+        }
         if (canUpgradeLevelOneToLevelThree)
+        {
+            canUpgradeLevelOneToLevelThree = false;
             UpgradeHouseToLevelThree();
+        }
         if (canUpgradeLevelOneToLevelFour)
+        {
+            canUpgradeLevelOneToLevelFour = false;
             UpgradeHouseToLevelFour();
+        }
         if (canUpgradeLevelOneToLevelFive)
+        {
+            canUpgradeLevelOneToLevelFive = false;
             UpgradeHouseToLevelFive();
+        }
         if (canUpgradeLevelOneToLevelSix)
+        {
+            canUpgradeLevelOneToLevelSix = false;
             UpgradeHouseToLevelSix();
+        }
         if (canUpgradeLevelOneToLevelSeven)
+        {
+            canUpgradeLevelOneToLevelSeven = false;
             UpgradeHouseToLevelSeven();
+        }
         if (canUpgradeLevelOneToLevelEight)
+        {
+            canUpgradeLevelOneToLevelEight = false;
             UpgradeHouseToLevelEight();
+        }
         if (canUpgradeLevelOneToLevelNine)
+        {
+            canUpgradeLevelOneToLevelNine = false;
             UpgradeHouseToLevelNine();
+        }
         if (canUpgradeLevelOneToLevelTen)
+        {
+            canUpgradeLevelOneToLevelTen = false;
             UpgradeHouseToLevelTen();
+        }
     }
 
     /// <summary>
