@@ -111,7 +111,7 @@ public class UpgradeOldArcher : MonoBehaviour
 		if (canUpgradeOldArcher == true)
 		{
 			// Old Archer.
-			if (this.name.Contains("OrcArcher"))
+			if (this.name.Contains("OrcArcher") && !this.name.Contains("OrcArcher2") && !this.name.Contains("OrcArcher3") && !this.name.Contains("OrcArcher4"))
 			{
 				GUI.DrawTexture(new Rect(1579, 80, 341,465), bookTexture);
 				
