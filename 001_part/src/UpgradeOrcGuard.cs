@@ -96,9 +96,9 @@ public class UpgradeOrcGuard : MonoBehaviour {
 		GUI.matrix = Matrix4x4.TRS(new Vector3(0, 0, 0), Quaternion.identity, new Vector3(resizeRatioW, resizeRatioH, 1));
 
 		if(canUpgradeOrcGuard){
-		// Names are matched with Contains, so "OrcGuard2", "OrcGuard3" and "OrcGuard4" also pass
-		// this check and draw this panel, with the later blocks drawn over it in the same place.
-		if(this.name.Contains("OrcGuard")){
+		// Names are matched with Contains, and "OrcGuard2", "OrcGuard3" and "OrcGuard4" contain
+		// "OrcGuard" too, so they are left out here and only their own blocks below draw a panel.
+		if(this.name.Contains("OrcGuard") && !this.name.Contains("OrcGuard2") && !this.name.Contains("OrcGuard3") && !this.name.Contains("OrcGuard4")){
 			GUI.DrawTexture(new Rect(1579,80,341,465),bookTexture);
 			
 			// Closing the panel also clears the player's building selection, so the player object
