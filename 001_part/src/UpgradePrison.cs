@@ -70,34 +70,43 @@ public class UpgradePrison : UnityEngine.MonoBehaviour
 
     public virtual void Update()
     {
-        // Each flag is only ever set to true by a panel button and never cleared here. The upgrade
+        // Each flag is set to true by a panel button and cleared here before the attempt. The upgrade
         // method that runs either destroys this object or plays the shortage sound. While gold
-        // stays short, the sound therefore repeats every frame until the object goes away.
+        // stays short, the sound therefore plays once per button press.
         if (canUpgradeLevelOneToLevelTwo) {
+            canUpgradeLevelOneToLevelTwo = false;
             UpgradeHouseToLevelTwo();
         }
         if (canUpgradeLevelOneToLevelThree) {
+            canUpgradeLevelOneToLevelThree = false;
             UpgradeHouseToLevelThree();
         }
         if (canUpgradeLevelOneToLevelFour) {
+            canUpgradeLevelOneToLevelFour = false;
             UpgradeHouseToLevelFour();
         }
         if (canUpgradeLevelOneToLevelFive) {
+            canUpgradeLevelOneToLevelFive = false;
             UpgradeHouseToLevelFive();
         }
         if (canUpgradeLevelOneToLevelSix) {
+            canUpgradeLevelOneToLevelSix = false;
             UpgradeHouseToLevelSix();
         }
         if (canUpgradeLevelOneToLevelSeven) {
+            canUpgradeLevelOneToLevelSeven = false;
             UpgradeHouseToLevelSeven();
         }
         if (canUpgradeLevelOneToLevelEight) {
+            canUpgradeLevelOneToLevelEight = false;
             UpgradeHouseToLevelEight();
         }
         if (canUpgradeLevelOneToLevelNine) {
+            canUpgradeLevelOneToLevelNine = false;
             UpgradeHouseToLevelNine();
         }
         if (canUpgradeLevelOneToLevelTen) {
+            canUpgradeLevelOneToLevelTen = false;
             UpgradeHouseToLevelTen();
         }
         // Health is copied from this building's own Status every frame, so the panel shows the
@@ -124,7 +133,7 @@ public class UpgradePrison : UnityEngine.MonoBehaviour
         if (canUpgradePrison) {
             // Panels are picked by a substring match on the object's name, so the scene's prefab
             // names must contain the level tag for any panel to draw.
-            if (System.Convert.ToBoolean(name.Contains("PrisonLevel1"))) {
+            if (System.Convert.ToBoolean(name.Contains("PrisonLevel1")) && !name.Contains("PrisonLevel10")) {
                 UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(1579, 80, 341, 465), bookTexture);
                 if (UnityEngine.GUI.Button(new UnityEngine.Rect(1880, 100, 21, 21), string.Empty, closeStyle)) {
                     // Both the panel flag and the player's selection are cleared so the panel does
@@ -474,7 +483,7 @@ public class UpgradePrison : UnityEngine.MonoBehaviour
     public virtual void UpgradeHouseToLevelFive()
     {
         if (((Status) player.GetComponent(typeof(Status))).gold >= 10) {
-            ((Status) player.GetComponent(typeof(Status))).gold = (((Status) player.GetComponent(typeof(Status))).gold - 7);
+            ((Status) player.GetComponent(typeof(Status))).gold = (((Status) player.GetComponent(typeof(Status))).gold - 10);
             ((SelectBuilding) player.GetComponent(typeof(SelectBuilding))).selectedBuildings = false;
             UnityEngine.Vector3 positionOfEffectOne = new UnityEngine.Vector3(transform.position.x, (transform.position.y + 4), transform.position.z);
             UnityEngine.Vector3 positionOfEffectTwo = new UnityEngine.Vector3((transform.position.x + 3), (transform.position.y + 4), (transform.position.z + 3));
@@ -516,7 +525,7 @@ public class UpgradePrison : UnityEngine.MonoBehaviour
     public virtual void UpgradeHouseToLevelSeven()
     {
         if (((Status) player.GetComponent(typeof(Status))).gold >= 12) {
-            ((Status) player.GetComponent(typeof(Status))).gold = (((Status) player.GetComponent(typeof(Status))).gold - 7);
+            ((Status) player.GetComponent(typeof(Status))).gold = (((Status) player.GetComponent(typeof(Status))).gold - 12);
             ((SelectBuilding) player.GetComponent(typeof(SelectBuilding))).selectedBuildings = false;
             UnityEngine.Vector3 positionOfEffectOne = new UnityEngine.Vector3(transform.position.x, (transform.position.y + 4), transform.position.z);
             UnityEngine.Vector3 positionOfEffectTwo = new UnityEngine.Vector3((transform.position.x + 3), (transform.position.y + 4), (transform.position.z + 3));
@@ -535,7 +544,7 @@ public class UpgradePrison : UnityEngine.MonoBehaviour
     public virtual void UpgradeHouseToLevelEight()
     {
         if (((Status) player.GetComponent(typeof(Status))).gold >= 12) {
-            ((Status) player.GetComponent(typeof(Status))).gold = (((Status) player.GetComponent(typeof(Status))).gold - 7);
+            ((Status) player.GetComponent(typeof(Status))).gold = (((Status) player.GetComponent(typeof(Status))).gold - 12);
             ((SelectBuilding) player.GetComponent(typeof(SelectBuilding))).selectedBuildings = false;
             UnityEngine.Vector3 positionOfEffectOne = new UnityEngine.Vector3(transform.position.x, (transform.position.y + 4), transform.position.z);
             UnityEngine.Vector3 positionOfEffectTwo = new UnityEngine.Vector3((transform.position.x + 3), (transform.position.y + 4), (transform.position.z + 3));
@@ -554,7 +563,7 @@ public class UpgradePrison : UnityEngine.MonoBehaviour
     public virtual void UpgradeHouseToLevelNine()
     {
         if (((Status) player.GetComponent(typeof(Status))).gold >= 12) {
-            ((Status) player.GetComponent(typeof(Status))).gold = (((Status) player.GetComponent(typeof(Status))).gold - 7);
+            ((Status) player.GetComponent(typeof(Status))).gold = (((Status) player.GetComponent(typeof(Status))).gold - 12);
             ((SelectBuilding) player.GetComponent(typeof(SelectBuilding))).selectedBuildings = false;
             UnityEngine.Vector3 positionOfEffectOne = new UnityEngine.Vector3(transform.position.x, (transform.position.y + 4), transform.position.z);
             UnityEngine.Vector3 positionOfEffectTwo = new UnityEngine.Vector3((transform.position.x + 3), (transform.position.y + 4), (transform.position.z + 3));
@@ -573,7 +582,7 @@ public class UpgradePrison : UnityEngine.MonoBehaviour
     public virtual void UpgradeHouseToLevelTen()
     {
         if (((Status) player.GetComponent(typeof(Status))).gold >= 12) {
-            ((Status) player.GetComponent(typeof(Status))).gold = (((Status) player.GetComponent(typeof(Status))).gold - 7);
+            ((Status) player.GetComponent(typeof(Status))).gold = (((Status) player.GetComponent(typeof(Status))).gold - 12);
             ((SelectBuilding) player.GetComponent(typeof(SelectBuilding))).selectedBuildings = false;
             UnityEngine.Vector3 positionOfEffectOne = new UnityEngine.Vector3(transform.position.x, (transform.position.y + 4), transform.position.z);
             UnityEngine.Vector3 positionOfEffectTwo = new UnityEngine.Vector3((transform.position.x + 3), (transform.position.y + 4), (transform.position.z + 3));
