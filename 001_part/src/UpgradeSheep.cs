@@ -117,7 +117,7 @@ using UnityEngine;
 			if(canUpgradeSheep)
 			{
 				//SHEEP LEVEL ONE
-			if (name.Contains("SheepAnimal"))
+			if (name.Contains("SheepAnimal") && !name.Contains("SheepAnimal2") && !name.Contains("SheepAnimal3") && !name.Contains("SheepAnimal4"))
 			{
 				GUI.DrawTexture( new Rect(1579,80,341,465),bookTexture);
 				
