@@ -45,11 +45,12 @@ public class UpgradeSpiritShaman : global::UnityEngine.MonoBehaviour
 
     public virtual void Update() 
     {
-        // Each flag, once set, is never cleared in this class. If the gold check fails, the
-        // upgrade method runs again every frame and NotEnoughMoney plays the warning sound each
-        // frame until the object is destroyed or the flag is reset elsewhere.
+        // Each flag is cleared before its upgrade method runs, so one click makes one attempt. If
+        // the gold check fails, NotEnoughMoney plays the warning sound once and nothing is bought
+        // later.
         if (canUpgradeLevelOneToLevelTwo)
             {
+                canUpgradeLevelOneToLevelTwo = false;
                 UpgradeShamanSpiritToLevelTwo();
             }
         // The checks are independent ifs, not else-ifs. If several flags are true at once, more
@@ -57,16 +58,19 @@ public class UpgradeSpiritShaman : global::UnityEngine.MonoBehaviour
         // takes effect at the end of the frame.
         if (canUpgradeLevelOneToLevelThree)
             {
+                canUpgradeLevelOneToLevelThree = false;
                 UpgradeShamanSpiritToLevelThree();
             }
 
         if (canUpgradeLevelOneToLevelFour)
             {
+                canUpgradeLevelOneToLevelFour = false;
                 UpgradeShamanSpiritToLevelFour();
             }
 
         if (canUpgradeLevelOneToLevelFive)
             {
+                canUpgradeLevelOneToLevelFive = false;
                 UpgradeShamanSpiritToLevelFive();
             }
         // The stats are copied into plain fields every frame so the panel shows current values.
@@ -101,11 +105,10 @@ public class UpgradeSpiritShaman : global::UnityEngine.MonoBehaviour
         global::UnityEngine.GUI.matrix = global::UnityEngine.Matrix4x4.TRS(new global::UnityEngine.Vector3(0, 0, 0), global::UnityEngine.Quaternion.identity, new global::UnityEngine.Vector3(resRatio2, resRatio3, 1));
         if (canUpgradeShamanSpirit)
         {
-            // Name matching is by substring, so a unit named "ShamanSpirit2" also satisfies this
-            // check and both this panel and the level 2 panel draw on top of each other in the
-            // same frame. The same holds for "ShamanSpirit3" and "ShamanSpirit4", so each higher
-            // level draws two overlapping panels.
-            if (name.Contains("ShamanSpirit"))
+            // Name matching is by substring, so "ShamanSpirit2", "ShamanSpirit3" and
+            // "ShamanSpirit4" are excluded here; otherwise this panel would draw under theirs and
+            // its button would take their clicks.
+            if (name.Contains("ShamanSpirit") && !name.Contains("ShamanSpirit2") && !name.Contains("ShamanSpirit3") && !name.Contains("ShamanSpirit4"))
             {
                 // Every level panel repeats the same frame: the book background, the close button
                 // at top right, the icon and the name. Keep these coordinates in step across the
