@@ -210,8 +210,9 @@ public class UpgradeTower : MonoBehaviour
 		}
 		else
 		{
-			// No gold is taken and no object changes, so the upgrade can be retried once enough
-			// gold is available.
+			// No gold is taken and no object changes. The flag is cleared, so the upgrade runs
+			// again only when the player presses Upgrade again.
+			canUpgradeLevelOneToLevelEight = false;
 			NotEnoughMoney();
 		}
 	}
@@ -234,6 +235,7 @@ public class UpgradeTower : MonoBehaviour
 		}
 		else
 		{
+			canUpgradeLevelOneToLevelNine = false;
 			NotEnoughMoney();
 		}
 	}
@@ -256,6 +258,7 @@ public class UpgradeTower : MonoBehaviour
 		}
 		else
 		{
+			canUpgradeLevelOneToLevelTen = false;
 			NotEnoughMoney();
 		}
 	}
