@@ -132,7 +132,7 @@ public class UpgradeTrollGuard : MonoBehaviour
         {
             // The panels are chosen by substrings of the object name. Contains is used because
             // spawned copies carry a "(Clone)" suffix.
-            if (name.Contains("TrollGuard"))
+            if (name.Contains("TrollGuard") && !name.Contains("TrollGuard2") && !name.Contains("TrollGuard3") && !name.Contains("TrollGuard4"))
             {
                 GUI.DrawTexture (new Rect(1579,80,341,465),bookTexture); // This is the texture of the book
                     
