@@ -56,14 +56,22 @@ public class UpgradeWell : MonoBehaviour {
 	/// to the end of the frame, so the health read below still finds this object's Status.
 	/// </summary>
 	public virtual void Update () {
-		if(canUpgradeLevelOneToLevelTwo == true)
+		if(canUpgradeLevelOneToLevelTwo == true){
+			canUpgradeLevelOneToLevelTwo = false;
 			UpgradeHouseToLevelTwo();
-		if(canUpgradeLevelOneToLevelThree == true)
+		}
+		if(canUpgradeLevelOneToLevelThree == true){
+			canUpgradeLevelOneToLevelThree = false;
 			UpgradeHouseToLevelThree();
-		if(canUpgradeLevelOneToLevelFour == true)
+		}
+		if(canUpgradeLevelOneToLevelFour == true){
+			canUpgradeLevelOneToLevelFour = false;
 			UpgradeHouseToLevelFour();
-		if(canUpgradeLevelOneToLevelFive == true)
+		}
+		if(canUpgradeLevelOneToLevelFive == true){
+			canUpgradeLevelOneToLevelFive = false;
 			UpgradeHouseToLevelFive();
+		}
 		
 		// Copied every frame so the panel shows the current health of this well, not of the
 		// player.
