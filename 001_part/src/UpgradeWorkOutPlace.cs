@@ -154,7 +154,7 @@ public class UpgradeWorkOutPlace : MonoBehaviour
 
 			// The level is matched with Contains on the object name. The "(Clone)" suffix that
 			// Instantiate adds therefore does not stop a match.
-			if(name.Contains("WorkOutPlaceLevel1"))
+			if(name.Contains("WorkOutPlaceLevel1") && !name.Contains("WorkOutPlaceLevel10"))
 			{
 				GUI.DrawTexture (new Rect (1579, 80, 341, 465), bookTexture);
 				if (GUI.Button (new Rect (1880, 100, 21, 21),"", closeStyle)) 
@@ -583,9 +583,8 @@ public class UpgradeWorkOutPlace : MonoBehaviour
 		// upgrade to level five
 		if(player.GetComponent<Status>().gold >= 10 )
 		{
-		// Here the threshold checked is 10 but the amount taken is 7. A player with 10 gold ends
-		// with 3.
-		player.GetComponent<Status>().gold = player.GetComponent<Status>().gold - 7;
+		// For this upgrade the threshold and the amount taken are both 10.
+		player.GetComponent<Status>().gold = player.GetComponent<Status>().gold - 10;
 
 		player.GetComponent<SelectBuilding>().selectedBuildings = false;
 		// create upgrade effect
@@ -630,9 +629,8 @@ public class UpgradeWorkOutPlace : MonoBehaviour
 		// upgrade to level seven
 		if(player.GetComponent<Status>().gold >= 12 )
 		{
-		// The threshold checked is 12 and the amount taken is 7. A player with 12 gold ends with
-		// 5.
-		player.GetComponent<Status>().gold = player.GetComponent<Status>().gold - 7;
+		// For this upgrade the threshold and the amount taken are both 12.
+		player.GetComponent<Status>().gold = player.GetComponent<Status>().gold - 12;
 
 		player.GetComponent<SelectBuilding>().selectedBuildings = false;
 		// create upgrade effect
@@ -654,8 +652,8 @@ public class UpgradeWorkOutPlace : MonoBehaviour
 		// upgrade to level eight
 		if(player.GetComponent<Status>().gold >= 12 )
 		{
-		// The threshold is 12 and the amount taken is 7, the same as the level-seven upgrade.
-		player.GetComponent<Status>().gold = player.GetComponent<Status>().gold - 7;
+		// The threshold and the amount taken are 12, the same as the level-seven upgrade.
+		player.GetComponent<Status>().gold = player.GetComponent<Status>().gold - 12;
 
 		player.GetComponent<SelectBuilding>().selectedBuildings = false;
 		// create upgrade effect
@@ -677,8 +675,8 @@ public class UpgradeWorkOutPlace : MonoBehaviour
 		// upgrade to level nine
 		if(player.GetComponent<Status>().gold >= 12 )
 		{
-		// The threshold is 12 and the amount taken is 7, the same as the upgrades just before it.
-		player.GetComponent<Status>().gold = player.GetComponent<Status>().gold - 7;
+		// The threshold and the amount taken are 12, the same as the upgrades just before it.
+		player.GetComponent<Status>().gold = player.GetComponent<Status>().gold - 12;
 
 		player.GetComponent<SelectBuilding>().selectedBuildings = false;
 		// create upgrade effect
@@ -700,8 +698,8 @@ public class UpgradeWorkOutPlace : MonoBehaviour
 		// upgrade to level ten
 		if(player.GetComponent<Status>().gold >= 12 )
 		{
-		// The threshold is 12 and the amount taken is 7.
-		player.GetComponent<Status>().gold = player.GetComponent<Status>().gold - 7;
+		// The threshold and the amount taken are both 12.
+		player.GetComponent<Status>().gold = player.GetComponent<Status>().gold - 12;
 
 		// Destroy below is deferred to the end of the frame, so these steps still run on this
 		// object after it is called.
@@ -726,6 +724,15 @@ public class UpgradeWorkOutPlace : MonoBehaviour
 		// PlayOneShot lets repeated warnings overlap instead of cutting each other off, and it
 		// plays at 0.6 volume.
 		audio.PlayOneShot(youHaveNotEnoughGold, 0.6f);
+		canUpgradeLevelOneToLevelTwo = false;
+		canUpgradeLevelOneToLevelThree = false;
+		canUpgradeLevelOneToLevelFour = false;
+		canUpgradeLevelOneToLevelFive = false;
+		canUpgradeLevelOneToLevelSix = false;
+		canUpgradeLevelOneToLevelSeven = false;
+		canUpgradeLevelOneToLevelEight = false;
+		canUpgradeLevelOneToLevelNine = false;
+		canUpgradeLevelOneToLevelTen = false;
 	}
 	
 	//############################################################################
