@@ -107,7 +107,7 @@ public class GreatOgrAi : MonoBehaviour
       	}
       }
     
-		if (!followTarget)
+		if (!followTarget && FindClosest() != null)
 			followTarget = FindClosest().transform;
 		
 		if (!attackPoint)
@@ -144,7 +144,10 @@ public class GreatOgrAi : MonoBehaviour
 			if(FindClosest() != null)
 				followTarget = FindClosest().transform;
 			else
+			{
 				animation.CrossFade(idleAnimation.name, 0.2f);
+				return;
+			}
 		}
 		else
 			animation.CrossFade(idleAnimation.name, 0.2f);
