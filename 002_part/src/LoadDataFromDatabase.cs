@@ -1,6 +1,7 @@
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using System;
+using System.Globalization;
 
 //Writes each object like: Object,Positionx1|Positiony1|Positionz1|,Rotationx1|Rotationy1|Rotationz1|Rotationw1|;Object2... into Save.txt
 //Reverses the process, adds object, sets position and rotation where it was saved 
@@ -187,6 +188,7 @@ public class LoadDataFromDatabase : MonoBehaviour {
         }
         if (playerCounter > 1)
         {
+            GameObject keptPlayer = null;
             foreach (GameObject objects in GameObject.FindGameObjectsWithTag("Alliance"))
             {
                 // When there are several copies, every player whose wasNotOnMWFT flag is false is
@@ -195,10 +197,18 @@ public class LoadDataFromDatabase : MonoBehaviour {
                 {
                     Destroy(objects);
                 }
+                else if ((objects.name).Contains("Player"))
+                {
+                    keptPlayer = objects;
+                }
             }
             // Because Destroy is deferred, GameObject.Find can still return a copy destroyed just
-            // above within this same frame.
-            if (GameObject.Find("Player"))
+            // above within this same frame, so the copy kept in the loop is used when there is one.
+            if (keptPlayer != null)
+            {
+                playerObject = keptPlayer;
+            }
+            else if (GameObject.Find("Player"))
             {
                 playerObject = GameObject.Find("Player");
             }
@@ -265,11 +275,11 @@ public class LoadDataFromDatabase : MonoBehaviour {
         {
             if (!(alliObjects[i].name).Contains("Player"))
             {
-                 // Floats are concatenated with the current culture's default formatting, which
+                 // Floats are written with the invariant culture's default formatting, which
                  // may drop precision compared with the in-game value.
-                 saveString += alliObjects[i].name + "," + alliObjects[i].transform.position.x + "|"
-                    + alliObjects[i].transform.position.y + "|" + alliObjects[i].transform.position.z + "|," + alliObjects[i].transform.rotation.x
-                    + "|" + alliObjects[i].transform.rotation.y + "|" + alliObjects[i].transform.rotation.z + "|" + alliObjects[i].transform.rotation.w + "|" + ";";
+                 saveString += alliObjects[i].name + "," + FormatFloat(alliObjects[i].transform.position.x) + "|"
+                    + FormatFloat(alliObjects[i].transform.position.y) + "|" + FormatFloat(alliObjects[i].transform.position.z) + "|," + FormatFloat(alliObjects[i].transform.rotation.x)
+                    + "|" + FormatFloat(alliObjects[i].transform.rotation.y) + "|" + FormatFloat(alliObjects[i].transform.rotation.z) + "|" + FormatFloat(alliObjects[i].transform.rotation.w) + "|" + ";";
             }                           
         }
 
@@ -277,19 +287,24 @@ public class LoadDataFromDatabase : MonoBehaviour {
         // order they appear in the file.
         for (int j = 0; j < interactableObjects.Length; j++)
         {
-            saveString += interactableObjects[j].name + "," + interactableObjects[j].transform.position.x + "|"
-                     + interactableObjects[j].transform.position.y + "|" + interactableObjects[j].transform.position.z + "|," + interactableObjects[j].transform.rotation.x
-                     + "|" + interactableObjects[j].transform.rotation.y + "|" + interactableObjects[j].transform.rotation.z + "|" + interactableObjects[j].transform.rotation.w + "|" + ";";
+            saveString += interactableObjects[j].name + "," + FormatFloat(interactableObjects[j].transform.position.x) + "|"
+                     + FormatFloat(interactableObjects[j].transform.position.y) + "|" + FormatFloat(interactableObjects[j].transform.position.z) + "|," + FormatFloat(interactableObjects[j].transform.rotation.x)
+                     + "|" + FormatFloat(interactableObjects[j].transform.rotation.y) + "|" + FormatFloat(interactableObjects[j].transform.rotation.z) + "|" + FormatFloat(interactableObjects[j].transform.rotation.w) + "|" + ";";
         }
 
         for (int k = 0; k < wallObjects.Length; k++)
         {
-            saveString += wallObjects[k].name + "," + wallObjects[k].transform.position.x + "|"
-                     + wallObjects[k].transform.position.y + "|" + wallObjects[k].transform.position.z + "|," + wallObjects[k].transform.rotation.x
-                     + "|" + wallObjects[k].transform.rotation.y + "|" + wallObjects[k].transform.rotation.z + "|" + wallObjects[k].transform.rotation.w + "|" + ";";
+            saveString += wallObjects[k].name + "," + FormatFloat(wallObjects[k].transform.position.x) + "|"
+                     + FormatFloat(wallObjects[k].transform.position.y) + "|" + FormatFloat(wallObjects[k].transform.position.z) + "|," + FormatFloat(wallObjects[k].transform.rotation.x)
+                     + "|" + FormatFloat(wallObjects[k].transform.rotation.y) + "|" + FormatFloat(wallObjects[k].transform.rotation.z) + "|" + FormatFloat(wallObjects[k].transform.rotation.w) + "|" + ";";
         }
 
         FileOperations.WriteToFile("Save.txt", saveString);
+    }
+
+    private static string FormatFloat(float value)
+    {
+        return value.ToString(CultureInfo.InvariantCulture);
     }
 
     void LoadGame()
@@ -356,21 +371,20 @@ public class LoadDataFromDatabase : MonoBehaviour {
             string[] rotParts3 = newRotation.Split(char.Parse("|"));
 
             Vector3 pos;
-            // Convert.ToSingle parses with the current culture, and SaveGame writes floats with
-            // the current culture too. A save written under a culture that uses ',' as the decimal
-            // mark would also break the ',' field split, so load and save need the same culture
-            // that uses '.'.
-            pos.x = Convert.ToSingle(posParts3[0]);
-            pos.y = Convert.ToSingle(posParts3[1]);
-            pos.z = Convert.ToSingle(posParts3[2]);
+            // Convert.ToSingle parses with the invariant culture, and SaveGame writes floats with
+            // the invariant culture too, so the '.' decimal mark never collides with the ',' field
+            // split.
+            pos.x = Convert.ToSingle(posParts3[0], CultureInfo.InvariantCulture);
+            pos.y = Convert.ToSingle(posParts3[1], CultureInfo.InvariantCulture);
+            pos.z = Convert.ToSingle(posParts3[2], CultureInfo.InvariantCulture);
 
             // The four components are assigned directly and not renormalized; they are the stored
             // rotation.x/y/z/w values written in that order by SaveGame.
             Quaternion rot;
-            rot.x = Convert.ToSingle(rotParts3[0]);
-            rot.y = Convert.ToSingle(rotParts3[1]);
-            rot.z = Convert.ToSingle(rotParts3[2]);
-            rot.w = Convert.ToSingle(rotParts3[3]);
+            rot.x = Convert.ToSingle(rotParts3[0], CultureInfo.InvariantCulture);
+            rot.y = Convert.ToSingle(rotParts3[1], CultureInfo.InvariantCulture);
+            rot.z = Convert.ToSingle(rotParts3[2], CultureInfo.InvariantCulture);
+            rot.w = Convert.ToSingle(rotParts3[3], CultureInfo.InvariantCulture);
 
 
             // Names are matched both bare and with the "(Clone)" suffix Unity appends to
@@ -464,6 +478,26 @@ public class LoadDataFromDatabase : MonoBehaviour {
             if (newName == "WellLevel2" || newName == "WellLevel2(Clone)")
             {
                 Instantiate(WellLevel2, pos, rot);
+            }
+            if (newName == "WellLevel3" || newName == "WellLevel3(Clone)")
+            {
+                Instantiate(WellLevel3, pos, rot);
+            }
+            if (newName == "ForesterHouseDarkLevel11" || newName == "ForesterHouseDarkLevel11(Clone)")
+            {
+                Instantiate(foresterHouseDarkLevel11, pos, rot);
+            }
+            if (newName == "ForesterHouseDefenceLevel11" || newName == "ForesterHouseDefenceLevel11(Clone)")
+            {
+                Instantiate(foresterHouseDefenceLevel11, pos, rot);
+            }
+            if (newName == "ForesterHouseEcoLevel11" || newName == "ForesterHouseEcoLevel11(Clone)")
+            {
+                Instantiate(foresterHouseEcoLevel11, pos, rot);
+            }
+            if (newName == "ForesterHouseForestLevel11" || newName == "ForesterHouseForestLevel11(Clone)")
+            {
+                Instantiate(foresterHouseForestLevel11, pos, rot);
             }
             if (newName == "FountainLevel1" || newName == "FountainLevel1(Clone)")
             {
@@ -854,20 +888,23 @@ public class LoadDataFromDatabase : MonoBehaviour {
         diedForestersO = splitPlayerArray[21].ToString();
         diedLivestocksO = splitPlayerArray[22].ToString();
 
-        // newpos and newrot are parsed from the file but never applied to playerObject.
+        // newpos and newrot are parsed from the file and applied to playerObject.
         string[] posParts = posO.Split(char.Parse("|"));
         string[] rotParts = rotO.Split(char.Parse("|"));
 
         Vector3 newpos;
-        newpos.x = Convert.ToSingle(posParts[0]);
-        newpos.y = Convert.ToSingle(posParts[1]);
-        newpos.z = Convert.ToSingle(posParts[2]);
+        newpos.x = Convert.ToSingle(posParts[0], CultureInfo.InvariantCulture);
+        newpos.y = Convert.ToSingle(posParts[1], CultureInfo.InvariantCulture);
+        newpos.z = Convert.ToSingle(posParts[2], CultureInfo.InvariantCulture);
 
         Quaternion newrot;
-        newrot.x = Convert.ToSingle(rotParts[0]);
-        newrot.y = Convert.ToSingle(rotParts[1]);
-        newrot.z = Convert.ToSingle(rotParts[2]);
-        newrot.w = Convert.ToSingle(rotParts[3]);
+        newrot.x = Convert.ToSingle(rotParts[0], CultureInfo.InvariantCulture);
+        newrot.y = Convert.ToSingle(rotParts[1], CultureInfo.InvariantCulture);
+        newrot.z = Convert.ToSingle(rotParts[2], CultureInfo.InvariantCulture);
+        newrot.w = Convert.ToSingle(rotParts[3], CultureInfo.InvariantCulture);
+
+        playerObject.transform.position = newpos;
+        playerObject.transform.rotation = newrot;
 
         // Stats are parsed as float and then truncated toward zero, so "12.9" becomes 12; a plain
         // integer string parses unchanged.
