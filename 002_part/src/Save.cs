@@ -1,4 +1,5 @@
 using UnityEngine;
+using System.Globalization;
 
 /// <summary>
 /// Saves the world on X and loads it on V and at start. Objects go to Save.txt as one text record
@@ -195,7 +196,7 @@ public class Save : MonoBehaviour {
 				if(name.GetComponent<WorldLocation>().wasNotOnMWFT){
 				
 				} else {
-					Destroy(name);
+					DestroyImmediate(name);
 				}
 			}
 			}
@@ -243,20 +244,24 @@ public class Save : MonoBehaviour {
 			if(alliObjects[k].name.Contains ("Player")){
 				continue;
 			} else {
-			// Numbers are turned into text with the current culture's format. The ',' and ';'
-			// separators therefore need a culture whose decimal separator is a point and object
-			// names without ',' or ';'.
-			str += (alliObjects[k].name + "," + alliObjects[k].transform.position.x + "|" + alliObjects[k].transform.position.y + "|" + alliObjects[k].transform.position.z + "|," + alliObjects[k].transform.rotation.x + "|" + alliObjects[k].transform.rotation.y + "|" + alliObjects[k].transform.rotation.z + "|" + alliObjects[k].transform.rotation.w + "|;");
+			// Numbers are turned into text with the invariant culture, so the decimal separator is
+			// always a point. The ',' and ';' separators therefore need object names without ',' or ';'.
+			str += (alliObjects[k].name + "," + Inv(alliObjects[k].transform.position.x) + "|" + Inv(alliObjects[k].transform.position.y) + "|" + Inv(alliObjects[k].transform.position.z) + "|," + Inv(alliObjects[k].transform.rotation.x) + "|" + Inv(alliObjects[k].transform.rotation.y) + "|" + Inv(alliObjects[k].transform.rotation.z) + "|" + Inv(alliObjects[k].transform.rotation.w) + "|;");
 			}
 		}
 		for(int i = 0; i < interactableObjects.Length; i++){
-			str += (interactableObjects[i].name + "," + interactableObjects[i].transform.position.x + "|" + interactableObjects[i].transform.position.y + "|" + interactableObjects[i].transform.position.z + "|," + interactableObjects[i].transform.rotation.x + "|" + interactableObjects[i].transform.rotation.y + "|" + interactableObjects[i].transform.rotation.z + "|" + interactableObjects[i].transform.rotation.w + "|;");
+			str += (interactableObjects[i].name + "," + Inv(interactableObjects[i].transform.position.x) + "|" + Inv(interactableObjects[i].transform.position.y) + "|" + Inv(interactableObjects[i].transform.position.z) + "|," + Inv(interactableObjects[i].transform.rotation.x) + "|" + Inv(interactableObjects[i].transform.rotation.y) + "|" + Inv(interactableObjects[i].transform.rotation.z) + "|" + Inv(interactableObjects[i].transform.rotation.w) + "|;");
 		}
 		for(int m = 0; m < wallObjects.Length; m++){
-			str += (wallObjects[m].name + "," + wallObjects[m].transform.position.x + "|" + wallObjects[m].transform.position.y + "|" + wallObjects[m].transform.position.z + "|," + wallObjects[m].transform.rotation.x + "|" + wallObjects[m].transform.rotation.y + "|" + wallObjects[m].transform.rotation.z + "|" + wallObjects[m].transform.rotation.w + "|;");
+			str += (wallObjects[m].name + "," + Inv(wallObjects[m].transform.position.x) + "|" + Inv(wallObjects[m].transform.position.y) + "|" + Inv(wallObjects[m].transform.position.z) + "|," + Inv(wallObjects[m].transform.rotation.x) + "|" + Inv(wallObjects[m].transform.rotation.y) + "|" + Inv(wallObjects[m].transform.rotation.z) + "|" + Inv(wallObjects[m].transform.rotation.w) + "|;");
 		}
 		// The whole file is replaced on each save, so only the latest snapshot is kept.
 		FileOperations.WriteToFile("Save.txt", str);
+	}
+
+	private static string Inv(float v)
+	{
+		return v.ToString(CultureInfo.InvariantCulture);
 	}
 
 	/// <summary>
@@ -309,16 +314,16 @@ public class Save : MonoBehaviour {
 			// Every component is assigned before use, which satisfies definite assignment for
 			// these struct locals.
 			Vector3 locVector;
-			locVector.x = System.Convert.ToSingle(c[0]);
-			locVector.y = System.Convert.ToSingle(c[1]);
-			locVector.z = System.Convert.ToSingle(c[2]);
+			locVector.x = System.Convert.ToSingle(c[0], CultureInfo.InvariantCulture);
+			locVector.y = System.Convert.ToSingle(c[1], CultureInfo.InvariantCulture);
+			locVector.z = System.Convert.ToSingle(c[2], CultureInfo.InvariantCulture);
 			// The quaternion is restored component by component exactly as written, with no
 			// normalising.
 			Quaternion rotQuat;
-			rotQuat.x = System.Convert.ToSingle(d[0]);
-			rotQuat.y = System.Convert.ToSingle(d[1]);
-			rotQuat.z = System.Convert.ToSingle(d[2]);
-			rotQuat.w = System.Convert.ToSingle(d[3]);
+			rotQuat.x = System.Convert.ToSingle(d[0], CultureInfo.InvariantCulture);
+			rotQuat.y = System.Convert.ToSingle(d[1], CultureInfo.InvariantCulture);
+			rotQuat.z = System.Convert.ToSingle(d[2], CultureInfo.InvariantCulture);
+			rotQuat.w = System.Convert.ToSingle(d[3], CultureInfo.InvariantCulture);
 			// Instantiate appends "(Clone)" to the prefab name, so both the scene name and the
 			// clone name are accepted. A reloaded object saves as "X(Clone)" again, so the name
 			// does not grow across cycles.
@@ -391,6 +396,9 @@ public class Save : MonoBehaviour {
 			}
 			if(b == "WellLevel2" || b == "WellLevel2(Clone)"){
 				Instantiate(WellLevel2, locVector, rotQuat);
+			}
+			if(b == "WellLevel3" || b == "WellLevel3(Clone)"){
+				Instantiate(WellLevel3, locVector, rotQuat);
 			}
 			if(b == "FountainLevel1" || b == "FountainLevel1(Clone)"){
 				Instantiate(FountainLevel1, locVector, rotQuat);
@@ -663,8 +671,8 @@ public class Save : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Reads one comma-separated line from SavePlayer.txt and copies its counters onto the player's
-	/// CToJS component.
+	/// Reads one comma-separated line from SavePlayer.txt, puts the player back where it was saved
+	/// and copies its counters onto the player's CToJS component.
 	/// </summary>
 	private void LoadPlayer()
 	{
@@ -698,14 +706,16 @@ public class Save : MonoBehaviour {
 			string[] PosStr = posO.Split('|');
 			string[] RotStr = rotO.Split('|');
 			Vector3 locVector;
-			locVector.x = System.Convert.ToSingle(PosStr[0]);
-			locVector.y = System.Convert.ToSingle(PosStr[1]);
-			locVector.z = System.Convert.ToSingle(PosStr[2]);
+			locVector.x = System.Convert.ToSingle(PosStr[0], CultureInfo.InvariantCulture);
+			locVector.y = System.Convert.ToSingle(PosStr[1], CultureInfo.InvariantCulture);
+			locVector.z = System.Convert.ToSingle(PosStr[2], CultureInfo.InvariantCulture);
 			Quaternion rotQuat;
-			rotQuat.x = System.Convert.ToSingle(RotStr[0]);
-			rotQuat.y = System.Convert.ToSingle(RotStr[1]);
-			rotQuat.z = System.Convert.ToSingle(RotStr[2]);
-			rotQuat.w = System.Convert.ToSingle(RotStr[3]);
+			rotQuat.x = System.Convert.ToSingle(RotStr[0], CultureInfo.InvariantCulture);
+			rotQuat.y = System.Convert.ToSingle(RotStr[1], CultureInfo.InvariantCulture);
+			rotQuat.z = System.Convert.ToSingle(RotStr[2], CultureInfo.InvariantCulture);
+			rotQuat.w = System.Convert.ToSingle(RotStr[3], CultureInfo.InvariantCulture);
+			playerObject.transform.position = locVector;
+			playerObject.transform.rotation = rotQuat;
 			// Values are parsed as float and then cast, which truncates toward zero: "12.7"
 			// becomes 12 and "-3.9" becomes -3. Non-numeric text throws a FormatException.
 			playerObject.GetComponent<CToJS>().levelC = (int)System.Convert.ToSingle(levelO);
