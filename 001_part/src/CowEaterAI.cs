@@ -78,7 +78,7 @@ public class CowEaterAI : MonoBehaviour
 			}
 		}
 
-		if (!followTarget)
+		if (!followTarget && FindClosest() != null)
 			followTarget = FindClosest().transform;
 
 		if (!attackPoint)
