@@ -23,6 +23,7 @@ public class PhysicEngine : UnityEngine.MonoBehaviour
     public UnityEngine.GameObject player;
     public UnityEngine.GameObject deadBody;
     public string alliancePlayerName = "Player";
+    private bool destroyStarted;
 
     public void Start ()
     {
@@ -107,11 +108,11 @@ public class PhysicEngine : UnityEngine.MonoBehaviour
             } else if (((UnityEngine.GameObject)this.gameObject).name.Contains ("ForesterHouse") && this.player.tag.Equals ("Alliance") && !this.canBeDestroyed) {
                 ((Status)this.player.GetComponent (typeof(Status))).health = 0;
             }
-            // Once set, Update starts a fresh DestroyObj coroutine every frame until the object is
-            // destroyed.
+            // Once set, Update starts DestroyObj, once.
             this.canBeDestroyed = true;
         }
-        if (this.canBeDestroyed) {
+        if (this.canBeDestroyed && !this.destroyStarted) {
+            this.destroyStarted = true;
             this.StartCoroutine (this.DestroyObj ());
         }
     }
