@@ -11,7 +11,7 @@ public class AzazelForm : MonoBehaviour
 	{
 		GameObject gameObject = GameObject.Find("Player");
 		// While the player's switchAzazel flag is set, every child of this object is activated.
-		if (((CharScript)gameObject.GetComponent(typeof(CharScript))).switchAzazel)
+		if (gameObject && ((CharScript)gameObject.GetComponent(typeof(CharScript))).switchAzazel)
 		{
 			IEnumerator enumerator = UnityRuntimeServices.GetEnumerator(transform);
 			while (enumerator.MoveNext())
