@@ -172,6 +172,45 @@ public class UnitsTests : Play
 		float before = Vector3.Distance(azazel.transform.position, Find("AllyTower").transform.position);
 		Do("frames 50");
 		Assert.True(Vector3.Distance(azazel.transform.position, Find("AllyTower").transform.position) < before - 5);
+		// with no ally left, the units wait: no fault is reported on any of them
+		Get<Status>("AllyTower").OnDamage(1000);
+		Do("frames 20");
+		foreach (string unit in new[] { "AzazelForm", "Azazel", "BadBoyRunner", "Serene", "Bear", "EnemyTower" })
+			Assert.DoesNotContain(" on " + unit + ")", log.ToString());
+	}
+
+	[Fact]
+	public void AlliesBoughtWhenNoEnemyIsLeftWaitAndTakeHitsWithoutFaults()
+	{
+		Start("MWFT2");
+		Get<Status>("Player").level = 14;
+		Get<Status>("Player").gold = 10;
+		Do("frames 2");
+		foreach (GameObject e in GameObject.FindGameObjectsWithTag("Enemy")) e.GetComponent<Status>().OnDamage(1000);
+		// an ogre, a troll and an orc guard, each with no enemy to find
+		Do("frames 2", "click 68 404", "frames 1", "click 1520 840", "frames 1", "click 68 330", "frames 1", "click 1440 840", "frames 1",
+			"click 68 552", "frames 1", "click 1480 880", "frames 1");
+		string[] units = { "OgrHammer(Clone)", "TrollGuard(Clone)", "OrcGuard(Clone)" };
+		foreach (string unit in units) Get<Status>(unit).health = 50;
+		Do("frames 30");
+		foreach (string unit in units) Assert.DoesNotContain(" on " + unit + ")", log.ToString());
+	}
+
+	[Fact]
+	public void AnOrcScaredByAGallowTurnsAboutUpright()
+	{
+		Start("MWFT2");
+		Do("frames 2");
+		GameObject gallow = (GameObject)Object.Instantiate(Scenes.Template("GallowLevel1"), new Vector3(300, 0.5f, 100), Quaternion.identity);
+		gallow.GetComponent<aa>().fearTimer = 60; // a minute on, the gallow scares
+		GameObject orc = (GameObject)Object.Instantiate(Scenes.Template("MobOrc"), new Vector3(303, 1, 100), Quaternion.identity);
+		Do("frames 5");
+		Assert.False(orc.GetComponent<AIset>().standardBehavor);
+		Vector3 facing = orc.transform.forward;
+		Do("frames 50");
+		Assert.True(Vector3.Dot(orc.transform.forward, facing) < 0.99f, "it turns");
+		Assert.True(Vector3.Dot(orc.transform.up, Vector3.up) > 0.999f, "it stays upright");
+		Assert.InRange(orc.transform.position.y, 0.99f, 1.01f);
 	}
 
 	[Fact]
