@@ -91,7 +91,7 @@ public class UpgradeForestTower : UnityEngine.MonoBehaviour
 
 	/// <summary>
 	/// OnGUI only raises these flags; the purchase happens here. A flag stays set until a purchase
-	/// succeeds and this object is destroyed, so each set flag is checked again every frame.
+	/// succeeds and this object is destroyed, or NotEnoughMoney clears every flag on failure.
 	/// </summary>
 	public virtual void Update()
 	{
@@ -540,12 +540,19 @@ public class UpgradeForestTower : UnityEngine.MonoBehaviour
 
 	/// <summary>
 	/// Plays the warning clip at 0.6 volume. PlayOneShot lets repeated calls overlap rather than
-	/// restart the clip.
+	/// restart the clip. Every flag is cleared, so the warning plays once per click and nothing is
+	/// bought later without a click.
 	/// </summary>
 	public virtual void NotEnoughMoney()
 	{
 		// Requires an AudioSource on this object, reached through the audio shortcut.
 		audio.PlayOneShot(youHaveNotEnoughGold, 0.6f);
+		canUpgradeLevelOneToLevelTwo = false;
+		canUpgradeLevelOneToLevelThree = false;
+		canUpgradeLevelOneToLevelFour = false;
+		canUpgradeLevelOneToLevelFive = false;
+		canUpgradeLevelOneToLevelSix = false;
+		canUpgradeLevelOneToLevelSeven = false;
 	}
 
 	/// <summary>
