@@ -63,36 +63,44 @@ public class UpgradeGroundCata : MonoBehaviour {
 	}
 	
 	public void Update () {
-		// Update runs every frame and calls an upgrade for each flag that is set. A successful
-		// upgrade destroys this object, so its flag is never read again. Nothing here clears a
-		// flag when gold is short, so the gold check and the warning sound repeat every frame
-		// while the flag stays true.
+		// Update runs every frame and calls an upgrade for each flag that is set. Each flag is
+		// cleared before its upgrade runs, so when gold is short the warning sound plays once per
+		// click and nothing is bought later.
 		if (canUpgradeLevelOneToLevelTwo == true){
+			canUpgradeLevelOneToLevelTwo = false;
 			UpgradeHouseToLevelTwo();
 		}
 		
 		if (canUpgradeLevelOneToLevelThree == true){
+			canUpgradeLevelOneToLevelThree = false;
 			UpgradeHouseToLevelThree();
 		}
 		if (canUpgradeLevelOneToLevelFour == true){
+			canUpgradeLevelOneToLevelFour = false;
 			UpgradeHouseToLevelFour();
 		}
 		if (canUpgradeLevelOneToLevelFive == true){
+			canUpgradeLevelOneToLevelFive = false;
 			UpgradeHouseToLevelFive();
 		}
 		if (canUpgradeLevelOneToLevelSix == true){
+			canUpgradeLevelOneToLevelSix = false;
 			UpgradeHouseToLevelSix();
 		}
 		if (canUpgradeLevelOneToLevelSeven == true){
+			canUpgradeLevelOneToLevelSeven = false;
 			UpgradeHouseToLevelSeven();
 		}
 		if (canUpgradeLevelOneToLevelEight == true){
+			canUpgradeLevelOneToLevelEight = false;
 			UpgradeHouseToLevelEight();
 		}
 		if (canUpgradeLevelOneToLevelNine == true){
+			canUpgradeLevelOneToLevelNine = false;
 			UpgradeHouseToLevelNine();
 		}
 		if (canUpgradeLevelOneToLevelTen == true){
+			canUpgradeLevelOneToLevelTen = false;
 			UpgradeHouseToLevelTen();
 		}
 	}
@@ -460,7 +468,7 @@ public class UpgradeGroundCata : MonoBehaviour {
 		
 		
 		if(player.GetComponent<Status>().gold >= 10){
-			player.GetComponent<Status>().gold -=7;
+			player.GetComponent<Status>().gold -=10;
 			player.GetComponent<SelectBuilding>().selectedBuildings = false;
 			
 			Vector3 buildingVector1 = new Vector3(transform.position.x, transform.position.y + 4, transform.position.z );
@@ -506,7 +514,7 @@ public class UpgradeGroundCata : MonoBehaviour {
 		
 		
 		if(player.GetComponent<Status>().gold >= 12){
-			player.GetComponent<Status>().gold -=7;
+			player.GetComponent<Status>().gold -=12;
 			player.GetComponent<SelectBuilding>().selectedBuildings = false;
 			
 			Vector3 buildingVector1 = new Vector3(transform.position.x, transform.position.y + 4, transform.position.z );
@@ -529,7 +537,7 @@ public class UpgradeGroundCata : MonoBehaviour {
 		
 		
 		if(player.GetComponent<Status>().gold >= 12){
-			player.GetComponent<Status>().gold -=7;
+			player.GetComponent<Status>().gold -=12;
 			player.GetComponent<SelectBuilding>().selectedBuildings = false;
 			
 			Vector3 buildingVector1 = new Vector3(transform.position.x, transform.position.y + 4, transform.position.z );
@@ -552,7 +560,7 @@ public class UpgradeGroundCata : MonoBehaviour {
 		
 		
 		if(player.GetComponent<Status>().gold >= 12){
-			player.GetComponent<Status>().gold -=7;
+			player.GetComponent<Status>().gold -=12;
 			player.GetComponent<SelectBuilding>().selectedBuildings = false;
 			
 			Vector3 buildingVector1 = new Vector3(transform.position.x, transform.position.y + 4, transform.position.z );
@@ -575,7 +583,7 @@ public class UpgradeGroundCata : MonoBehaviour {
 		
 		
 		if(player.GetComponent<Status>().gold >= 12){
-			player.GetComponent<Status>().gold -=7;
+			player.GetComponent<Status>().gold -=12;
 			player.GetComponent<SelectBuilding>().selectedBuildings = false;
 			
 			Vector3 buildingVector1 = new Vector3(transform.position.x, transform.position.y + 4, transform.position.z );
