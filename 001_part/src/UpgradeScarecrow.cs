@@ -36,21 +36,24 @@ public class UpgradeScarecrow : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// The flags are set by panel buttons and never cleared here, so the matching upgrade is
-	/// retried every frame until it succeeds and destroys this object; while gold is short the
-	/// warning sound plays every frame.
+	/// The flags are set by panel buttons and cleared here before the matching upgrade runs, so
+	/// each click makes one attempt; while gold is short the warning sound plays once.
 	/// </summary>
 	public virtual void Update () {
 		if (canUpgradeLevelOneToLevelTwo) {
+			canUpgradeLevelOneToLevelTwo = false;
 			UpgradeScarecrowToLevelTwo();
 		}
 		if (canUpgradeLevelOneToLevelThree) {
+			canUpgradeLevelOneToLevelThree = false;
 			UpgradeScarecrowToLevelThree();
 		}
 		if (canUpgradeLevelOneToLevelFour) {
+			canUpgradeLevelOneToLevelFour = false;
 			UpgradeScarecrowToLevelFour();
 		}
 		if (canUpgradeLevelOneToLevelFive) {
+			canUpgradeLevelOneToLevelFive = false;
 			UpgradeScarecrowToLevelFive();
 		}
 	}
