@@ -64,25 +64,29 @@ player = GameObject.Find(alliancePlayerName);
 
 public virtual void Update() 
 { 
-// Each flag launches a purchase attempt every frame while it is true; the flags are never cleared
-// here, so success depends on Destroy ending the loop.
+// Each flag is cleared before its purchase attempt, so one click makes one attempt; while gold is
+// short the warning sound plays once and nothing is bought later.
 if (canUpgradeLevelOneToLevelTwo == true)
 {
+canUpgradeLevelOneToLevelTwo = false;
 UpgradeShamanForesterToLevelTwo();
 }
 
 if (canUpgradeLevelOneToLevelThree == true)
 {
+canUpgradeLevelOneToLevelThree = false;
 UpgradeShamanForesterToLevelThree();
 }
 
 if (canUpgradeLevelOneToLevelFour == true)
 {
+canUpgradeLevelOneToLevelFour = false;
 UpgradeShamanForesterToLevelFour();
 }
 
 if (canUpgradeLevelOneToLevelFive == true)
 {
+canUpgradeLevelOneToLevelFive = false;
 UpgradeShamanForesterToLevelFive();
 }
 
