@@ -13,23 +13,27 @@ public class UpgradeWarlord : MonoBehaviour
 
 	public virtual void Update()
 	{
-		// Each flag is set by a panel button and is never cleared here. The purchase runs on the
-		// next Update and, if gold suffices, destroys this object. If gold is short, the flag
-		// stays set and the attempt (and warning sound) repeats every frame.
+		// Each flag is set by a panel button and cleared here before the purchase runs, which
+		// destroys this object if gold suffices. If gold is short, the warning sound plays once
+		// and nothing is bought later.
 		if (canUpgradeLevelOneToLevelTwo)
 		{
+			canUpgradeLevelOneToLevelTwo = false;
 			UpgradeWarlordToLevelTwo();
 		}
 		if (canUpgradeLevelOneToLevelThree)
 		{
+			canUpgradeLevelOneToLevelThree = false;
 			UpgradeWarlordToLevelThree();
 		}
 		if (canUpgradeLevelOneToLevelFour)
 		{
+			canUpgradeLevelOneToLevelFour = false;
 			UpgradeWarlordToLevelFour();
 		}
 		if (canUpgradeLevelOneToLevelFive)
 		{
+			canUpgradeLevelOneToLevelFive = false;
 			UpgradeWarlordToLevelFive();
 		}
 		// Stats are re-read every frame so the panel always shows the current values of Status and
@@ -59,9 +63,9 @@ public class UpgradeWarlord : MonoBehaviour
 		// Nothing is drawn unless another script sets canUpgradeWarlord.
 		if (canUpgradeWarlord)
 		{
-			// Contains is a substring test, so this block's condition also holds for names
-			// containing "Warlord2", "Warlord3" or "Warlord4".
-			if (name.Contains("Warlord"))
+			// Contains is a substring test, and names containing "Warlord2", "Warlord3" or
+			// "Warlord4" contain "Warlord" too, so they are left out here.
+			if (name.Contains("Warlord") && !name.Contains("Warlord2") && !name.Contains("Warlord3") && !name.Contains("Warlord4"))
 			{
 				GUI.DrawTexture(new Rect((float)1579, (float)80, (float)341, (float)465), bookTexture);
 				// Closing hides the panel and clears the player's building selection, the same
