@@ -81,30 +81,35 @@ public class UpgradeWhichHouse : MonoBehaviour
 	
     public void Update()
     {
-        // The checks are independent ifs, not else-ifs. Any flag that is set runs its upgrade each
-        // frame until Destroy takes effect at the end of the frame.
+        // The checks are independent ifs, not else-ifs. Each flag is cleared before its upgrade
+        // runs, so a click with too little gold plays the warning once and buys nothing later.
         if(canUpgradeLevelOneToLevelTwo == true)
         {
+            canUpgradeLevelOneToLevelTwo = false;
             UpgradeHouseToLevelTwo();
         }
 		
         if(canUpgradeLevelOneToLevelThree == true)
         {
+            canUpgradeLevelOneToLevelThree = false;
             UpgradeHouseToLevelThree();
         }
 		
         if(canUpgradeLevelOneToLevelFour == true)
         {
+            canUpgradeLevelOneToLevelFour = false;
             UpgradeHouseToLevelFour();
         }
 		
         if(canUpgradeLevelOneToLevelFive == true)
         {
+            canUpgradeLevelOneToLevelFive = false;
             UpgradeHouseToLevelFive();
         }
 		
         if(canUpgradeLevelOneToLevelSix == true)
         {
+            canUpgradeLevelOneToLevelSix = false;
             UpgradeHouseToLevelSix();
         }
     }
@@ -126,8 +131,9 @@ public class UpgradeWhichHouse : MonoBehaviour
         if(canUpgradeWhichHouse == true)
         {
             // The panel is picked with Contains on the object name, so a "(Clone)" suffix from
-            // Instantiate still matches.
-            if(name.Contains("WhichHouseLevel1") == true)
+            // Instantiate still matches. "WhichHouseLevel10" contains "WhichHouseLevel1" too, so
+            // it is left out here.
+            if(name.Contains("WhichHouseLevel1") == true && name.Contains("WhichHouseLevel10") == false)
             {
                 GUI.DrawTexture(new Rect(1579, 80, 341, 465), bookTexture);
 				
