@@ -301,4 +301,42 @@ public class BuildingsTests : Play
 		Assert.False(side.activeSelf);
 		Assert.NotNull(Find("ProjectileOldArcher(Clone)"));
 	}
+
+	[Fact]
+	public void AnUpgradeClickedWithTooLittleGoldIsNotBoughtLaterByItself()
+	{
+		Start("MWFT2");
+		Status me = Get<Status>("Player");
+		me.level = 5;
+		me.gold = 0;
+		Do("frames 1", "click 264 1044", "frames 1", "point OgrHouseLevel1", "frames 1", "click Upgrade", "frames 2", "click 1890 110", "frames 1");
+		me.gold = 5;
+		Do("frames 5");
+		Assert.NotNull(Find("OgrHouseLevel1"));
+		Assert.Equal(5, me.gold);
+	}
+
+	[Fact]
+	public void AForesterHouseUpgradesForTheCostItsPanelShows()
+	{
+		Start("MWFT2");
+		Get<Status>("Player").gold = 15;
+		Place("ForesterHouseLevel8", 160, 160);
+		Do("frames 1", "click 264 1044", "frames 1", "point ForesterHouseLevel8(Clone)", "gui");
+		Assert.True(Drawn("Upgrade costs: 15 Gold"));
+		Do("click Upgrade", "frames 2");
+		Assert.NotNull(Find("ForesterHouseLevel9(Clone)"));
+		Assert.Equal(0, Get<Status>("Player").gold);
+	}
+
+	[Fact]
+	public void ASecondLevelUnitsPanelTakesTheUpgradeClick()
+	{
+		Start("MWFT2");
+		Get<Status>("Player").gold = 10;
+		Place("OgrHammer2", 160, 160);
+		Do("frames 1", "click 264 1044", "frames 1", "point OgrHammer2(Clone)", "frames 1", "click 1700 480", "frames 2");
+		Assert.NotNull(Find("OgrHammer3(Clone)"));
+		Assert.Equal(0, Get<Status>("Player").gold);
+	}
 }
