@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using UnityEngine;
 
 /// <summary>
@@ -22,8 +23,8 @@ public class SaveJS : MonoBehaviour
 		MissionAdmin admin = player.GetComponent<MissionAdmin>();
 		MissionManagement management = player.GetComponent<MissionManagement>();
 		Transform t = player.transform;
-		string str = player.name + "," + t.position.x + "|" + t.position.y + "|" + t.position.z + "|";
-		str += "," + t.rotation.x + "|" + t.rotation.y + "|" + t.rotation.z + "|" + t.rotation.w + "|";
+		string str = player.name + "," + t.position.x.ToString(CultureInfo.InvariantCulture) + "|" + t.position.y.ToString(CultureInfo.InvariantCulture) + "|" + t.position.z.ToString(CultureInfo.InvariantCulture) + "|";
+		str += "," + t.rotation.x.ToString(CultureInfo.InvariantCulture) + "|" + t.rotation.y.ToString(CultureInfo.InvariantCulture) + "|" + t.rotation.z.ToString(CultureInfo.InvariantCulture) + "|" + t.rotation.w.ToString(CultureInfo.InvariantCulture) + "|";
 		str += "," + status.level + "," + status.exp + "," + status.health + "," + status.mana;
 		str += "," + status.gold + "," + status.wood + "," + status.money + "," + status.kristall;
 		str += "," + admin.keeperCounter + "," + admin.deadShamanCounter + "," + admin.shamanCounter + "," + admin.farmAnimalsCounter;
