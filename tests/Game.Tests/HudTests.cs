@@ -47,6 +47,9 @@ public class HudTests : Play
 		Get<MissionAdmin>("Player").keeperCounter = Get<MissionAdmin>("Player").maxKeepers;
 		Do("frames 1");
 		Assert.True(Drawn("DrawTexture (36,372,64,64) ogrBWStyle") && !Drawn("b_ogr [ogrIconStyle]"));
+		// the units icon opens the units panel from the forest panel too
+		Do("click 68 730", "frames 1", "click 152 656", "frames 1");
+		Assert.True(Get<HealthBar>("Player").canSeeUnitsLeftPanel);
 	}
 
 	[Fact]
