@@ -31,11 +31,13 @@ public class FilesTests : Play
 		var loader = Get<LoadDataFromDatabase>("WorldManagement");
 		var house = (GameObject)Object.Instantiate(loader.foresterHouseLevel1, new Vector3(40, 0, 40), Quaternion.identity);
 		var cow = (GameObject)Object.Instantiate(loader.Cow, new Vector3(45.5f, 0, 40), Quaternion.identity);
+		Object.Instantiate(loader.foresterHouseDarkLevel11, new Vector3(50, 0, 40), Quaternion.identity);
 		// four kills bring level 2 and gold; then an ogre is bought through the HUD
 		for (int i = 0; i < 4; i++) Object.Instantiate(Scenes.Template("DeadOgr"), new Vector3(300, 0.5f, 300), Quaternion.identity);
 		Do("frames 1", "click 68 404", "frames 1", "click 1200 900", "frames 1");
 		int[] counters = Counters();
 		Assert.Equal(new[] { 2, 39, 20, 1, 4 }, counters);
+		Find("Player").transform.position = new Vector3(120, 1, 110);
 		Do("key x", "frames 1");
 		string[] records = File.ReadAllText("Save.txt").Split(';');
 		int saved = loader.alliObjects.Count(g => !g.name.Contains("Player")) + loader.interactableObjects.Length + loader.wallObjects.Length;
@@ -54,7 +56,9 @@ public class FilesTests : Play
 		Do("frames 2");
 		Assert.True(At("ForesterHouseLevel1(Clone)", new Vector3(40, 0, 40)));
 		Assert.True(At("CowAnimal(Clone)", new Vector3(45.5f, 0, 40)));
+		Assert.True(At("ForesterHouseDarkLevel11(Clone)", new Vector3(50, 0, 40)));
 		Assert.Equal(counters, Counters());
+		Assert.Equal(new Vector3(120, 1, 110), Find("Player").transform.position);
 	}
 
 	[Fact]
