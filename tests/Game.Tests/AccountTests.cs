@@ -77,6 +77,8 @@ public class AccountTests : Play
 		db = Get<Database>("Database");
 		Assert.Equal("ErrorWrong user or password", db.message);
 		Assert.False(db.isLogged);
+		Do("gui"); // the login screen shows what went wrong, and the password masked
+		Assert.True(Drawn("ErrorWrong user or password") && Drawn("***") && !Drawn("bad"));
 		Do("type 1 pw", "click Login", "frames 3", "gui");
 		Assert.True(db.isLogged);
 		Assert.True(Drawn("Champion Level: 4") && Drawn("Forest Defend: 9") && Drawn("Monsters killed: 11"));
