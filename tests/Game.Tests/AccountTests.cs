@@ -174,11 +174,13 @@ public class AccountTests : Play
 		Get<Status>("Player").gold = 777;
 		var at = new Vector3(40, 0, 40);
 		UnityEngine.Object.Instantiate(Scenes.Template("ForesterHouseLevel1"), at, Quaternion.identity);
+		UnityEngine.Object.Instantiate(Scenes.Template("WellLevel3"), at + Vector3.right, Quaternion.identity);
 		Do("frames 1", "key escape", "frames 1", "click saveGameStyle", "frames 3");
 
 		Connect();
 		Assert.Equal(777, Get<Status>("Player").gold);
 		Assert.Contains(Engine.Objects, g => g.name.StartsWith("ForesterHouseLevel1") && g.transform.position == at);
+		Assert.Contains(Engine.Objects, g => g.name.StartsWith("WellLevel3") && g.transform.position == at + Vector3.right);
 	}
 
 	[Fact]
