@@ -146,6 +146,18 @@ public class AccountTests : Play
 	}
 
 	[Fact]
+	public void TheEnemyForestEnteredFromItselfSavesThePlayer()
+	{
+		Account();
+		Connect();
+		Do("click 140 1040", "frames 1", "click 460 192", "frames 1", "click Accept", "frames 5");
+		Get<Status>("Player").gold = 321;
+		Do("click 140 1040", "frames 1", "click 460 192", "frames 1", "click Accept", "frames 5");
+		Assert.Equal("MWFT2Enemy", Application.loadedLevelName);
+		Assert.Equal(321, Get<Status>("Player").gold);
+	}
+
+	[Fact]
 	public void EscapePausesAndPlayGoesOnAndGraphicChangesWhatItNames()
 	{
 		Start("MWFT2");
