@@ -158,6 +158,17 @@ public class AccountTests : Play
 	}
 
 	[Fact]
+	public void ALostConnectionShowsItsNoticeAndQuitsAfterFiveSeconds()
+	{
+		Start("MWFT2");
+		Get<SaveLoad>("Player").OnDisconnectedFromServer(NetworkDisconnection.LostConnection);
+		Do("frames 240", "gui");
+		Assert.True(Drawn("DrawTexture (400,200,1045,143) connectionLosed") && !Engine.quit);
+		Do("frames 20");
+		Assert.True(Engine.quit);
+	}
+
+	[Fact]
 	public void EscapePausesAndPlayGoesOnAndGraphicChangesWhatItNames()
 	{
 		Start("MWFT2");
