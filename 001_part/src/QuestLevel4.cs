@@ -23,6 +23,7 @@ public class QuestLevel4 : MonoBehaviour {
 	public virtual void  Start (){
 		if(!player) { player = GameObject.Find("Player"); } // get player
         if (player.GetComponent<Status>().level >= 5) {
+            enabled = false;
             Destroy(gameObject);
         }
 
@@ -38,7 +39,7 @@ public virtual void  Update (){
             player.GetComponent<Status>().exp += 45;
             // The extra tree raises the MissionAdmin tree cap by one.
             player.GetComponent<MissionAdmin>().maxTrees=player.GetComponent<MissionAdmin>().maxTrees + 1;
-            audio.PlayOneShot(rewardSound, 0.5F);
+            AudioSource.PlayClipAtPoint(rewardSound, transform.position, 0.5F);
             // Destroy takes effect at the end of the frame, so the level check below still runs in
             // this frame.
             Destroy(gameObject);
