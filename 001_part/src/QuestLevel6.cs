@@ -94,7 +94,7 @@ public virtual void  Update (){
                     player.GetComponent<Status>().gold += 1;
                     player.GetComponent<Status>().exp += 45;
 
-                    audio.PlayOneShot(rewardSound, 0.5F);
+                    AudioSource.PlayClipAtPoint(rewardSound, transform.position, 0.5F);
                     Destroy(gameObject);
                 }
             }
