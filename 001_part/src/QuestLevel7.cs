@@ -86,9 +86,7 @@ public class QuestLevel7 : MonoBehaviour {
                      player.GetComponent<Status>().gold = player.GetComponent<Status>().gold + 5;
                      player.GetComponent<Status>().exp = player.GetComponent<Status>().exp + 45;
                      
-					 // The sound must start before Destroy, which removes the object at the end of
-					 // the frame.
-					 audio.PlayOneShot(rewardSound, 0.5f);
+					 AudioSource.PlayClipAtPoint(rewardSound, transform.position, 0.5f);
 					 Destroy(this.gameObject);
                  }
 				 
