@@ -87,7 +87,7 @@ public class QuestShamanKill : MonoBehaviour {
                      player.GetComponent<Status>().gold = player.GetComponent<Status>().gold + 4;
                      player.GetComponent<Status>().exp = player.GetComponent<Status>().exp + 55;
                      
-					 audio.PlayOneShot(rewardSound, 0.5f);
+					 AudioSource.PlayClipAtPoint(rewardSound, transform.position, 0.5f);
 					 Destroy(this.gameObject);
                  }
 				 
