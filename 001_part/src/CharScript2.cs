@@ -151,9 +151,9 @@ public class CharScript2 : MonoBehaviour
 		
 		//Player Jump
 		if (Input.GetKeyDown("space")){
-			// springBoolean is checked at key press but only cleared after 2 s, so pressing space
-			// again during the jump starts another overlapping Jump.
 			if(springBoolean){
+				springBoolean = false;
+				springTime = 0;
 				animation.CrossFade("jump",0.3f);
 				StartCoroutine(Jump());
 			}
@@ -196,6 +196,8 @@ public class CharScript2 : MonoBehaviour
 		//Freeze All Enemy
 		if(Input.GetKeyDown("r")){
 			if(freezeBoolean){
+				freezeBoolean = false;
+				freezeTime = 0;
 				StartCoroutine(FreezeEnemy());
 			}
 		}
