@@ -25,7 +25,7 @@ public class AvatarTests : Play
 		s.mana = 50;
 		Do("key space", "frames 1");
 		Assert.True(c.gravity < 0);
-		Do("frames 110");
+		Do("frames 50", "key space", "frames 60"); // a press in the 2 s of the jump starts no second one
 		Assert.Equal(50, c.gravity);
 		Do("key space", "frames 1");
 		Assert.Equal(50, c.gravity);
@@ -122,8 +122,12 @@ public class AvatarTests : Play
 		float y = At("Lesson").y;
 		Do("key j", "frames 20");
 		Assert.True(At("Lesson").y > y + 1);
+		Do("frames 70"); // the 1.4 s of the lift are over and it stands on the ground again
+		Assert.Equal(y, At("Lesson").y, 1);
 		Do("key z", "frames 1");
 		Assert.Equal(0.5f, Time.timeScale);
+		Do("frames 560"); // the slow motion's 4 s of game time are over
+		Assert.Equal(1f, Time.timeScale);
 		Do("move 1060 540", "key v", "frames 1");
 		Assert.Equal(15, At("Lesson").x, 1);
 		Do("key 3", "frames 1");
