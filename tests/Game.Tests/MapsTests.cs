@@ -211,9 +211,12 @@ public class MapsTests : Play
 	public void ForestKeepersDeadlineFreezesTheGame()
 	{
 		Start("ForestKeeper");
+		Get<HealthBar>("Player").mapsDescription = true; // the mission info is shown
 		Do("frames 2");
-		Get<MissionTimer>("Player").missionEndCountdown = 599.99f;
-		Do("frames 2");
+		Get<MissionTimer>("Player").missionEndCountdown = 599f;
+		Do("gui");
+		Assert.True(Drawn("9:59.s"));
+		Do("frames 60");
 		Assert.Equal(0f, Time.timeScale);
 	}
 }
