@@ -82,6 +82,12 @@ public class MapsTests : Play
 		Assert.Equal(8, Player().gold);
 		Assert.Equal(100, Player().exp);
 		Assert.Null(Find("QuestShamanKill"));
+		admin.shamanCounter = 1; // a summoned shaman, saved at level 5, pays nothing on a new start
+		Player().level = 5;
+		Do("key x", "frames 1");
+		Start("MWFT2");
+		Do("frames 2");
+		Assert.Equal((5, 8, 100), (Player().level, Player().gold, Player().exp));
 	}
 
 	[Fact]
