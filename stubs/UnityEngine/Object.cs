@@ -23,7 +23,7 @@ namespace UnityEngine
 	public class Object
 	{
 		static int nextId;
-		public string name = "";
+		public virtual string name { get; set; } = "";
 		internal bool destroyed;
 		int id = ++nextId;
 
@@ -241,7 +241,7 @@ namespace UnityEngine
 		GameObject gameObject_;
 		public GameObject gameObject { get { return gameObject_; } internal set { gameObject_ = value; } }
 		public Transform transform { get { return gameObject_.transform; } }
-		public new string name { get { return gameObject_.name; } set { gameObject_.name = value; } }
+		public override string name { get { return gameObject_.name; } set { gameObject_.name = value; } }
 		public string tag { get { return gameObject_.tag; } set { gameObject_.tag = value; } }
 		public bool active { get { return gameObject_.active; } set { gameObject_.active = value; } }
 		public bool CompareTag(string t) { return gameObject_.tag == t; }
