@@ -19,15 +19,13 @@ public class PlayerRespawner : MonoBehaviour {
 		// nothing.
 		if(Application.loadedLevelName.Equals("MWFT2")){
 			if(canLoadPlayer){
-				// The variable names are swapped: playerActive holds the sun and sunsActive holds
-				// the player, which is why the names below look crossed.
-				GameObject playerActive = (GameObject) Instantiate(suns, sunPosition, player.transform.rotation);
-				GameObject sunsActive = (GameObject) Instantiate(player, playerPosition, player.transform.rotation);
+				GameObject sun = (GameObject) Instantiate(suns, sunPosition, player.transform.rotation);
+				GameObject newPlayer = (GameObject) Instantiate(player, playerPosition, player.transform.rotation);
 				canLoadPlayer = false;
 				// Renamed to "Player" so that lookups by that name, such as GameObject.Find, can
 				// find the spawned copy.
-				sunsActive.name = "Player";
-				playerActive.name = "Suns";
+				newPlayer.name = "Player";
+				sun.name = "Suns";
 			}
 		}
 	}
