@@ -70,10 +70,10 @@ public class UpgradeDoubleTower : MonoBehaviour {
 	/// 1280x720 the scale is 0.667, so the panel drawn at x=1579 lands near x=1053.
 	/// </summary>
 	public virtual void OnGUI (){
-		float aspect = 1920;
-        float aspect2 = 1080;
-        float resX = Screen.width / aspect;
-        float resY = Screen.height / aspect2;
+		float nativeWidth = 1920;
+        float nativeHeight = 1080;
+        float resX = Screen.width / nativeWidth;
+        float resY = Screen.height / nativeHeight;
         GUI.matrix = Matrix4x4.TRS(new Vector3(0, 0, 0), Quaternion.identity, new Vector3(resX, resY, 1));
 		
 		// Only one level block can match a given object name. Each block draws the same frame and

@@ -61,12 +61,12 @@ public class UpgradeScarecrow : MonoBehaviour {
 	public virtual void OnGUI () {
 		// Layout is authored for a 1920x1080 screen and scaled to the real resolution, e.g. at
 		// 1280x720 every rect is scaled by 2/3.
-		float point16 = 1920;
-		float point15 = 1080;
+		float nativeWidth = 1920;
+		float nativeHeight = 1080;
 		//Find the INDEX of (x) you want by dividing the width (or height) by (x)
 		//Setting the GUI
-		float ResWidth = Screen.width / point16;
-		float ResHeight = Screen.height / point15;
+		float ResWidth = Screen.width / nativeWidth;
+		float ResHeight = Screen.height / nativeHeight;
 		// Sets the scale for all following GUI calls in this OnGUI, so every Rect below is in
 		// 1920x1080 units.
 		GUI.matrix = Matrix4x4.TRS( new Vector3(0, 0, 0), Quaternion.identity, new Vector3(ResWidth, ResHeight, 1));
