@@ -172,13 +172,13 @@ public class @MissionAdmin : MonoBehaviour
     /// </summary>
     public virtual void OnGUI()
     {
-        float a = 1920;
-        float b = 1080;
-        float num = ((float)UnityEngine.Screen.width) / a;
-        float num2 = ((float)UnityEngine.Screen.height) / b;
+        float nativeWidth = 1920;
+        float nativeHeight = 1080;
+        float rx = ((float)UnityEngine.Screen.width) / nativeWidth;
+        float ry = ((float)UnityEngine.Screen.height) / nativeHeight;
         // This must be set before any Draw or Label call in this pass, or those calls use unscaled
         // pixels.
-        GUI.matrix = Matrix4x4.TRS(new Vector3(0, 0, 0), Quaternion.identity, new Vector3(num, num2, 1));
+        GUI.matrix = Matrix4x4.TRS(new Vector3(0, 0, 0), Quaternion.identity, new Vector3(rx, ry, 1));
         // Nothing is drawn while this flag is false. The close buttons below clear it together
         // with the matching flags on MissionTimer and HealthBar.
         if (canShowMissionInfo)
