@@ -103,11 +103,11 @@ public class UpgradeCowPukPukTrap : UnityEngine.MonoBehaviour
 	/// </summary>
 	public virtual void OnGUI()
 	{
-		float num = 1920f;
-		float num2 = 1080f;
-		float num3 = (float)UnityEngine.Screen.width / num;
-		float num4 = (float)UnityEngine.Screen.height / num2;
-		UnityEngine.GUI.matrix = UnityEngine.Matrix4x4.TRS(new UnityEngine.Vector3(0f, 0f, 0f), UnityEngine.Quaternion.identity, new UnityEngine.Vector3(num3, num4, 1f));
+		float nativeWidth = 1920f;
+		float nativeHeight = 1080f;
+		float rx = (float)UnityEngine.Screen.width / nativeWidth;
+		float ry = (float)UnityEngine.Screen.height / nativeHeight;
+		UnityEngine.GUI.matrix = UnityEngine.Matrix4x4.TRS(new UnityEngine.Vector3(0f, 0f, 0f), UnityEngine.Quaternion.identity, new UnityEngine.Vector3(rx, ry, 1f));
 		if (this.canUpgradeCowTrap)
 		{
 			// Pages are chosen with Contains on the object name, so spawned "(Clone)" copies still

@@ -60,15 +60,15 @@ public class UpgradeDarkTower : MonoBehaviour
 
 	public virtual void OnGUI()
 	{
-		float num = 1920;
-		float num2 = 1080;
+		float nativeWidth = 1920;
+		float nativeHeight = 1080;
 		// The panel is laid out in a 1920x1080 reference space and scaled per axis. At 1280x720
 		// both factors are 0.667, so the book at x 1579 lands near x 1053.
-		float num3 = (float) Screen.width / num;
-		float num4 = (float) Screen.height / num2;
+		float rx = (float) Screen.width / nativeWidth;
+		float ry = (float) Screen.height / nativeHeight;
 		// The matrix is set before the panel check, so it applies to every IMGUI call that follows
 		// in this component, even when no panel is drawn.
-		GUI.matrix = Matrix4x4.TRS(new Vector3(0, 0, 0), Quaternion.identity, new Vector3(num3, num4, 1));
+		GUI.matrix = Matrix4x4.TRS(new Vector3(0, 0, 0), Quaternion.identity, new Vector3(rx, ry, 1));
 		if (canUpgradeDarkTower)
 		{
 			// The panel is chosen by matching the object's name, so renaming the level prefabs

@@ -137,13 +137,13 @@ public class UpgradeForestTower : UnityEngine.MonoBehaviour
 	/// </summary>
 	public virtual void OnGUI()
 	{
-		float num = 1920f;
-		float num2 = 1080f;
-		// Scale factors map reference pixels to screen pixels. For example, at 1280x720 both x and
-		// y are 0.667, so the panel at x=1579 lands near x=1053.
-		float x = (float)(UnityEngine.Screen.width) / num;
-		float y = (float)(UnityEngine.Screen.height) / num2;
-		UnityEngine.GUI.matrix = UnityEngine.Matrix4x4.TRS(new UnityEngine.Vector3(0f, 0f, 0f), UnityEngine.Quaternion.identity, new UnityEngine.Vector3(x, y, 1f));
+		float nativeWidth = 1920f;
+		float nativeHeight = 1080f;
+		// Scale factors map reference pixels to screen pixels. For example, at 1280x720 both rx and
+		// ry are 0.667, so the panel at x=1579 lands near x=1053.
+		float rx = (float)(UnityEngine.Screen.width) / nativeWidth;
+		float ry = (float)(UnityEngine.Screen.height) / nativeHeight;
+		UnityEngine.GUI.matrix = UnityEngine.Matrix4x4.TRS(new UnityEngine.Vector3(0f, 0f, 0f), UnityEngine.Quaternion.identity, new UnityEngine.Vector3(rx, ry, 1f));
 		// The panel is only drawn while the tower is selected. The close button clears this flag
 		// together with the player's selection.
 		if (canUpgradeTower)

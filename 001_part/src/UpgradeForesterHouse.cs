@@ -226,13 +226,13 @@ public class UpgradeForesterHouse : MonoBehaviour
 	{
 		// The panel is laid out for a 1920x1080 reference screen and scaled to the real screen. At
 		// 1280x720 both factors are about 0.667, so the book drawn at x=1579 appears near x=1053.
-		var num = 1920f;
-		var num2 = 1080f;
-		var num3 = (float)Screen.width / num;
-		var num4 = (float)Screen.height / num2;
+		var nativeWidth = 1920f;
+		var nativeHeight = 1080f;
+		var rx = (float)Screen.width / nativeWidth;
+		var ry = (float)Screen.height / nativeHeight;
 		// The scale has no translation, and x and y scale separately, so on screens with a
 		// different aspect ratio the panel stretches instead of letterboxing.
-		GUI.matrix = Matrix4x4.TRS(new Vector3(0f, 0f, 0f), Quaternion.identity, new Vector3(num3, num4, 1f));
+		GUI.matrix = Matrix4x4.TRS(new Vector3(0f, 0f, 0f), Quaternion.identity, new Vector3(rx, ry, 1f));
 		// All the panels below are chosen by substring match on the GameObject name. Instantiated
 		// prefabs get "(Clone)" appended, and Contains still matches, so the prefab names must
 		// keep these level tokens.

@@ -79,13 +79,13 @@ public class UpgradeTower : MonoBehaviour
 	{
 		// Panel coordinates are authored for a 1920x1080 layout. At 1280x720 both scale factors
 		// are 0.667, so the 1920-wide design maps onto the real screen.
-		float num = 1920f;
-		float num2 = 1080f;
-		float num3 = (float)Screen.width / num;
-		float num4 = (float)Screen.height / num2;
+		float nativeWidth = 1920f;
+		float nativeHeight = 1080f;
+		float rx = (float)Screen.width / nativeWidth;
+		float ry = (float)Screen.height / nativeHeight;
 		// The matrix is set before the early return, so every later GUI call in this frame uses
 		// the scaled space.
-		GUI.matrix = Matrix4x4.TRS(new Vector3(0f, 0f, 0f), Quaternion.identity, new Vector3(num3, num4, 1f));
+		GUI.matrix = Matrix4x4.TRS(new Vector3(0f, 0f, 0f), Quaternion.identity, new Vector3(rx, ry, 1f));
 		// The panel draws only while this tower is selected. The close button clears this flag and
 		// the player's selection together.
 		if (!canUpgradeForestTower) return;
