@@ -9,20 +9,18 @@ public class AzazelForm : MonoBehaviour
 {
 	public virtual void Update()
 	{
-		GameObject gameObject = GameObject.Find("Player");
+		GameObject player = GameObject.Find("Player");
 		// While the player's switchAzazel flag is set, every child of this object is activated.
-		if (gameObject && ((CharScript)gameObject.GetComponent(typeof(CharScript))).switchAzazel)
+		if (player && ((CharScript)player.GetComponent(typeof(CharScript))).switchAzazel)
 		{
 			IEnumerator enumerator = UnityRuntimeServices.GetEnumerator(transform);
 			while (enumerator.MoveNext())
 			{
 				object current = enumerator.Current;
-				Transform transform = (Transform)((!(current is Transform)) ? RuntimeServices.Coerce(current, typeof(Transform)) : current);
-				transform.gameObject.SetActive(true);
-				UnityRuntimeServices.Update(enumerator, transform);
-				// The local gameObject is the found Player object, not the object this script is
-				// on.
-				Destroy(gameObject);
+				Transform child = (Transform)((!(current is Transform)) ? RuntimeServices.Coerce(current, typeof(Transform)) : current);
+				child.gameObject.SetActive(true);
+				UnityRuntimeServices.Update(enumerator, child);
+				Destroy(player);
 			}
 		}
 	}
