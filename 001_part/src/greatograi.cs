@@ -300,13 +300,13 @@ public class GreatOgrAi : MonoBehaviour
             // vertical gap, not as a position.
             look.y = transform.position.y-look.y;
             
-            var dt = GetComponent<Status>().maxHealth-GetComponent<Status>().health ;
+            var healthLost = GetComponent<Status>().maxHealth-GetComponent<Status>().health ;
             
             distance = (transform.position - GetDestination()).magnitude;
             // The AI starts chasing when the target is inside detectRange and within 4 units of
             // height, or whenever health is below max at all. At maxHealth 200 and health 199 it
             // chases from any range.
-            if ((distance < detectRange && (Mathf.Abs(look.y) <= 4)) || dt > 0 )
+            if ((distance < detectRange && (Mathf.Abs(look.y) <= 4)) || healthLost > 0 )
               {
                 followState = AIStateAlli.Moving;
                 
@@ -430,8 +430,8 @@ public class GreatOgrAi : MonoBehaviour
 			}
     else
 			{
-		    float temp = (followTarget.position - transform.position).magnitude;
-		    if (!(temp > approachDistance))
+		    float targetDistance = (followTarget.position - transform.position).magnitude;
+		    if (!(targetDistance > approachDistance))
 		      {
 		        Vector3 look = followTarget.position;
 		        look.y = transform.position.y;
