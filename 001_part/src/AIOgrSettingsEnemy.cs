@@ -153,19 +153,18 @@ public class AIOgrSettingsEnemy : MonoBehaviour
 
             if (isClever == true)
             {
-                var enemiesWall = GameObject.FindGameObjectsWithTag("Wall");
-                var wall = enemiesWall;
+                var walls = GameObject.FindGameObjectsWithTag("Wall");
 
                 var player = GameObject.Find("Player");
                 var players = player;
                                 
-                foreach (var ogrs in wall)
+                foreach (var wall in walls)
                 {
                     if (gameObject.name.Contains("Ogr"))
                     {
                         // moveAvoid has just been incremented, so it is always above 0 here. Any
                         // wall within 6 units makes the ogre strafe right while facing the target.
-                        if (Vector3.Distance(ogrs.transform.position, transform.position) < 6 && moveAvoid > 0)
+                        if (Vector3.Distance(wall.transform.position, transform.position) < 6 && moveAvoid > 0)
                         {
                             Vector3 forwardStrafe = transform.TransformDirection(Vector3.right);
                             controller.Move(forwardStrafe * speed * 0.4f * Time.deltaTime);
@@ -177,7 +176,7 @@ public class AIOgrSettingsEnemy : MonoBehaviour
                             if (moveAvoid > 10) moveAvoid = 0;
                         }
 
-                        else if (Vector3.Distance(ogrs.transform.position, transform.position) < 4 && moveAvoid < 5)
+                        else if (Vector3.Distance(wall.transform.position, transform.position) < 4 && moveAvoid < 5)
                         {
                             Vector3 backwardStrafe = transform.TransformDirection(Vector3.left);
                             controller.Move(backwardStrafe * speed * 0.4f * Time.deltaTime);
