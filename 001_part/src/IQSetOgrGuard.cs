@@ -112,16 +112,16 @@ public void Update ()
 		// it resets only after passing 10 while near a wall. At exactly 5 neither branch runs.
 		moveAvoid += Time.deltaTime;
 		
-		GameObject[] WallOrgreItems = null;
-		WallOrgreItems = GameObject.FindGameObjectsWithTag("Wall");
+		GameObject[] walls = null;
+		walls = GameObject.FindGameObjectsWithTag("Wall");
 
 		GameObject PlayerCharacter= GameObject.Find("Player");
 		
-		foreach (GameObject ogre2 in WallOrgreItems) 
+		foreach (GameObject wall in walls) 
 		{
 			// The reaction to walls depends on the object's name. "Meat" steps left at speed/1.5
 			// within 4 units. "Troll" backs off at half speed within approachDistance + 2.
-			if ( Vector3.Distance(ogre2.transform.position, transform.position) < 4 && gameObject.name.Contains("Meat"))
+			if ( Vector3.Distance(wall.transform.position, transform.position) < 4 && gameObject.name.Contains("Meat"))
 			{
 				Vector3 motionV = transform.TransformDirection(Vector3.left);
 				motor.Move(motionV * (speed/1.5f) * Time.deltaTime);
@@ -131,7 +131,7 @@ public void Update ()
 				transform.LookAt(_followPosition);
 			}
 			
-			if ( Vector3.Distance(ogre2.transform.position, transform.position) < (approachDistance+2) && gameObject.name.Contains("Troll"))
+			if ( Vector3.Distance(wall.transform.position, transform.position) < (approachDistance+2) && gameObject.name.Contains("Troll"))
 			{
 				animation.CrossFade(idleAnimation.name, 0.2f);
 				Vector3 motionV = transform.TransformDirection(Vector3.back);
@@ -143,7 +143,7 @@ public void Update ()
 			}
 			
 			if(gameObject.name.Contains("Ogr"))
-			if ( Vector3.Distance(ogre2.transform.position, transform.position) < 4 && moveAvoid > 5)
+			if ( Vector3.Distance(wall.transform.position, transform.position) < 4 && moveAvoid > 5)
 			{
 				Vector3 motionVAvoid = transform.TransformDirection(Vector3.right);
 				motor.Move(motionVAvoid * (speed*0.4f) * Time.deltaTime);
@@ -154,7 +154,7 @@ public void Update ()
 				
 				if(moveAvoid > 10) moveAvoid = 0;
 			}
-			else if ( Vector3.Distance(ogre2.transform.position, transform.position) < 4 && moveAvoid < 5)
+			else if ( Vector3.Distance(wall.transform.position, transform.position) < 4 && moveAvoid < 5)
 			{
 				Vector3 motionVAvoid = transform.TransformDirection(Vector3.left);
 				motor.Move(motionVAvoid * (speed*0.4f) * Time.deltaTime);
