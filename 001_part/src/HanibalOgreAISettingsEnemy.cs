@@ -155,20 +155,20 @@ public class HanibalOgreAISettingsEnemy : MonoBehaviour {
             }
         }
         
-        GameObject[] alie = null;
-        alie = GameObject.FindGameObjectsWithTag("Alliance");
-        foreach (var ali in alie)
+        GameObject[] allies = null;
+        allies = GameObject.FindGameObjectsWithTag("Alliance");
+        foreach (var ally in allies)
         {
-            if (Vector3.Distance(ali.transform.position, transform.position) < 6)
+            if (Vector3.Distance(ally.transform.position, transform.position) < 6)
             {
-                if (ali.name.Contains("Addon"))
+                if (ally.name.Contains("Addon"))
                 {
-                    if (ali.GetComponent(typeof(Rigidbody)))
+                    if (ally.GetComponent(typeof(Rigidbody)))
                     {
                         // Nearby breakable Addon props with a Rigidbody are released to physics,
                         // with an attack animation.
                         animation.CrossFade("normalAttack3", 0.4f);
-                        ((Rigidbody)ali.GetComponent(typeof(Rigidbody))).isKinematic = false;
+                        ((Rigidbody)ally.GetComponent(typeof(Rigidbody))).isKinematic = false;
                     }
                 }
             }
@@ -184,8 +184,8 @@ public class HanibalOgreAISettingsEnemy : MonoBehaviour {
 				if(Vector3.Distance(wall.transform.position, transform.position) < 4){
 					
 					if(this.gameObject.name.Contains("Meat")){
-						var controll = transform.TransformDirection(Vector3.left);
-						controller.Move(controll * speed/1.5f * Time.deltaTime);
+						var strafe = transform.TransformDirection(Vector3.left);
+						controller.Move(strafe * speed/1.5f * Time.deltaTime);
 						Vector3 interest = followTarget.position;
 						interest.y = transform.position.y;
 						transform.LookAt(interest);
@@ -208,8 +208,8 @@ public class HanibalOgreAISettingsEnemy : MonoBehaviour {
 						// moveAvoid runs as a 10-second cycle: strafe left below 5, right above 5,
 						// then reset past 10. At exactly 5 neither branch moves.
 						if(moveAvoid > 5){
-							var interes = transform.TransformDirection(Vector3.right);
-							controller.Move(interes * speed*0.4f * Time.deltaTime);
+							var strafe = transform.TransformDirection(Vector3.right);
+							controller.Move(strafe * speed*0.4f * Time.deltaTime);
 							Vector3 interest = followTarget.position;
 							interest.y = transform.position.y;
 							transform.LookAt(interest);
@@ -218,8 +218,8 @@ public class HanibalOgreAISettingsEnemy : MonoBehaviour {
 								moveAvoid = 0;
 							}
 						}else if(moveAvoid < 5){
-							var interes = transform.TransformDirection(Vector3.left);
-							controller.Move(interes * speed*0.4f * Time.deltaTime);
+							var strafe = transform.TransformDirection(Vector3.left);
+							controller.Move(strafe * speed*0.4f * Time.deltaTime);
 							Vector3 interest = followTarget.position;
 							interest.y = transform.position.y;
 							transform.LookAt(interest);
@@ -323,11 +323,11 @@ public class HanibalOgreAISettingsEnemy : MonoBehaviour {
     }
 
     public virtual int ReturnWorkOutLevel () {
-        GameObject[] agu = null;
-        agu = GameObject.FindGameObjectsWithTag(allianceTag);
-        foreach(var agr in agu){
-            if(agr.name.Contains("Kungfu")){
-                return(int.Parse(agr.name.Substring(5, 6)));
+        GameObject[] allies = null;
+        allies = GameObject.FindGameObjectsWithTag(allianceTag);
+        foreach(var ally in allies){
+            if(ally.name.Contains("Kungfu")){
+                return(int.Parse(ally.name.Substring(5, 6)));
             }
         }
         // Returns 0 when no matching object exists.
