@@ -349,22 +349,22 @@ public class AIset : MonoBehaviour
         GameObject[] objects = null;
         objects = GameObject.FindGameObjectsWithTag("Alliance");
         if (objects == null) { return;} else {}
-        foreach (GameObject test in objects)
+        foreach (GameObject ally in objects)
         {
-            if (test.name.Contains("Scarecrow") && ((ab)test.GetComponent(typeof(ab))).isScareable)
+            if (ally.name.Contains("Scarecrow") && ((ab)ally.GetComponent(typeof(ab))).isScareable)
             {
                 // Leaving the range does not release the freeze. Only the same scarecrow turning
                 // not scareable while still in range clears it.
-                if ((test.transform.position - transform.position).magnitude <= ((ab)test.GetComponent(typeof(ab))).onScareDistance)
+                if ((ally.transform.position - transform.position).magnitude <= ((ab)ally.GetComponent(typeof(ab))).onScareDistance)
                 {
                     freeze = true;
                     animation.CrossFade(idleAnimation.name, 0.2f);
                 }
             }
             //stop being scared
-            if ((test.name.Contains("Scarecrow")) && !((ab)test.GetComponent(typeof(ab))).isScareable)
+            if ((ally.name.Contains("Scarecrow")) && !((ab)ally.GetComponent(typeof(ab))).isScareable)
             {
-                if ((test.transform.position - transform.position).magnitude <= ((ab)test.GetComponent(typeof(ab))).onScareDistance)
+                if ((ally.transform.position - transform.position).magnitude <= ((ab)ally.GetComponent(typeof(ab))).onScareDistance)
                 {
                     freeze = false;
                 }
@@ -378,23 +378,23 @@ public class AIset : MonoBehaviour
         
         objects = GameObject.FindGameObjectsWithTag("Alliance");
         if (objects == null) { return;} else {}
-        foreach (GameObject test in objects)
+        foreach (GameObject ally in objects)
         {
-            if (test.name.Contains("Gallow") && ((aa)test.GetComponent(typeof(aa))).isFearable)
+            if (ally.name.Contains("Gallow") && ((aa)ally.GetComponent(typeof(aa))).isFearable)
             {
-                if ((test.transform.position - transform.position).magnitude <= ((aa)test.GetComponent(typeof(aa))).onFearDistance)
+                if ((ally.transform.position - transform.position).magnitude <= ((aa)ally.GetComponent(typeof(aa))).onFearDistance)
                 {
                     isOnFear = true;
                     // The timer is copied again every frame while in range, but randomWalkTimer
                     // keeps counting, so staying close does not lengthen the fear.
-                    onFearTimer = ((aa)test.GetComponent(typeof(aa))).onFearTimer;
+                    onFearTimer = ((aa)ally.GetComponent(typeof(aa))).onFearTimer;
                     standardBehavor = false;
                 }
             }
             //stop being scared
-            if ((test.name.Contains("Gallow")) && !((aa)test.GetComponent(typeof(aa))).isFearable)
+            if ((ally.name.Contains("Gallow")) && !((aa)ally.GetComponent(typeof(aa))).isFearable)
             {
-                if ((test.transform.position - transform.position).magnitude <= ((aa)test.GetComponent(typeof(aa))).onFearDistance)
+                if ((ally.transform.position - transform.position).magnitude <= ((aa)ally.GetComponent(typeof(aa))).onFearDistance)
                 {
                     isOnFear = false;
                     standardBehavor = true;
