@@ -200,12 +200,12 @@ public class UpgradeWarlord : MonoBehaviour
 			// The effects sit 4 units above the unit: one centred and two offset by (+3, +3) and
 			// (-3, -3) on x/z, e.g. from (10, 0, 10) they land at (10,4,10), (13,4,13) and
 			// (7,4,7).
-			Vector3 test1 = new Vector3(transform.position.x, transform.position.y + 4, transform.position.z);
-			Vector3 test2 = new Vector3(transform.position.x + 3, transform.position.y + 4, transform.position.z + 3);
-			Vector3 test3 = new Vector3(transform.position.x - 3, transform.position.y + 4, transform.position.z - 3);
-			Instantiate(projectileUpgradeEffect, test1, transform.rotation);
-			Instantiate(projectileUpgradeEffect, test2, transform.rotation);
-			Instantiate(projectileUpgradeEffect, test3, transform.rotation);
+			Vector3 effectPosition1 = new Vector3(transform.position.x, transform.position.y + 4, transform.position.z);
+			Vector3 effectPosition2 = new Vector3(transform.position.x + 3, transform.position.y + 4, transform.position.z + 3);
+			Vector3 effectPosition3 = new Vector3(transform.position.x - 3, transform.position.y + 4, transform.position.z - 3);
+			Instantiate(projectileUpgradeEffect, effectPosition1, transform.rotation);
+			Instantiate(projectileUpgradeEffect, effectPosition2, transform.rotation);
+			Instantiate(projectileUpgradeEffect, effectPosition3, transform.rotation);
 			// The replacement takes the old position and rotation. Destroy runs after the spawn,
 			// and this object remains until the end of the frame.
 			Instantiate(projectileWarlordLevelTwo, transform.position, transform.rotation);
@@ -226,12 +226,12 @@ public class UpgradeWarlord : MonoBehaviour
 		{
 			((Status)player.GetComponent(typeof(Status))).gold = ((Status)player.GetComponent(typeof(Status))).gold - 10;
 			((SelectBuilding)player.GetComponent(typeof(SelectBuilding))).selectedBuildings = false;
-			Vector3 test1 = new Vector3(transform.position.x, transform.position.y + 4, transform.position.z);
-			Vector3 test2 = new Vector3(transform.position.x + 3, transform.position.y + 4, transform.position.z + 3);
-			Vector3 test3 = new Vector3(transform.position.x - 3, transform.position.y + 4, transform.position.z - 3);
-			Instantiate(projectileUpgradeEffect, test1, transform.rotation);
-			Instantiate(projectileUpgradeEffect, test2, transform.rotation);
-			Instantiate(projectileUpgradeEffect, test3, transform.rotation);
+			Vector3 effectPosition1 = new Vector3(transform.position.x, transform.position.y + 4, transform.position.z);
+			Vector3 effectPosition2 = new Vector3(transform.position.x + 3, transform.position.y + 4, transform.position.z + 3);
+			Vector3 effectPosition3 = new Vector3(transform.position.x - 3, transform.position.y + 4, transform.position.z - 3);
+			Instantiate(projectileUpgradeEffect, effectPosition1, transform.rotation);
+			Instantiate(projectileUpgradeEffect, effectPosition2, transform.rotation);
+			Instantiate(projectileUpgradeEffect, effectPosition3, transform.rotation);
 			Instantiate(projectileWarlordLevelThree, transform.position, transform.rotation);
 			Destroy(gameObject);
 		}
@@ -250,12 +250,12 @@ public class UpgradeWarlord : MonoBehaviour
 		{
 			((Status)player.GetComponent(typeof(Status))).gold = ((Status)player.GetComponent(typeof(Status))).gold - 10;
 			((SelectBuilding)player.GetComponent(typeof(SelectBuilding))).selectedBuildings = false;
-			Vector3 test1 = new Vector3(transform.position.x, transform.position.y + 4, transform.position.z);
-			Vector3 test2 = new Vector3(transform.position.x + 3, transform.position.y + 4, transform.position.z + 3);
-			Vector3 test3 = new Vector3(transform.position.x - 3, transform.position.y + 4, transform.position.z - 3);
-			Instantiate(projectileUpgradeEffect, test1, transform.rotation);
-			Instantiate(projectileUpgradeEffect, test2, transform.rotation);
-			Instantiate(projectileUpgradeEffect, test3, transform.rotation);
+			Vector3 effectPosition1 = new Vector3(transform.position.x, transform.position.y + 4, transform.position.z);
+			Vector3 effectPosition2 = new Vector3(transform.position.x + 3, transform.position.y + 4, transform.position.z + 3);
+			Vector3 effectPosition3 = new Vector3(transform.position.x - 3, transform.position.y + 4, transform.position.z - 3);
+			Instantiate(projectileUpgradeEffect, effectPosition1, transform.rotation);
+			Instantiate(projectileUpgradeEffect, effectPosition2, transform.rotation);
+			Instantiate(projectileUpgradeEffect, effectPosition3, transform.rotation);
 			Instantiate(projectileWarlordLevelFour, transform.position, transform.rotation);
 			Destroy(gameObject);
 		}
@@ -274,12 +274,12 @@ public class UpgradeWarlord : MonoBehaviour
 		{
 			((Status)player.GetComponent(typeof(Status))).gold = ((Status)player.GetComponent(typeof(Status))).gold - 12;
 			((SelectBuilding)player.GetComponent(typeof(SelectBuilding))).selectedBuildings = false;
-			Vector3 test1 = new Vector3(transform.position.x, transform.position.y + 4, transform.position.z);
-			Vector3 test2 = new Vector3(transform.position.x + 3, transform.position.y + 4, transform.position.z + 3);
-			Vector3 test3 = new Vector3(transform.position.x - 3, transform.position.y + 4, transform.position.z - 3);
-			Instantiate(projectileUpgradeEffect, test1, transform.rotation);
-			Instantiate(projectileUpgradeEffect, test2, transform.rotation);
-			Instantiate(projectileUpgradeEffect, test3, transform.rotation);
+			Vector3 effectPosition1 = new Vector3(transform.position.x, transform.position.y + 4, transform.position.z);
+			Vector3 effectPosition2 = new Vector3(transform.position.x + 3, transform.position.y + 4, transform.position.z + 3);
+			Vector3 effectPosition3 = new Vector3(transform.position.x - 3, transform.position.y + 4, transform.position.z - 3);
+			Instantiate(projectileUpgradeEffect, effectPosition1, transform.rotation);
+			Instantiate(projectileUpgradeEffect, effectPosition2, transform.rotation);
+			Instantiate(projectileUpgradeEffect, effectPosition3, transform.rotation);
 			Instantiate(projectileWarlordLevelFive, transform.position, transform.rotation);
 			Destroy(gameObject);
 		}
