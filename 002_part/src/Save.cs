@@ -246,22 +246,22 @@ public class Save : MonoBehaviour {
 			} else {
 			// Numbers are turned into text with the invariant culture, so the decimal separator is
 			// always a point. The ',' and ';' separators therefore need object names without ',' or ';'.
-			str += (alliObjects[k].name + "," + Inv(alliObjects[k].transform.position.x) + "|" + Inv(alliObjects[k].transform.position.y) + "|" + Inv(alliObjects[k].transform.position.z) + "|," + Inv(alliObjects[k].transform.rotation.x) + "|" + Inv(alliObjects[k].transform.rotation.y) + "|" + Inv(alliObjects[k].transform.rotation.z) + "|" + Inv(alliObjects[k].transform.rotation.w) + "|;");
+			str += (alliObjects[k].name + "," + FormatFloat(alliObjects[k].transform.position.x) + "|" + FormatFloat(alliObjects[k].transform.position.y) + "|" + FormatFloat(alliObjects[k].transform.position.z) + "|," + FormatFloat(alliObjects[k].transform.rotation.x) + "|" + FormatFloat(alliObjects[k].transform.rotation.y) + "|" + FormatFloat(alliObjects[k].transform.rotation.z) + "|" + FormatFloat(alliObjects[k].transform.rotation.w) + "|;");
 			}
 		}
 		for(int i = 0; i < interactableObjects.Length; i++){
-			str += (interactableObjects[i].name + "," + Inv(interactableObjects[i].transform.position.x) + "|" + Inv(interactableObjects[i].transform.position.y) + "|" + Inv(interactableObjects[i].transform.position.z) + "|," + Inv(interactableObjects[i].transform.rotation.x) + "|" + Inv(interactableObjects[i].transform.rotation.y) + "|" + Inv(interactableObjects[i].transform.rotation.z) + "|" + Inv(interactableObjects[i].transform.rotation.w) + "|;");
+			str += (interactableObjects[i].name + "," + FormatFloat(interactableObjects[i].transform.position.x) + "|" + FormatFloat(interactableObjects[i].transform.position.y) + "|" + FormatFloat(interactableObjects[i].transform.position.z) + "|," + FormatFloat(interactableObjects[i].transform.rotation.x) + "|" + FormatFloat(interactableObjects[i].transform.rotation.y) + "|" + FormatFloat(interactableObjects[i].transform.rotation.z) + "|" + FormatFloat(interactableObjects[i].transform.rotation.w) + "|;");
 		}
 		for(int m = 0; m < wallObjects.Length; m++){
-			str += (wallObjects[m].name + "," + Inv(wallObjects[m].transform.position.x) + "|" + Inv(wallObjects[m].transform.position.y) + "|" + Inv(wallObjects[m].transform.position.z) + "|," + Inv(wallObjects[m].transform.rotation.x) + "|" + Inv(wallObjects[m].transform.rotation.y) + "|" + Inv(wallObjects[m].transform.rotation.z) + "|" + Inv(wallObjects[m].transform.rotation.w) + "|;");
+			str += (wallObjects[m].name + "," + FormatFloat(wallObjects[m].transform.position.x) + "|" + FormatFloat(wallObjects[m].transform.position.y) + "|" + FormatFloat(wallObjects[m].transform.position.z) + "|," + FormatFloat(wallObjects[m].transform.rotation.x) + "|" + FormatFloat(wallObjects[m].transform.rotation.y) + "|" + FormatFloat(wallObjects[m].transform.rotation.z) + "|" + FormatFloat(wallObjects[m].transform.rotation.w) + "|;");
 		}
 		// The whole file is replaced on each save, so only the latest snapshot is kept.
 		FileOperations.WriteToFile("Save.txt", str);
 	}
 
-	private static string Inv(float v)
+	private static string FormatFloat(float value)
 	{
-		return v.ToString(CultureInfo.InvariantCulture);
+		return value.ToString(CultureInfo.InvariantCulture);
 	}
 
 	/// <summary>
