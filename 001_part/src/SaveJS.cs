@@ -22,17 +22,17 @@ public class SaveJS : MonoBehaviour
 		Status status = player.GetComponent<Status>();
 		MissionAdmin admin = player.GetComponent<MissionAdmin>();
 		MissionManagement management = player.GetComponent<MissionManagement>();
-		Transform t = player.transform;
-		string str = player.name + "," + t.position.x.ToString(CultureInfo.InvariantCulture) + "|" + t.position.y.ToString(CultureInfo.InvariantCulture) + "|" + t.position.z.ToString(CultureInfo.InvariantCulture) + "|";
-		str += "," + t.rotation.x.ToString(CultureInfo.InvariantCulture) + "|" + t.rotation.y.ToString(CultureInfo.InvariantCulture) + "|" + t.rotation.z.ToString(CultureInfo.InvariantCulture) + "|" + t.rotation.w.ToString(CultureInfo.InvariantCulture) + "|";
-		str += "," + status.level + "," + status.exp + "," + status.health + "," + status.mana;
-		str += "," + status.gold + "," + status.wood + "," + status.money + "," + status.kristall;
-		str += "," + admin.keeperCounter + "," + admin.deadShamanCounter + "," + admin.shamanCounter + "," + admin.farmAnimalsCounter;
-		str += "," + admin.treeCounter + "," + admin.buildingsCounter + "," + admin.specialsCounter + "," + admin.fencesCounter;
-		str += "," + player.GetComponent<LetTheFightBegin>().waveCounter;
-		str += "," + (management.killedMonstersOfAllTime + management.killedMonsters);
-		str += "," + (management.diedForestersOfAllTime + management.diedForesters);
-		str += "," + (management.diedLivestocksOfAllTime + management.diedLivestocks);
-		FileOperations.WriteToFile("SavePlayer.txt", str);
+		Transform playerTransform = player.transform;
+		string record = player.name + "," + playerTransform.position.x.ToString(CultureInfo.InvariantCulture) + "|" + playerTransform.position.y.ToString(CultureInfo.InvariantCulture) + "|" + playerTransform.position.z.ToString(CultureInfo.InvariantCulture) + "|";
+		record += "," + playerTransform.rotation.x.ToString(CultureInfo.InvariantCulture) + "|" + playerTransform.rotation.y.ToString(CultureInfo.InvariantCulture) + "|" + playerTransform.rotation.z.ToString(CultureInfo.InvariantCulture) + "|" + playerTransform.rotation.w.ToString(CultureInfo.InvariantCulture) + "|";
+		record += "," + status.level + "," + status.exp + "," + status.health + "," + status.mana;
+		record += "," + status.gold + "," + status.wood + "," + status.money + "," + status.kristall;
+		record += "," + admin.keeperCounter + "," + admin.deadShamanCounter + "," + admin.shamanCounter + "," + admin.farmAnimalsCounter;
+		record += "," + admin.treeCounter + "," + admin.buildingsCounter + "," + admin.specialsCounter + "," + admin.fencesCounter;
+		record += "," + player.GetComponent<LetTheFightBegin>().waveCounter;
+		record += "," + (management.killedMonstersOfAllTime + management.killedMonsters);
+		record += "," + (management.diedForestersOfAllTime + management.diedForesters);
+		record += "," + (management.diedLivestocksOfAllTime + management.diedLivestocks);
+		FileOperations.WriteToFile("SavePlayer.txt", record);
 	}
 }
