@@ -258,9 +258,9 @@ using Object = UnityEngine.Object;
                     var waypoint = ((AutoWayPoint)(Boo.Lang.Runtime.RuntimeServices.Coerce(enumerator.Current, typeof(AutoWayPoint))));
                     var directionToNext = Vector3.Normalize(waypoint.transform.position - this.transform.position);
                     UnityRuntimeServices.Update(enumerator, waypoint);
-                    var d = Vector3.Dot(directionToNext, forward);
-                    if ((d > currentScore) && (waypoint != currentWaypoint)) {
-                        currentScore = d;
+                    var dot = Vector3.Dot(directionToNext, forward);
+                    if ((dot > currentScore) && (waypoint != currentWaypoint)) {
+                        currentScore = dot;
                         result = waypoint;
                         UnityRuntimeServices.Update(enumerator, waypoint);
                     }
