@@ -1339,9 +1339,9 @@ public class SkillsTree : MonoBehaviour
 				}
 				
 				// Skill Points Label
-				string g = skillsPointCounter.ToString();
-				string r = maxSkillPoints.ToString();
-				GUI.Label (new Rect (550,90,180,180), g + " / " + r + " Skill points", skillPointsStyle);
+				string points = skillsPointCounter.ToString();
+				string maxPoints = maxSkillPoints.ToString();
+				GUI.Label (new Rect (550,90,180,180), points + " / " + maxPoints + " Skill points", skillPointsStyle);
 				
 				// Reset needs at least 10 gold in Status and at least one point spent, so the
 				// player never pays for an empty reset. GUI.Button is again evaluated first, so
