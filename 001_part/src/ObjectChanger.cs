@@ -11,11 +11,11 @@ public class ObjectChanger : MonoBehaviour {
         // Destroy takes effect only at the end of the frame, so transform and rigidbody are still
         // readable below.
         Destroy( transform.gameObject );
-        Rigidbody cube2;
+        Rigidbody replacement;
         if( objReplacement ) {
-            cube2 = (Rigidbody)Instantiate( objReplacement, transform.position, transform.rotation );
-            cube2.rigidbody.velocity = rigidbody.velocity;
-            cube2.angularVelocity = rigidbody.angularVelocity;
+            replacement = (Rigidbody)Instantiate( objReplacement, transform.position, transform.rotation );
+            replacement.rigidbody.velocity = rigidbody.velocity;
+            replacement.angularVelocity = rigidbody.angularVelocity;
         }
 
         ParticleEmitter emitter = GetComponentInChildren<ParticleEmitter>();
