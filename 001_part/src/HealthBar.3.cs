@@ -61,8 +61,8 @@ public partial class HealthBar : MonoBehaviour {
 			GUI.Label(new Rect(222, 128, 50, 50), playerLevel.ToString(), textStyle);
 		else
 			GUI.Label(new Rect(210, 128, 50, 50), playerLevel.ToString(), textStyle);
-		GUI.Label(new Rect(222, 83, hptext, 37), exactHealth.ToString() + "/" + maxHealth.ToString(), hpTextStyle);
-		GUI.Label(new Rect(222, 40, hptext, 25), exactMana.ToString() + "/" + maxMana.ToString(), hpTextStyle);
+		GUI.Label(new Rect(222, 83, hpTextWidth, 37), exactHealth.ToString() + "/" + maxHealth.ToString(), hpTextStyle);
+		GUI.Label(new Rect(222, 40, hpTextWidth, 25), exactMana.ToString() + "/" + maxMana.ToString(), hpTextStyle);
 		
 		GUI.DrawTexture(new Rect(1150, 0, 790, 79), upMenuLeft);
 		

@@ -162,7 +162,7 @@ public partial class HealthBar : UnityEngine.MonoBehaviour {
     public UnityEngine.GameObject player;
 
     //this values are default and initial
-    private int hptext = 100;
+    private int hpTextWidth = 100;
 
     //Spells
     public UnityEngine.Transform projectile;		//Example Fireball
@@ -662,7 +662,7 @@ public partial class HealthBar : UnityEngine.MonoBehaviour {
             player = UnityEngine.GameObject.FindWithTag(alliancePlayerName);
 
         //Fix the counter for HP
-        hptext = (int)(100 * barMultiply);
+        hpTextWidth = (int)(100 * barMultiply);
     }
     /// <summary>
     /// Start runs after every Awake in the scene, so the player lookup and the health counter are
