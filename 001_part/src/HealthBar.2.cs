@@ -370,14 +370,14 @@ public partial class HealthBar: MonoBehaviour
 		 && GetComponent<Status>().level >= 1){
             // The condition above has already found this object, so Find returns it again here
             // within the same frame.
-            GameObject obj = GameObject.Find("B_MainHome");
+            GameObject home = GameObject.Find("B_MainHome");
 			// The upgraded home copies the old home's position and rotation. Take them before
 			// Destroy so the new home stands exactly in its place.
-			Instantiate (projectileHome, obj.transform.position,obj.transform.rotation);
+			Instantiate (projectileHome, home.transform.position,home.transform.rotation);
 			GetComponent<Status>().gold = GetComponent<Status>().gold - 1;
-			// Destroy takes effect at the end of the frame, so obj stays readable for the lines
+			// Destroy takes effect at the end of the frame, so home stays readable for the lines
 			// above it.
-			Destroy(obj);
+			Destroy(home);
 			// Both upgrade flags are cleared, so a pending upgrade ends once any upgrade key
 			// succeeds.
 			upgradeHome = false;
@@ -390,11 +390,11 @@ public partial class HealthBar: MonoBehaviour
 		// this clone name, and one key press advances one stage at most.
 		if(Input.GetKeyDown("n") && player.GetComponent<Status>().gold >= 40 && GameObject.Find("B_MainHomeLevel2(Clone)") 
 		 && GetComponent<Status>().level >= 1){
-            GameObject obj = GameObject.Find("B_MainHomeLevel2(Clone)");
+            GameObject home = GameObject.Find("B_MainHomeLevel2(Clone)");
 			// The b step costs 1 gold. This and each later step cost 40.
-			Instantiate (projectileHomeLevel3, obj.transform.position,obj.transform.rotation);
+			Instantiate (projectileHomeLevel3, home.transform.position,home.transform.rotation);
 			GetComponent<Status>().gold = GetComponent<Status>().gold - 40;
-			Destroy(obj);
+			Destroy(home);
 			upgradeHome = false;
 				upgradeHomeBoolean = false;
 			
@@ -403,10 +403,10 @@ public partial class HealthBar: MonoBehaviour
 		// Matches the clone produced by the n step.
 		if(Input.GetKeyDown("m") && player.GetComponent<Status>().gold >= 40 && GameObject.Find("B_MainHomeLevel3(Clone)") 
 		 && GetComponent<Status>().level >= 1){
-            GameObject obj = GameObject.Find("B_MainHomeLevel3(Clone)");
-			Instantiate (projectileHomeLevel4, obj.transform.position,obj.transform.rotation);
+            GameObject home = GameObject.Find("B_MainHomeLevel3(Clone)");
+			Instantiate (projectileHomeLevel4, home.transform.position,home.transform.rotation);
 			GetComponent<Status>().gold = GetComponent<Status>().gold - 40;
-			Destroy(obj);
+			Destroy(home);
 			upgradeHome = false;
 				upgradeHomeBoolean = false;
 			
@@ -415,10 +415,10 @@ public partial class HealthBar: MonoBehaviour
 		// Matches the clone produced by the m step.
 		if(Input.GetKeyDown(",") && player.GetComponent<Status>().gold >= 40 && GameObject.Find("B_MainHomeLevel4(Clone)") 
 		 && GetComponent<Status>().level >= 1){
-            GameObject obj = GameObject.Find("B_MainHomeLevel4(Clone)");
-			Instantiate (projectileHomeLevel5, obj.transform.position,obj.transform.rotation);
+            GameObject home = GameObject.Find("B_MainHomeLevel4(Clone)");
+			Instantiate (projectileHomeLevel5, home.transform.position,home.transform.rotation);
 			GetComponent<Status>().gold = GetComponent<Status>().gold - 40;
-			Destroy(obj);
+			Destroy(home);
 			upgradeHome = false;
 				upgradeHomeBoolean = false;
 			
@@ -427,10 +427,10 @@ public partial class HealthBar: MonoBehaviour
 		// The last step in the chain. The level 6 home has no key here that consumes it.
 		if(Input.GetKeyDown(".") && player.GetComponent<Status>().gold >= 40 && GameObject.Find("B_MainHomeLevel5(Clone)") 
 		 && GetComponent<Status>().level >= 1){
-            GameObject obj = GameObject.Find("B_MainHomeLevel5(Clone)");
-			Instantiate (projectileHomeLevel6, obj.transform.position,obj.transform.rotation);
+            GameObject home = GameObject.Find("B_MainHomeLevel5(Clone)");
+			Instantiate (projectileHomeLevel6, home.transform.position,home.transform.rotation);
 			GetComponent<Status>().gold = GetComponent<Status>().gold - 40;
-			Destroy(obj);
+			Destroy(home);
 			upgradeHome = false;
 				upgradeHomeBoolean = false;
 			
