@@ -158,8 +158,8 @@ public class CharScript : MonoBehaviour
 		}
 
 		// The level is won only in BGCastle10 and only once no object tagged Enemy remains.
-		GameObject go = GameObject.FindWithTag("Enemy");
-		if(go==null)
+		GameObject enemy = GameObject.FindWithTag("Enemy");
+		if(enemy==null)
 		{
 			if(Application.loadedLevelName.Equals("BGCastle10"))
 			{
