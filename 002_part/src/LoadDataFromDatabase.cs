@@ -343,15 +343,15 @@ public class LoadDataFromDatabase : MonoBehaviour {
 
         // Records are separated by ';' and every record ends with one, so the split yields a
         // trailing empty entry; that entry is skipped below rather than parsed.
-        string[] splitParts1 = LoadString.Split(char.Parse(";"));
+        string[] records = LoadString.Split(char.Parse(";"));
 
         testString = LoadString.Split(char.Parse(";"));
 
-        for (int i = 0; i < splitParts1.Length; i++)
+        for (int i = 0; i < records.Length; i++)
         {
             // Empty entries come from the trailing ';' and from an empty save file, where Split
-            // returns one empty string; without this skip, indexing splitParts2[1] would throw.
-            if (splitParts1[i].Length == 0)
+            // returns one empty string; without this skip, indexing fields[1] would throw.
+            if (records[i].Length == 0)
             {
                 continue;
             }
@@ -359,32 +359,32 @@ public class LoadDataFromDatabase : MonoBehaviour {
             // Each record splits on ',' into exactly name, position and rotation. An object name
             // containing ',' or ';' would shift these fields and break parsing, because names are
             // written unescaped.
-            string[] splitParts2 = splitParts1[i].Split(char.Parse(","));
+            string[] fields = records[i].Split(char.Parse(","));
 
-            String newName = splitParts2[0].ToString();
-            String newPosition = splitParts2[1].ToString();
-            String newRotation = splitParts2[2].ToString();
+            String newName = fields[0].ToString();
+            String newPosition = fields[1].ToString();
+            String newRotation = fields[2].ToString();
 
             // Position and rotation fields end with '|', so Split gives one extra empty entry at
             // the end; only indices 0..2 and 0..3 are read, so that entry is ignored.
-            string[] posParts3 = newPosition.Split(char.Parse("|"));
-            string[] rotParts3 = newRotation.Split(char.Parse("|"));
+            string[] posParts = newPosition.Split(char.Parse("|"));
+            string[] rotParts = newRotation.Split(char.Parse("|"));
 
             Vector3 pos;
             // Convert.ToSingle parses with the invariant culture, and SaveGame writes floats with
             // the invariant culture too, so the '.' decimal mark never collides with the ',' field
             // split.
-            pos.x = Convert.ToSingle(posParts3[0], CultureInfo.InvariantCulture);
-            pos.y = Convert.ToSingle(posParts3[1], CultureInfo.InvariantCulture);
-            pos.z = Convert.ToSingle(posParts3[2], CultureInfo.InvariantCulture);
+            pos.x = Convert.ToSingle(posParts[0], CultureInfo.InvariantCulture);
+            pos.y = Convert.ToSingle(posParts[1], CultureInfo.InvariantCulture);
+            pos.z = Convert.ToSingle(posParts[2], CultureInfo.InvariantCulture);
 
             // The four components are assigned directly and not renormalized; they are the stored
             // rotation.x/y/z/w values written in that order by SaveGame.
             Quaternion rot;
-            rot.x = Convert.ToSingle(rotParts3[0], CultureInfo.InvariantCulture);
-            rot.y = Convert.ToSingle(rotParts3[1], CultureInfo.InvariantCulture);
-            rot.z = Convert.ToSingle(rotParts3[2], CultureInfo.InvariantCulture);
-            rot.w = Convert.ToSingle(rotParts3[3], CultureInfo.InvariantCulture);
+            rot.x = Convert.ToSingle(rotParts[0], CultureInfo.InvariantCulture);
+            rot.y = Convert.ToSingle(rotParts[1], CultureInfo.InvariantCulture);
+            rot.z = Convert.ToSingle(rotParts[2], CultureInfo.InvariantCulture);
+            rot.w = Convert.ToSingle(rotParts[3], CultureInfo.InvariantCulture);
 
 
             // Names are matched both bare and with the "(Clone)" suffix Unity appends to
