@@ -516,8 +516,8 @@ public class Prison : MonoBehaviour
                     {
                         // The turncoat spawns 0.5 left of and 1 below the prisoner. For a prisoner
                         // at (3, 2, 0), that is (2.5, 1, 0).
-                        Vector3 ogrBetrayerLooping = new Vector3(prisonersLooping.transform.position.x - 0.5f, prisonersLooping.transform.position.y - 1f, prisonersLooping.transform.position.z);
-                        GameObject ogrBetrayer = (GameObject)UnityEngine.Object.Instantiate(ogrBetrayerProjectile, ogrBetrayerLooping, prisonersLooping.transform.rotation);
+                        Vector3 ogrBetrayerPosition = new Vector3(prisonersLooping.transform.position.x - 0.5f, prisonersLooping.transform.position.y - 1f, prisonersLooping.transform.position.z);
+                        GameObject ogrBetrayer = (GameObject)UnityEngine.Object.Instantiate(ogrBetrayerProjectile, ogrBetrayerPosition, prisonersLooping.transform.rotation);
                         // "Betrayer" is appended to whatever name Instantiate gave the copy. Code
                         // that recognises turncoats by name relies on this suffix.
                         ogrBetrayer.name = (Boo.Lang.Runtime.RuntimeServices.op_Addition(ogrBetrayer.name, "Betrayer"));
@@ -532,8 +532,8 @@ public class Prison : MonoBehaviour
                     else
                         if (prisonersLooping.name.Contains("Troll") && !(Converting() > 1))
                     {
-                        Vector3 trollBetrayerLooping = new Vector3(prisonersLooping.transform.position.x - 0.5f, prisonersLooping.transform.position.y - 1f, prisonersLooping.transform.position.z);
-                        GameObject trollBetrayer = (GameObject)UnityEngine.Object.Instantiate(trollBetrayerProjectile, trollBetrayerLooping, prisonersLooping.transform.rotation);
+                        Vector3 trollBetrayerPosition = new Vector3(prisonersLooping.transform.position.x - 0.5f, prisonersLooping.transform.position.y - 1f, prisonersLooping.transform.position.z);
+                        GameObject trollBetrayer = (GameObject)UnityEngine.Object.Instantiate(trollBetrayerProjectile, trollBetrayerPosition, prisonersLooping.transform.rotation);
                         trollBetrayer.name = (Boo.Lang.Runtime.RuntimeServices.op_Addition(trollBetrayer.name, "Betrayer"));
                         prisonersCounterEngaged -= 1;
                         UnityEngine.Object.Destroy(prisonersLooping);
@@ -542,8 +542,8 @@ public class Prison : MonoBehaviour
                     else
                         if (prisonersLooping.name.Contains("Archer") && !(Converting() > 1))
                     {
-                        Vector3 archerBetrayerLooping = new Vector3(prisonersLooping.transform.position.x - 0.5f, prisonersLooping.transform.position.y - 1f, prisonersLooping.transform.position.z);
-                        GameObject archerBetrayer = (GameObject)UnityEngine.Object.Instantiate(archerBetrayerProjectile, archerBetrayerLooping, prisonersLooping.transform.rotation);
+                        Vector3 archerBetrayerPosition = new Vector3(prisonersLooping.transform.position.x - 0.5f, prisonersLooping.transform.position.y - 1f, prisonersLooping.transform.position.z);
+                        GameObject archerBetrayer = (GameObject)UnityEngine.Object.Instantiate(archerBetrayerProjectile, archerBetrayerPosition, prisonersLooping.transform.rotation);
                         archerBetrayer.name = (Boo.Lang.Runtime.RuntimeServices.op_Addition(archerBetrayer.name, "Betrayer"));
                         prisonersCounterEngaged -= 1;
                         UnityEngine.Object.Destroy(prisonersLooping);
@@ -552,8 +552,8 @@ public class Prison : MonoBehaviour
                     else
                         if (prisonersLooping.name.Contains("Orc") && !(Converting() > 1))
                     {
-                        Vector3 orcBetrayerLooping = new Vector3(prisonersLooping.transform.position.x - 0.5f, prisonersLooping.transform.position.y - 1f, prisonersLooping.transform.position.z);
-                        GameObject orcBetrayer = (GameObject)UnityEngine.Object.Instantiate(orcBetrayerProjectile, orcBetrayerLooping, prisonersLooping.transform.rotation);
+                        Vector3 orcBetrayerPosition = new Vector3(prisonersLooping.transform.position.x - 0.5f, prisonersLooping.transform.position.y - 1f, prisonersLooping.transform.position.z);
+                        GameObject orcBetrayer = (GameObject)UnityEngine.Object.Instantiate(orcBetrayerProjectile, orcBetrayerPosition, prisonersLooping.transform.rotation);
                         orcBetrayer.name = (Boo.Lang.Runtime.RuntimeServices.op_Addition(orcBetrayer.name, "Betrayer"));
                         prisonersCounterEngaged -= 1;
                         UnityEngine.Object.Destroy(prisonersLooping);
@@ -562,8 +562,8 @@ public class Prison : MonoBehaviour
                     else
                         if (prisonersLooping.name.Contains("Invisiblus") && !(Converting() > 1))
                     {
-                        Vector3 invisiblusBetrayerLooping = new Vector3(prisonersLooping.transform.position.x - 0.5f, prisonersLooping.transform.position.y - 1f, prisonersLooping.transform.position.z);
-                        GameObject invisiblusBetrayer = (GameObject)UnityEngine.Object.Instantiate(invisiblusBetrayerProjectile, invisiblusBetrayerLooping, prisonersLooping.transform.rotation);
+                        Vector3 invisiblusBetrayerPosition = new Vector3(prisonersLooping.transform.position.x - 0.5f, prisonersLooping.transform.position.y - 1f, prisonersLooping.transform.position.z);
+                        GameObject invisiblusBetrayer = (GameObject)UnityEngine.Object.Instantiate(invisiblusBetrayerProjectile, invisiblusBetrayerPosition, prisonersLooping.transform.rotation);
                         invisiblusBetrayer.name = (Boo.Lang.Runtime.RuntimeServices.op_Addition(invisiblusBetrayer.name, "Betrayer"));
                         prisonersCounterEngaged -= 1;
                         UnityEngine.Object.Destroy(prisonersLooping);
@@ -572,8 +572,8 @@ public class Prison : MonoBehaviour
                     else
                         if (prisonersLooping.name.Contains("Warlord") && !(Converting() > 1))
                     {
-                        Vector3 warlordBetrayerLooping = new Vector3(prisonersLooping.transform.position.x - 0.5f, prisonersLooping.transform.position.y - 1f, prisonersLooping.transform.position.z);
-                        GameObject warlordBetrayer = (GameObject)UnityEngine.Object.Instantiate(warlordBetrayerProjectile, warlordBetrayerLooping, prisonersLooping.transform.rotation);
+                        Vector3 warlordBetrayerPosition = new Vector3(prisonersLooping.transform.position.x - 0.5f, prisonersLooping.transform.position.y - 1f, prisonersLooping.transform.position.z);
+                        GameObject warlordBetrayer = (GameObject)UnityEngine.Object.Instantiate(warlordBetrayerProjectile, warlordBetrayerPosition, prisonersLooping.transform.rotation);
                         warlordBetrayer.name = (Boo.Lang.Runtime.RuntimeServices.op_Addition(warlordBetrayer.name, "Betrayer"));
                         prisonersCounterEngaged -= 1;
                         UnityEngine.Object.Destroy(prisonersLooping);
@@ -582,8 +582,8 @@ public class Prison : MonoBehaviour
                     else
                         if (prisonersLooping.name.Contains("DarkTorturer") && !(Converting() > 1))
                     {
-                        Vector3 darkTorturerBetrayerLooping = new Vector3(prisonersLooping.transform.position.x - 0.5f, prisonersLooping.transform.position.y - 1f, prisonersLooping.transform.position.z);
-                        GameObject darkTorturerBetrayer = (GameObject)UnityEngine.Object.Instantiate(darkTorturerBetrayerProjectile, darkTorturerBetrayerLooping, prisonersLooping.transform.rotation);
+                        Vector3 darkTorturerBetrayerPosition = new Vector3(prisonersLooping.transform.position.x - 0.5f, prisonersLooping.transform.position.y - 1f, prisonersLooping.transform.position.z);
+                        GameObject darkTorturerBetrayer = (GameObject)UnityEngine.Object.Instantiate(darkTorturerBetrayerProjectile, darkTorturerBetrayerPosition, prisonersLooping.transform.rotation);
                         darkTorturerBetrayer.name = (Boo.Lang.Runtime.RuntimeServices.op_Addition(darkTorturerBetrayer.name, "Betrayer"));
                         prisonersCounterEngaged -= 1;
                         UnityEngine.Object.Destroy(prisonersLooping);
