@@ -25,11 +25,11 @@ public class Azazel : MonoBehaviour
 			}
 			followTarget = closest.transform;
 		}
-		CharacterController component = (CharacterController)GetComponent(typeof(CharacterController));
+		CharacterController controller = (CharacterController)GetComponent(typeof(CharacterController));
 		// The move uses the facing from the previous frame; LookAt below turns the unit only after
 		// it has moved.
 		Vector3 direction = transform.TransformDirection(Vector3.forward);
-		component.Move(direction * speed * Time.deltaTime);
+		controller.Move(direction * speed * Time.deltaTime);
 		Vector3 position = followTarget.position;
 		// Putting the target at this unit's own height makes LookAt turn only around the vertical
 		// axis, so the unit never tilts.
@@ -39,28 +39,27 @@ public class Azazel : MonoBehaviour
 	
 	public virtual GameObject FindClosest()
 	{
-		GameObject[] array = null;
-		array = GameObject.FindGameObjectsWithTag("Alliance");
-		if (array == null)
+		GameObject[] allies = null;
+		allies = GameObject.FindGameObjectsWithTag("Alliance");
+		if (allies == null)
 		{
 			return null;
 		}
 		GameObject result = null;
-		float num = float.PositiveInfinity;
-		Vector3 vector = transform.position;
-		GameObject[] array2 = array;
+		float closestSqrDistance = float.PositiveInfinity;
+		Vector3 position = transform.position;
 		int i = 0;
-		int num2 = array2.Length;
-		while (i < num2)
+		int count = allies.Length;
+		while (i < count)
 		{
-			Vector3 vector2 = array2[i].transform.position - vector;
+			Vector3 offset = allies[i].transform.position - position;
 			// Squared distances sort the same way as real ones, so no square root is needed. On a
 			// tie, the first one found is kept.
-			float sqrMagnitude = vector2.sqrMagnitude;
-			if (!(sqrMagnitude >= num))
+			float sqrMagnitude = offset.sqrMagnitude;
+			if (!(sqrMagnitude >= closestSqrDistance))
 			{
-				result = array2[i];
-				num = sqrMagnitude;
+				result = allies[i];
+				closestSqrDistance = sqrMagnitude;
 			}
 			i++;
 		}
