@@ -169,18 +169,18 @@ public class AISerene : MonoBehaviour
 	{
 		// The int overload of Range excludes its upper bound, so each idle clip has an even
 		// chance. Only the first clip reports success.
-		int num = UnityEngine.Random.Range(0, 2);
-		bool flag;
-		if (num == 0)
+		int clip = UnityEngine.Random.Range(0, 2);
+		bool played;
+		if (clip == 0)
 		{
-			flag = animation.Play(idleAnimation.name);
+			played = animation.Play(idleAnimation.name);
 		}
 		else
 		{
 			animation.Play(idleAnimation2.name);
-			flag = false;
+			played = false;
 		}
-		return flag;
+		return played;
 	}
 
 	public virtual IEnumerator Patrol()
@@ -209,24 +209,24 @@ public class AISerene : MonoBehaviour
 
 	public virtual void MoveTowards(Vector3 position)
 	{
-		Vector3 vector = position - transform.position;
+		Vector3 direction = position - transform.position;
 		// Height is ignored so a height difference doesn't tilt the facing or keep arrival from
 		// registering.
-		vector.y = 0;
-		if (!(vector.magnitude >= 0.5f))
+		direction.y = 0;
+		if (!(direction.magnitude >= 0.5f))
 		{
 			SendMessage("SetSpeed", 0f);
 			return;
 		}
-		transform.rotation = Quaternion.Slerp(transform.rotation, Quaternion.LookRotation(vector), rotationSpeed * Time.deltaTime);
+		transform.rotation = Quaternion.Slerp(transform.rotation, Quaternion.LookRotation(direction), rotationSpeed * Time.deltaTime);
 		transform.eulerAngles = new Vector3(0f, transform.eulerAngles.y, 0f);
 		Vector3 lhs = transform.TransformDirection(Vector3.forward);
 		// Speed scales with how squarely the enemy faces the goal. At 60 degrees off the factor is
 		// 0.5, so speed 4 becomes 2. At 90 degrees or more it is 0.
-		float num = Vector3.Dot(lhs, vector.normalized);
-		num = Mathf.Clamp01(num);
+		float speedFactor = Vector3.Dot(lhs, direction.normalized);
+		speedFactor = Mathf.Clamp01(speedFactor);
 		animator.SetBool("Run", true);
-		SendMessage("SetSpeed", speed * num, SendMessageOptions.DontRequireReceiver);
+		SendMessage("SetSpeed", speed * speedFactor, SendMessageOptions.DontRequireReceiver);
 	}
 
 	public virtual AutoWayPoint PickNextWaypoint(AutoWayPoint currentWaypoint)
@@ -235,7 +235,7 @@ public class AISerene : MonoBehaviour
 		AutoWayPoint result = currentWaypoint;
 		// This starts below the lowest possible dot of -1, so any connected waypoint other than
 		// the current one beats it. With no other waypoint, the current one is returned.
-		float num = -10f;
+		float bestDot = -10f;
 		IEnumerator enumerator = UnityRuntimeServices.GetEnumerator(currentWaypoint.connected);
 		while (enumerator.MoveNext())
 		{
@@ -243,12 +243,12 @@ public class AISerene : MonoBehaviour
 			AutoWayPoint autoWayPoint = (AutoWayPoint)((current is AutoWayPoint) ? current : RuntimeServices.Coerce(current, typeof(AutoWayPoint)));
 			Vector3 normalized = Vector3.Normalize(autoWayPoint.transform.position - transform.position);
 			UnityRuntimeServices.Update(enumerator, autoWayPoint);
-			float num2 = Vector3.Dot(normalized, rhs);
-			if (!(num2 > num) || !(autoWayPoint != currentWaypoint))
+			float dot = Vector3.Dot(normalized, rhs);
+			if (!(dot > bestDot) || !(autoWayPoint != currentWaypoint))
 			{
 				continue;
 			}
-			num = num2;
+			bestDot = dot;
 			result = autoWayPoint;
 			UnityRuntimeServices.Update(enumerator, autoWayPoint);
 		}
@@ -319,14 +319,14 @@ public class AISerene : MonoBehaviour
 				}
 				return;
 			}
-			float num = speed;
-			float num2 = speed;
+			float speedX = speed;
+			float speedY = speed;
 			Vector3 position = followTarget.position;
 			position.y = transform.position.y;
 			transform.LookAt(position);
 			// The Speed parameter is 2 times speed squared, so speed 4 gives 32.
-			animator.SetFloat("Speed", num * num + num2 * num2);
-			animator.SetFloat("Direction", num, DirectionDampTime, Time.deltaTime);
+			animator.SetFloat("Speed", speedX * speedX + speedY * speedY);
+			animator.SetFloat("Direction", speedX, DirectionDampTime, Time.deltaTime);
 			return;
 		}
 		if (followState == SereneAIChar.Pausing)
@@ -347,11 +347,11 @@ public class AISerene : MonoBehaviour
 			Vector3 position3 = followTarget.position;
 			// This holds own height minus target height and is used only as the vertical gap.
 			position3.y = transform.position.y - position3.y;
-			int num3 = ((Status)GetComponent(typeof(Status))).maxHealth - ((Status)GetComponent(typeof(Status))).health;
+			int healthLost = ((Status)GetComponent(typeof(Status))).maxHealth - ((Status)GetComponent(typeof(Status))).health;
 			distance = (transform.position - GetDestination()).magnitude;
 			// The enemy engages when within detectRange and no more than 4 units apart vertically,
 			// or at any distance once more than 5 health is lost.
-			if (!(distance >= detectRange) && !(Mathf.Abs(position3.y) > 4f) || num3 > 5)
+			if (!(distance >= detectRange) && !(Mathf.Abs(position3.y) > 4f) || healthLost > 5)
 			{
 				followState = SereneAIChar.Moving;
 				animator.SetBool("Dive", true);
@@ -405,9 +405,9 @@ public class AISerene : MonoBehaviour
 		// A flinch during the cast suppresses this shot.
 		if (!cancelAttack)
 		{
-			Transform transform = (Transform)UnityEngine.Object.Instantiate(bulletPrefab, attackPoint.transform.position, attackPoint.transform.rotation);
+			Transform bullet = (Transform)UnityEngine.Object.Instantiate(bulletPrefab, attackPoint.transform.position, attackPoint.transform.rotation);
 			// The side hit: was "Enemy", its own side.
-			((BulletStatus)transform.GetComponent(typeof(BulletStatus))).Setting(atk, matk, "Alliance");
+			((BulletStatus)bullet.GetComponent(typeof(BulletStatus))).Setting(atk, matk, "Alliance");
 			strikeCounter++;
 		}
 		yield return new WaitForSeconds(attackDelay);
@@ -442,26 +442,25 @@ public class AISerene : MonoBehaviour
 
 	public virtual GameObject FindClosest()
 	{
-		GameObject[] array = null;
-		array = GameObject.FindGameObjectsWithTag("Alliance");
-		if (array == null)
+		GameObject[] allies = null;
+		allies = GameObject.FindGameObjectsWithTag("Alliance");
+		if (allies == null)
 		{
 			return null;
 		}
 		GameObject result = null;
 		// Squared distances avoid a square root. On a tie the first object found is kept, and with
 		// no tagged objects the result is null.
-		float num = float.PositiveInfinity;
+		float closestSqrDistance = float.PositiveInfinity;
 		Vector3 position = transform.position;
-		GameObject[] array2 = array;
-		foreach (GameObject gameObject in array2)
+		foreach (GameObject ally in allies)
 		{
-			Vector3 vector = gameObject.transform.position - position;
-			float sqrMagnitude = vector.sqrMagnitude;
-			if (!(sqrMagnitude >= num))
+			Vector3 offset = ally.transform.position - position;
+			float sqrMagnitude = offset.sqrMagnitude;
+			if (!(sqrMagnitude >= closestSqrDistance))
 			{
-				result = gameObject;
-				num = sqrMagnitude;
+				result = ally;
+				closestSqrDistance = sqrMagnitude;
 			}
 		}
 		return result;
