@@ -120,14 +120,14 @@ public class AIOgrSettings : MonoBehaviour
 	public virtual  Vector3 GetDestination()
 	{
 		// Flattens the target to the ogre's height so distances and LookAt stay horizontal.
-		Vector3 vector = this.followTarget.position;
-		vector.y = this.transform.position.y;
-		return vector;
+		Vector3 destination = this.followTarget.position;
+		destination.y = this.transform.position.y;
+		return destination;
 	}
 
 	public  virtual  void Update()
 	{
-		CharacterController component = (CharacterController)this.GetComponent(typeof(CharacterController));
+		CharacterController controller = (CharacterController)this.GetComponent(typeof(CharacterController));
 		if (this.followTarget == null)
 		{
 			this.animation.CrossFade(this.idleAnimation.name, 0.2f);
@@ -155,12 +155,12 @@ public class AIOgrSettings : MonoBehaviour
 		{
 			this.StartCoroutine(this.Damage());
 		}
-		GameObject[] array;
+		GameObject[] walls;
 		if (this.flinch)
 		{
 			// knock has unit length. At 6 units per second over the 0.2 s KnockBack window, the
 			// recoil covers about 1.2 units.
-			component.Move(this.knock * 6f * Time.deltaTime);
+			controller.Move(this.knock * 6f * Time.deltaTime);
 		}
 		else if (!this.freeze)
 		{
@@ -177,16 +177,15 @@ public class AIOgrSettings : MonoBehaviour
 			// can pick them as targets.
 			if (this.tag.Equals("Alliance") && Application.loadedLevelName.Equals("MWFT2Enemy"))
 			{
-				array = null;
-				array = GameObject.FindGameObjectsWithTag("Wall");
-				int num = 0;
-				GameObject[] array2 = array;
-				int num2 = ((System.Array)array2).Length;
-				for (; num < num2; num++)
+				walls = null;
+				walls = GameObject.FindGameObjectsWithTag("Wall");
+				int i = 0;
+				int count = ((System.Array)walls).Length;
+				for (; i < count; i++)
 				{
-					if (Vector3.Distance(array2[num].transform.position, this.transform.position) < 2 && ((UnityEngine.Object)array2[num]).name.Contains("Tree"))
+					if (Vector3.Distance(walls[i].transform.position, this.transform.position) < 2 && ((UnityEngine.Object)walls[i]).name.Contains("Tree"))
 					{
-						array2[num].tag = "Enemy";
+						walls[i].tag = "Enemy";
 					}
 				}
 			}
@@ -203,11 +202,11 @@ public class AIOgrSettings : MonoBehaviour
 					}
 					else if ((this.followTarget.position - this.transform.position).magnitude < this.lostSight)
 					{
-						Vector3 vector3 = this.transform.TransformDirection(Vector3.forward);
-						component.Move(vector3 * this.speed * Time.deltaTime);
-						Vector3 vector1 = this.followTarget.position;
-						vector1.y = this.transform.position.y;
-						this.transform.LookAt(vector1);
+						Vector3 forward = this.transform.TransformDirection(Vector3.forward);
+						controller.Move(forward * this.speed * Time.deltaTime);
+						Vector3 lookTarget = this.followTarget.position;
+						lookTarget.y = this.transform.position.y;
+						this.transform.LookAt(lookTarget);
 					}
 					else
 					{
@@ -219,9 +218,9 @@ public class AIOgrSettings : MonoBehaviour
 				}
 				else if (this.followState == AIOgrMovements.Pausing)
 				{
-					Vector3 vector2 = this.followTarget.position;
-					vector2.y = this.transform.position.y;
-					this.transform.LookAt(vector2);
+					Vector3 lookTarget = this.followTarget.position;
+					lookTarget.y = this.transform.position.y;
+					this.transform.LookAt(lookTarget);
 					// This distance is flat (GetDestination uses the ogre's own height), while the
 					// Moving check uses full 3D distance, so height differences affect the two
 					// switches differently.
@@ -237,11 +236,11 @@ public class AIOgrSettings : MonoBehaviour
 				{
 					Vector3 vector13 = this.followTarget.position;
 					vector13.y = this.transform.position.y - vector13.y;
-					int num3 = ((Status)this.GetComponent(typeof(Status))).maxHealth - ((Status)this.GetComponent(typeof(Status))).health;
+					int healthLost = ((Status)this.GetComponent(typeof(Status))).maxHealth - ((Status)this.GetComponent(typeof(Status))).health;
 					this.distance = (this.transform.position - this.GetDestination()).magnitude;
 					// Precedence makes this (in detect range and within 4 units of height) OR
 					// hurt, so a wounded ogre always starts the chase, however far the target is.
-					if (this.distance < this.detectRange && Mathf.Abs(vector13.y) <= 4 || num3 > 0)
+					if (this.distance < this.detectRange && Mathf.Abs(vector13.y) <= 4 || healthLost > 0)
 					{
 						this.followState = AIOgrMovements.Moving;
 						this.animation.CrossFade(this.movingAnimation.name, 0.2f);
@@ -254,16 +253,15 @@ public class AIOgrSettings : MonoBehaviour
 
 	public  virtual  int ReturnWorkOutLevel()
 	{
-		GameObject[] array = null;
-		array = GameObject.FindGameObjectsWithTag(this.allianceTag);
-		int num = 0;
-		GameObject[] array2 = array;
-		int num2 = ((System.Array)array2).Length;
-		for (; num < num2; num++) {
-			if (((UnityEngine.Object)array2[num]).name.Contains("Kungfu")) {
+		GameObject[] allies = null;
+		allies = GameObject.FindGameObjectsWithTag(this.allianceTag);
+		int i = 0;
+		int count = ((System.Array)allies).Length;
+		for (; i < count; i++) {
+			if (((UnityEngine.Object)allies[i]).name.Contains("Kungfu")) {
 				// The name must have at least 11 characters, and characters 5 to 10 must be
 				// digits, or Substring or int.Parse throws.
-				return int.Parse(((UnityEngine.Object)array2[num]).name.Substring(5, 6));
+				return int.Parse(((UnityEngine.Object)allies[i]).name.Substring(5, 6));
 			}
 		}
 		return 0;
@@ -277,9 +275,9 @@ public class AIOgrSettings : MonoBehaviour
 		}
 		// Makes any Attack in its wind-up skip its bullet. Attack clears this flag when it starts.
 		this.cancelAttack = true;
-		Vector3 vector = this.followTarget.position;
-		vector.y = this.transform.position.y;
-		this.transform.LookAt(vector);
+		Vector3 lookTarget = this.followTarget.position;
+		lookTarget.y = this.transform.position.y;
+		this.transform.LookAt(lookTarget);
 		this.knock = this.transform.TransformDirection(Vector3.back);
 		this.StartCoroutine(this.KnockBack());
 		this.animation.PlayQueued(this.hurtAnimation.name, QueueMode.PlayNow);
@@ -323,15 +321,15 @@ public class AIOgrSettings : MonoBehaviour
 		// and the counter goes back to 0. Without the skill the counter stays 0 and no triple
 		// strike happens.
 		if (!this.cancelAttack && this.strikeCounter != 3) {
-			Transform transform = (Transform)UnityEngine.Object.Instantiate(this.bulletPrefab, this.attackPoint.transform.position, this.attackPoint.transform.rotation);
-			((BulletStatus)transform.GetComponent(typeof(BulletStatus))).Setting(this.atk, this.matk, this.enemyTargetTag);
+			Transform bullet = (Transform)UnityEngine.Object.Instantiate(this.bulletPrefab, this.attackPoint.transform.position, this.attackPoint.transform.rotation);
+			((BulletStatus)bullet.GetComponent(typeof(BulletStatus))).Setting(this.atk, this.matk, this.enemyTargetTag);
 			if (((SkillsTree)this.player.GetComponent(typeof(SkillsTree))).canOgrKing) {
 				this.strikeCounter++;
 			}
 		}
 		if (!this.cancelAttack && this.strikeCounter == 3) {
-			Transform transform2 = (Transform)UnityEngine.Object.Instantiate(this.bulletPrefab, this.attackPoint.transform.position, this.attackPoint.transform.rotation);
-			((BulletStatus)transform2.GetComponent(typeof(BulletStatus))).Setting(this.atk * 3, this.matk, this.enemyTargetTag);
+			Transform tripleBullet = (Transform)UnityEngine.Object.Instantiate(this.bulletPrefab, this.attackPoint.transform.position, this.attackPoint.transform.rotation);
+			((BulletStatus)tripleBullet.GetComponent(typeof(BulletStatus))).Setting(this.atk * 3, this.matk, this.enemyTargetTag);
 			this.strikeCounter = 0;
 		}
 		yield return new WaitForSeconds(this.attackDelay);
@@ -354,9 +352,9 @@ public class AIOgrSettings : MonoBehaviour
 			float magnitude = (this.followTarget.position - this.transform.position).magnitude;
 			if (magnitude <= this.approachDistance)
 			{
-				Vector3 vector1 = this.followTarget.position;
-				vector1.y = this.transform.position.y;
-				this.transform.LookAt(vector1);
+				Vector3 lookTarget = this.followTarget.position;
+				lookTarget.y = this.transform.position.y;
+				this.transform.LookAt(lookTarget);
 				this.StartCoroutine(this.Attack());
 			}
 			else
@@ -385,28 +383,27 @@ public class AIOgrSettings : MonoBehaviour
 
 	public  virtual  GameObject FindClosest()
 	{
-		GameObject[] array = null;
-		array = GameObject.FindGameObjectsWithTag(this.enemyTargetTag);
-		if (array == null) {
+		GameObject[] targets = null;
+		targets = GameObject.FindGameObjectsWithTag(this.enemyTargetTag);
+		if (targets == null) {
 			return null;
 		}
-		GameObject gameObject = null;
-		float num = float.PositiveInfinity;
+		GameObject closest = null;
+		float closestSqrDistance = float.PositiveInfinity;
 		Vector3 position = this.transform.position;
-		int num2 = 0;
-		GameObject[] array2 = array;
-		int num3 = ((System.Array)array2).Length;
-		for (; num2 < num3; num2++) {
-			Vector3 vector = array2[num2].transform.position - position;
-			float sqrMagnitude = vector.sqrMagnitude;
+		int i = 0;
+		int count = ((System.Array)targets).Length;
+		for (; i < count; i++) {
+			Vector3 offset = targets[i].transform.position - position;
+			float sqrMagnitude = offset.sqrMagnitude;
 			// Squared distances keep the same order without a square root. On a tie, the first
 			// object found wins. With no tagged objects it returns null.
-			if (!(sqrMagnitude >= num)) {
-				gameObject = array2[num2];
-				num = sqrMagnitude;
+			if (!(sqrMagnitude >= closestSqrDistance)) {
+				closest = targets[i];
+				closestSqrDistance = sqrMagnitude;
 			}
 		}
-		return gameObject;
+		return closest;
 	}
 
 	public  virtual  void RainingTimeBuff()
