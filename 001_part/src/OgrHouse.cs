@@ -35,53 +35,52 @@ public class OgrHouse : MonoBehaviour
 
 	public virtual void FindOgres()
 	{
-		GameObject[] array = null;
-		array = GameObject.FindGameObjectsWithTag(allianceTag);
+		GameObject[] allies = null;
+		allies = GameObject.FindGameObjectsWithTag(allianceTag);
 		// isUpdatingOver makes the bonus apply once per house instance; a second call does nothing
 		// even if new ogres have appeared since.
 		if (!isUpdatingOver)
 		{
-			int num = 0;
-			GameObject[] array2 = array;
-			int length = array2.Length;
-			while (num < length)
+			int i = 0;
+			int count = allies.Length;
+			while (i < count)
 			{
 				// Raising health together with maxHealth keeps the current-to-max gap unchanged,
 				// e.g. 80/100 becomes 100/120.
-				if (array2[num].name.Contains("OgrHammer"))
+				if (allies[i].name.Contains("OgrHammer"))
 				{
 					if (base.name.Contains("OgrHouseLevel1"))
 					{
-						((Status)array2[num].GetComponent(typeof(Status))).maxHealth = ((Status)array2[num].GetComponent(typeof(Status))).maxHealth + 20;
-						((Status)array2[num].GetComponent(typeof(Status))).health = ((Status)array2[num].GetComponent(typeof(Status))).health + 20;
+						((Status)allies[i].GetComponent(typeof(Status))).maxHealth = ((Status)allies[i].GetComponent(typeof(Status))).maxHealth + 20;
+						((Status)allies[i].GetComponent(typeof(Status))).health = ((Status)allies[i].GetComponent(typeof(Status))).health + 20;
 					}
 					else if (base.name.Contains("OgrHouseLevel2"))
 					{
-						((Status)array2[num].GetComponent(typeof(Status))).maxHealth = ((Status)array2[num].GetComponent(typeof(Status))).maxHealth + 20;
-						((Status)array2[num].GetComponent(typeof(Status))).health = ((Status)array2[num].GetComponent(typeof(Status))).health + 20;
+						((Status)allies[i].GetComponent(typeof(Status))).maxHealth = ((Status)allies[i].GetComponent(typeof(Status))).maxHealth + 20;
+						((Status)allies[i].GetComponent(typeof(Status))).health = ((Status)allies[i].GetComponent(typeof(Status))).health + 20;
 					}
 					else if (base.name.Contains("OgrHouseLevel3"))
 					{
-						((Status)array2[num].GetComponent(typeof(Status))).maxHealth = ((Status)array2[num].GetComponent(typeof(Status))).maxHealth + 20;
-						((Status)array2[num].GetComponent(typeof(Status))).health = ((Status)array2[num].GetComponent(typeof(Status))).health + 20;
+						((Status)allies[i].GetComponent(typeof(Status))).maxHealth = ((Status)allies[i].GetComponent(typeof(Status))).maxHealth + 20;
+						((Status)allies[i].GetComponent(typeof(Status))).health = ((Status)allies[i].GetComponent(typeof(Status))).health + 20;
 					}
 					else if (base.name.Contains("OgrHouseLevel5"))
 					{
-						((Status)array2[num].GetComponent(typeof(Status))).maxHealth = ((Status)array2[num].GetComponent(typeof(Status))).maxHealth + 20;
-						((Status)array2[num].GetComponent(typeof(Status))).health = ((Status)array2[num].GetComponent(typeof(Status))).health + 20;
+						((Status)allies[i].GetComponent(typeof(Status))).maxHealth = ((Status)allies[i].GetComponent(typeof(Status))).maxHealth + 20;
+						((Status)allies[i].GetComponent(typeof(Status))).health = ((Status)allies[i].GetComponent(typeof(Status))).health + 20;
 					}
 					else if (base.name.Contains("OgrHouseLevel7"))
 					{
-						((Status)array2[num].GetComponent(typeof(Status))).maxHealth = ((Status)array2[num].GetComponent(typeof(Status))).maxHealth + 20;
-						((Status)array2[num].GetComponent(typeof(Status))).health = ((Status)array2[num].GetComponent(typeof(Status))).health + 20;
+						((Status)allies[i].GetComponent(typeof(Status))).maxHealth = ((Status)allies[i].GetComponent(typeof(Status))).maxHealth + 20;
+						((Status)allies[i].GetComponent(typeof(Status))).health = ((Status)allies[i].GetComponent(typeof(Status))).health + 20;
 					}
 					else if (base.name.Contains("OgrHouseLevelTen"))
 					{
-						((Status)array2[num].GetComponent(typeof(Status))).maxHealth = ((Status)array2[num].GetComponent(typeof(Status))).maxHealth + 20;
-						((Status)array2[num].GetComponent(typeof(Status))).health = ((Status)array2[num].GetComponent(typeof(Status))).health + 20;
+						((Status)allies[i].GetComponent(typeof(Status))).maxHealth = ((Status)allies[i].GetComponent(typeof(Status))).maxHealth + 20;
+						((Status)allies[i].GetComponent(typeof(Status))).health = ((Status)allies[i].GetComponent(typeof(Status))).health + 20;
 					}
 				}
-				num++;
+				i++;
 			}
 			isUpdatingOver = true;
 		}
@@ -93,59 +92,58 @@ public class OgrHouse : MonoBehaviour
 	/// </summary>
 	public virtual int FindOgrHouses()
 	{
-		GameObject[] array = null;
-		array = GameObject.FindGameObjectsWithTag(allianceTag);
+		GameObject[] allies = null;
+		allies = GameObject.FindGameObjectsWithTag(allianceTag);
 		// After one full scan with no return, later calls skip the search and always return 0.
 		if (!isThereOgreHouses)
 		{
-			int num = 0;
-			GameObject[] array2 = array;
-			int length = array2.Length;
-			while (num < length)
+			int i = 0;
+			int count = allies.Length;
+			while (i < count)
 			{
-				if (array2[num].name.Contains("OgrHouseLevel"))
+				if (allies[i].name.Contains("OgrHouseLevel"))
 				{
 					// The digit checks run in ascending order, so a name holding several digits,
 					// such as "OgrHouseLevel12", reports 1.
-					if (array2[num].name.Contains("1"))
+					if (allies[i].name.Contains("1"))
 					{
 						return 1;
 					}
-					if (array2[num].name.Contains("2"))
+					if (allies[i].name.Contains("2"))
 					{
 						return 2;
 					}
-					if (array2[num].name.Contains("3"))
+					if (allies[i].name.Contains("3"))
 					{
 						return 3;
 					}
-					if (array2[num].name.Contains("4"))
+					if (allies[i].name.Contains("4"))
 					{
 						return 4;
 					}
-					if (array2[num].name.Contains("5"))
+					if (allies[i].name.Contains("5"))
 					{
 						return 5;
 					}
-					if (array2[num].name.Contains("6"))
+					if (allies[i].name.Contains("6"))
 					{
 						return 6;
 					}
-					if (array2[num].name.Contains("7"))
+					if (allies[i].name.Contains("7"))
 					{
 						return 7;
 					}
-					if (array2[num].name.Contains("8"))
+					if (allies[i].name.Contains("8"))
 					{
 						return 8;
 					}
-					if (array2[num].name.Contains("9"))
+					if (allies[i].name.Contains("9"))
 					{
 						return 9;
 					}
 					// A house name that matches no digit and not "Ten" is passed over, and the
 					// scan moves to the next object.
-					if (array2[num].name.Contains("Ten"))
+					if (allies[i].name.Contains("Ten"))
 					{
 						return 10;
 					}
@@ -154,7 +152,7 @@ public class OgrHouse : MonoBehaviour
 				{
 					return 0;
 				}
-				num++;
+				i++;
 			}
 			isThereOgreHouses = true;
 		}
