@@ -207,7 +207,7 @@ public class AIInvisiblusSettings : MonoBehaviour {
 			if(tag.Equals("Alliance") && Application.loadedLevelName.Equals("MWFT2Enemy")){
 			GameObject[] climable=null;
 			climable=GameObject.FindGameObjectsWithTag("Wall");
-			for (int i = 0, uaa = climable.Length; i < uaa; i++) {
+			for (int i = 0, count = climable.Length; i < count; i++) {
 				if(Vector3.Distance(climable[i].transform.position,transform.position)<2){
 				// The retag is permanent: trees within 2 units of an ally become targets for
 				// FindClosest.
@@ -275,7 +275,7 @@ public class AIInvisiblusSettings : MonoBehaviour {
 	int workout=0;
 	GameObject[] alliance=null;
 	alliance=GameObject.FindGameObjectsWithTag(allianceTag);
-	for (int i = 0, uaa = alliance.Length; i < uaa; i++) {
+	for (int i = 0, count = alliance.Length; i < count; i++) {
 		//check name Kungfu and substring
 		if(alliance[i].name.Contains("Kungfu"))
 			{
@@ -415,7 +415,7 @@ public class AIInvisiblusSettings : MonoBehaviour {
 		//positite current position
 		Vector3 position = transform.position;
 		// Iterate through them and find the closest one
-		for(int i=0,uaa=gameObjects.Length;i<uaa;i++)
+		for(int i=0,count=gameObjects.Length;i<count;i++)
 		{
 		Vector3 diff = gameObjects[i].transform.position - position;
 		// Squared distances keep the same order and avoid a square root, e.g. 3 and 4 compare as 9
