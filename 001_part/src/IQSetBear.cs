@@ -486,14 +486,7 @@ using Object = UnityEngine.Object;
             var distance = float.PositiveInfinity;
             var position = transform.position;
             {
-                var i = 0;
-                var gos_i = gos;
-                int gos_i_len = gos_i.Length;
-                for (
-;
-                i < gos_i_len;
-                i++) {
-                    var go = ((GameObject)gos_i[i]);
+                foreach (GameObject go in gos) {
                     var diff = ((Transform)go.transform).position - position;
                     var curDistance = diff.sqrMagnitude;
                     if (curDistance >= distance)
