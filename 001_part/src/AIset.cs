@@ -380,21 +380,21 @@ public class AIset : MonoBehaviour
         if (objects == null) { return;} else {}
         foreach (GameObject ally in objects)
         {
-            if (ally.name.Contains("Gallow") && ((aa)ally.GetComponent(typeof(aa))).isFearable)
+            if (ally.name.Contains("Gallow") && ((GallowFear)ally.GetComponent(typeof(GallowFear))).isFearable)
             {
-                if ((ally.transform.position - transform.position).magnitude <= ((aa)ally.GetComponent(typeof(aa))).onFearDistance)
+                if ((ally.transform.position - transform.position).magnitude <= ((GallowFear)ally.GetComponent(typeof(GallowFear))).onFearDistance)
                 {
                     isOnFear = true;
                     // The timer is copied again every frame while in range, but randomWalkTimer
                     // keeps counting, so staying close does not lengthen the fear.
-                    onFearTimer = ((aa)ally.GetComponent(typeof(aa))).onFearTimer;
+                    onFearTimer = ((GallowFear)ally.GetComponent(typeof(GallowFear))).onFearTimer;
                     standardBehavor = false;
                 }
             }
             //stop being scared
-            if ((ally.name.Contains("Gallow")) && !((aa)ally.GetComponent(typeof(aa))).isFearable)
+            if ((ally.name.Contains("Gallow")) && !((GallowFear)ally.GetComponent(typeof(GallowFear))).isFearable)
             {
-                if ((ally.transform.position - transform.position).magnitude <= ((aa)ally.GetComponent(typeof(aa))).onFearDistance)
+                if ((ally.transform.position - transform.position).magnitude <= ((GallowFear)ally.GetComponent(typeof(GallowFear))).onFearDistance)
                 {
                     isOnFear = false;
                     standardBehavor = true;

@@ -2,7 +2,7 @@ using UnityEngine;
 using Boo.Lang;
 
 [System.Serializable]
-public class aa : MonoBehaviour {
+public class GallowFear : MonoBehaviour {
 	public float fearTimer;
 	public bool isFearable;
 	public float restartTimerAfterSec;
@@ -11,7 +11,7 @@ public class aa : MonoBehaviour {
 	public float onFearTimer;
 	public float onFearDistance;
 	
-	public aa () {
+	public GallowFear () {
 		restartTimerAfterSec = 60;
 		restartFerableTimerAfterSec = 10;
 		onFearTimer = 5;
