@@ -34,7 +34,7 @@ public static partial class Scenes
 			case "B_MainHome": Building(go, true); return;
 			case "WhichHouse": Pieces(go, "WhichHouseWall", new[] { typeof(WhichHouse), typeof(DestroyParent) }, typeof(PhysicEngineBellow)); return;
 			case "Gallow": Pieces(go, "Beam", new[] { typeof(Rigidbody), typeof(PhysicEngineOver), typeof(GallowFear) }).GetComponent<Rigidbody>().isKinematic = true; return;
-			case "Scarecrow": Pieces(go, "Straw", new[] { typeof(DestroyParentFromChild), typeof(ab) }); return;
+			case "Scarecrow": Pieces(go, "Straw", new[] { typeof(DestroyParentFromChild), typeof(ScarecrowScare) }); return;
 			case "Prison": PrisonPrefab(go, int.Parse(level)); return;
 			case "Teleportation": Teleporter(go, level == "1" ? typeof(Teleport) : typeof(Teleport2)); return;
 			case "DeadlyForestTrap": DeadlyTrap(go); return;

@@ -26,7 +26,7 @@ public static partial class Scenes
 		("ForesterHouseLevel1", "Alliance", typeof(UpgradeForesterHouse), new[] { typeof(ForesterHouse), typeof(RessourceIncoming) }),
 		("WorkOutPlaceLevel1", "Alliance", typeof(UpgradeWorkOutPlace), hudNone), ("PrisonLevel1", "Alliance", typeof(UpgradePrison), hudNone),
 		("CowTrapLevel1", "Untagged", typeof(UpgradeCowTrap), hudNone), ("CowPukPukTrapLevel1", "Untagged", typeof(UpgradeCowPukPukTrap), hudNone),
-		("ScarecrowLevel1", "Alliance", typeof(UpgradeScarecrow), new[] { typeof(ab) }), ("GallowLevel1", "Alliance", typeof(UpgradeGallow), new[] { typeof(GallowFear) }),
+		("ScarecrowLevel1", "Alliance", typeof(UpgradeScarecrow), new[] { typeof(ScarecrowScare) }), ("GallowLevel1", "Alliance", typeof(UpgradeGallow), new[] { typeof(GallowFear) }),
 		("LowTrapLevel1", "Untagged", typeof(UpgradeLowTrap), hudNone), ("DoubleTLevel1", "Alliance", typeof(UpgradeDoubleTower), hudNone),
 		("OrcArcher", "Alliance", typeof(UpgradeOldArcher), hudUnit), ("OgrHammer", "Alliance", typeof(UpgradeOgr), hudUnit),
 		("OrcGuard", "Alliance", typeof(UpgradeOrcGuard), hudGuard), ("TrollGuard", "Alliance", typeof(UpgradeTrollGuard), hudTroll),

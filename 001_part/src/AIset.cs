@@ -351,20 +351,20 @@ public class AIset : MonoBehaviour
         if (objects == null) { return;} else {}
         foreach (GameObject ally in objects)
         {
-            if (ally.name.Contains("Scarecrow") && ((ab)ally.GetComponent(typeof(ab))).isScareable)
+            if (ally.name.Contains("Scarecrow") && ((ScarecrowScare)ally.GetComponent(typeof(ScarecrowScare))).isScareable)
             {
                 // Leaving the range does not release the freeze. Only the same scarecrow turning
                 // not scareable while still in range clears it.
-                if ((ally.transform.position - transform.position).magnitude <= ((ab)ally.GetComponent(typeof(ab))).onScareDistance)
+                if ((ally.transform.position - transform.position).magnitude <= ((ScarecrowScare)ally.GetComponent(typeof(ScarecrowScare))).onScareDistance)
                 {
                     freeze = true;
                     animation.CrossFade(idleAnimation.name, 0.2f);
                 }
             }
             //stop being scared
-            if ((ally.name.Contains("Scarecrow")) && !((ab)ally.GetComponent(typeof(ab))).isScareable)
+            if ((ally.name.Contains("Scarecrow")) && !((ScarecrowScare)ally.GetComponent(typeof(ScarecrowScare))).isScareable)
             {
-                if ((ally.transform.position - transform.position).magnitude <= ((ab)ally.GetComponent(typeof(ab))).onScareDistance)
+                if ((ally.transform.position - transform.position).magnitude <= ((ScarecrowScare)ally.GetComponent(typeof(ScarecrowScare))).onScareDistance)
                 {
                     freeze = false;
                 }

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 [System.Serializable]
-public class ab : MonoBehaviour {
+public class ScarecrowScare : MonoBehaviour {
 	/// <summary>
 	/// Seconds accumulated toward the next scareable window; reset to zero only when that window
 	/// ends.
