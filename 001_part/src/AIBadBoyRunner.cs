@@ -304,7 +304,7 @@ public class AIBadBoyRunner : MonoBehaviour {
         if(!cancelAttack) { // Try countinue the cast, but flinch by player's attack --> call off the projectile.
             Transform bulletShootout;
             bulletShootout = Instantiate(bulletPrefab, attackPoint.transform.position, attackPoint.transform.rotation) as Transform;
-            // The side hit: was "Enemy", its own side.
+            // The bullet hurts the Alliance side.
             bulletShootout.GetComponent<BulletStatus>().Setting(atk, matk, "Alliance");
 			strikeCounter = strikeCounter + 1;
         }

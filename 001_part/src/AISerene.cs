@@ -406,7 +406,7 @@ public class AISerene : MonoBehaviour
 		if (!cancelAttack)
 		{
 			Transform bullet = (Transform)UnityEngine.Object.Instantiate(bulletPrefab, attackPoint.transform.position, attackPoint.transform.rotation);
-			// The side hit: was "Enemy", its own side.
+			// The bullet hurts the Alliance side.
 			((BulletStatus)bullet.GetComponent(typeof(BulletStatus))).Setting(atk, matk, "Alliance");
 			strikeCounter++;
 		}

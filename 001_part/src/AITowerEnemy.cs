@@ -167,7 +167,7 @@ public class AITowerEnemy : MonoBehaviour
         if (!cancelAttack)
         {
             Transform bulletShootout = (Transform)Instantiate(bulletPrefab, attackPoint.transform.position, attackPoint.transform.rotation);
-            // The side hit: was "Enemy", its own side.
+            // The bullet hurts the Alliance side.
             ((BulletStatus)bulletShootout.GetComponent(typeof(BulletStatus))).Setting(atk, matk, "Alliance");
         }
         // Defaults give one cycle of 0.3 + 0.5 = 0.8 s.

@@ -303,7 +303,7 @@ public class AIset : MonoBehaviour
 
         if (!cancelAttack) 
         {
-            // The tag passed to Setting is the side the bullet hurts (was "Enemy", its own side).
+            // The bullet hurts the Alliance side.
             Transform bulletShootout = (Transform)Instantiate(bulletPrefab, attackPoint.transform.position, attackPoint.transform.rotation);
             ((BulletStatus)bulletShootout.GetComponent(typeof(BulletStatus))).Setting(atk, matk, "Alliance");
         }

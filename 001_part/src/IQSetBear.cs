@@ -437,7 +437,7 @@ using Object = UnityEngine.Object;
             audio.PlayOneShot(this.soundEffekt,0.1f);
             if (!cancelAttack) {
                 Transform bulletShootout = (Transform)(Object.Instantiate(bulletPrefab, attackPoint.transform.position, attackPoint.transform.rotation));
-                // The side hit: was "Enemy", its own side.
+                // The bullet hurts the tagenemy side, "Alliance" by default.
                 ((BulletStatus)bulletShootout.GetComponent(typeof(BulletStatus))).Setting(atk, matk, tagenemy);
             }
             ;

@@ -214,7 +214,7 @@ public class NavMDeadBarbar : MonoBehaviour
         animation.CrossFade("attack01", 0.6f);
         yield return new WaitForSeconds(1);
         UnityEngine.Transform bulletShootout = (UnityEngine.Transform)Object.Instantiate(bulletPrefab, attackPoint.transform.position, attackPoint.transform.rotation);
-        // The side hit: was "Enemy", its own side.
+        // The bullet hurts the Alliance side.
         ((BulletStatus)bulletShootout.GetComponent(typeof(BulletStatus))).Setting(atk, matk, "Alliance");
         yield return new WaitForSeconds(1);
         animation.CrossFade("run", 0.2f);
@@ -248,7 +248,7 @@ public class NavMDeadBarbar : MonoBehaviour
         // Same timing as Attack with atk + 20, so atk 30 gives 50. The counter and flag reset only
         // after the strike ends.
         UnityEngine.Transform bulletShootout = (UnityEngine.Transform)Object.Instantiate(bulletPrefab, attackPoint.transform.position, attackPoint.transform.rotation);
-        // The side hit: was "Enemy", its own side.
+        // The bullet hurts the Alliance side.
         ((BulletStatus)bulletShootout.GetComponent(typeof(BulletStatus))).Setting(atk + 20, matk, "Alliance");
         yield return new WaitForSeconds(1);
         animation.CrossFade("run", 0.2f);
@@ -265,7 +265,7 @@ public class NavMDeadBarbar : MonoBehaviour
         yield return new WaitForSeconds(1);
         // Same as the strike above, but with atk + 50.
         UnityEngine.Transform bulletShootout = (UnityEngine.Transform)Object.Instantiate(bulletPrefab, attackPoint.transform.position, attackPoint.transform.rotation);
-        // The side hit: was "Enemy", its own side.
+        // The bullet hurts the Alliance side.
         ((BulletStatus)bulletShootout.GetComponent(typeof(BulletStatus))).Setting(atk + 50, matk, "Alliance");
         yield return new WaitForSeconds(1);
         animation.CrossFade("run", 0.2f);

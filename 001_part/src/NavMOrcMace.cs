@@ -189,7 +189,7 @@ public class NavMOrcMace : MonoBehaviour
         animation.CrossFade("sword attack", 0.4f);
         yield return new WaitForSeconds(0.4f);
         UnityEngine.Transform bulletShootout = (UnityEngine.Transform)Object.Instantiate(bulletPrefab, attackPoint.transform.position, attackPoint.transform.rotation);
-        // The side hit: was "Enemy", its own side.
+        // The bullet hurts the Alliance side.
         ((BulletStatus)bulletShootout.GetComponent(typeof(BulletStatus))).Setting(atk, matk, "Alliance");
         yield return new WaitForSeconds(0.3f);
         animation.CrossFade("run", 0.2f);
