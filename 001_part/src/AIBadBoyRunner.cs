@@ -179,7 +179,7 @@ public class AIBadBoyRunner : MonoBehaviour {
         // Guarded because FindClosest returns null when no Alliance object exists, and reading
         // transform from it would throw. Retargeting runs before the flinch and freeze checks, so
         // the target stays current while frozen.
-        if(GameObject.FindGameObjectsWithTag("Alliance").Length > 0) // For the issue -- the target can be destroyed when other player online -- the origional target was destroyed.
+        if(GameObject.FindGameObjectsWithTag("Alliance").Length > 0) // The old target may have been destroyed meanwhile, so the nearest one is taken again.
  		    followTarget = FindClosest ().transform;
         if(flinch)
             return;
