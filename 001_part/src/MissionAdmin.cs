@@ -307,8 +307,7 @@ public class @MissionAdmin : MonoBehaviour
                 }
             }
 
-            // weaponBookIsShown is set here but never cleared anywhere in this class. (It stood inside the
-            // DarkForesterMap block, which never shows, so the MWFT2 weapon button opened nothing.)
+            // weaponBookIsShown is set here but never cleared anywhere in this class.
             if (canShowWeaponBook) weaponBookIsShown = true;
         }
     }
