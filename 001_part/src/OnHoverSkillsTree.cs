@@ -34,8 +34,7 @@ public class OnHoverSkillsTree : MonoBehaviour {
 			GUI.Box(new Rect(0, 0, 1920, 40), string.Empty);
 			
 			// mousePosition is read after the matrix is set, so these hit rects are in virtual
-			// coordinates and must track the icon positions drawn in SkillsTree. (The Ogr rects
-			// were 200 left and 100 up of SkillsTree's icon frames, over no icon.)
+			// coordinates and must track the icon positions drawn in SkillsTree.
 			if (new Rect(525, 145, 74, 74).Contains(Event.current.mousePosition)) {
 				// The fields are overwritten on each hover and keep the last shown skill
 				// afterwards.
