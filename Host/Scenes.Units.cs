@@ -15,7 +15,7 @@ public static partial class Scenes
 		CowEaterAI eater = Unit(Obj("CowEater", new Vector3(200, 1, 123), "Enemy", typeof(CowEaterAI), typeof(CharacterMotor)), 80, 6, troopParts).GetComponent<CowEaterAI>();
 		eater.enemyTargetTag = "Alliance";
 		eater.allianceTag = "Enemy";
-		// The other parts' units and their templates fire the same shot.
+		// The other Scenes files' units and their templates fire the same shot.
 		foreach (GameObject go in made.ToArray()) Shot(go);
 		SpawnEnemy4 mobs = Obj("MobSpawner", new Vector3(220, 1, 60), "Untagged", typeof(SpawnEnemy4)).GetComponent<SpawnEnemy4>();
 		mobs.projectileSpawner = Troop("MobOrc", "Enemy", typeof(AIset), 80, 6).transform;

@@ -87,7 +87,7 @@ public static partial class Scenes
 	static partial void BuildingKind(GameObject go, string family);
 	static partial void UnitKind(GameObject go, string family);
 
-	/// <summary>The components named, on an object that may hold some of them already (the Player that came along, a template another part made).</summary>
+	/// <summary>The components named, on an object that may hold some of them already (the Player that came along, a template another Scenes file made).</summary>
 	static GameObject With(GameObject go, params Type[] types)
 	{
 		foreach (Type t in types)
