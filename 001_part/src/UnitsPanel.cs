@@ -162,7 +162,6 @@ public class UnitsPanel : MonoBehaviour
         RaycastHit hit =default(RaycastHit);
         // One ray from the mouse position serves every placement check below.
         Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
-        GameObject obj;
         // GUI.Button reports a click on release, so the press that places the archer always comes
         // on a later frame than the buy click. Gold is checked on the "Player" object's Status and
         // deducted from this object's Status. If the ray hits nothing, the whole block is skipped
@@ -177,10 +176,9 @@ public class UnitsPanel : MonoBehaviour
                 // prefab is assigned.
                 if ((bool)summonCharEffect)
                 {
-                    // Offset by Vector3.zero, so the effect spawns exactly at the hit point.
-                    obj = (GameObject)Instantiate(summonCharEffect, (Vector3)(hit.point + Vector3.zero), Quaternion.identity);
+                    Instantiate(summonCharEffect, hit.point, Quaternion.identity);
                 }
-                Instantiate(projectileArcher, (Vector3)(hit.point + Vector3.zero), Quaternion.identity);
+                Instantiate(projectileArcher, hit.point, Quaternion.identity);
                 buyArcher = false;
                 orcArcherBoolean = false;
                 ((Status)GetComponent(typeof(Status))).gold = ((Status)GetComponent(typeof(Status))).gold - 100;
@@ -205,16 +203,15 @@ public class UnitsPanel : MonoBehaviour
                 buyCancelTimeArcherOrc = 0;
             }
         }
-        GameObject obj2;
         if (orcWarriorBuy && Input.GetMouseButtonDown(0) && ((Status)GameObject.Find("Player").GetComponent(typeof(Status))).gold >= 100 && Physics.Raycast(ray, out hit, float.PositiveInfinity))
         {
             if (hit.point.y == 0)
             {
                 if ((bool)summonCharEffect)
                 {
-                    obj2 = (GameObject)Instantiate(summonCharEffect, (Vector3)(hit.point + Vector3.zero), Quaternion.identity);
+                    Instantiate(summonCharEffect, hit.point, Quaternion.identity);
                 }
-                Instantiate(projectileOrcWarrior, (Vector3)(hit.point + Vector3.zero), Quaternion.identity);
+                Instantiate(projectileOrcWarrior, hit.point, Quaternion.identity);
                 orcWarriorBuy = false;
                 orcWarriorBoolean = false;
                 ((Status)GetComponent(typeof(Status))).gold = ((Status)GetComponent(typeof(Status))).gold - 100;
@@ -234,7 +231,6 @@ public class UnitsPanel : MonoBehaviour
                 buyCancelTimeOrcWarrior = 0;
             }
         }
-        GameObject obj3;
         // The warlord costs 30 gold here, against 100 for the archer and the warrior.
         if (orcWarlordBuy && Input.GetMouseButtonDown(0) && ((Status)GameObject.Find("Player").GetComponent(typeof(Status))).gold >= 30 && Physics.Raycast(ray, out hit, float.PositiveInfinity))
         {
@@ -242,9 +238,9 @@ public class UnitsPanel : MonoBehaviour
             {
                 if ((bool)summonCharEffect)
                 {
-                    obj3 = (GameObject)Instantiate(summonCharEffect, (Vector3)(hit.point + Vector3.zero), Quaternion.identity);
+                    Instantiate(summonCharEffect, hit.point, Quaternion.identity);
                 }
-                Instantiate(projectileOrcWarlord, (Vector3)(hit.point + Vector3.zero), Quaternion.identity);
+                Instantiate(projectileOrcWarlord, hit.point, Quaternion.identity);
                 orcWarlordBuy = false;
                 orcWarlordBoolean = false;
                 ((Status)GetComponent(typeof(Status))).gold = ((Status)GetComponent(typeof(Status))).gold - 30;
@@ -264,7 +260,6 @@ public class UnitsPanel : MonoBehaviour
                 buyCancelTimeOrcWarlord = 0;
             }
         }
-        GameObject obj4;
         // The forest keeper needs level 1 or higher. Level is read from this object's Status, and
         // gold from the "Player" object's Status.
         if (forestKeeperBuy && Input.GetMouseButtonDown(0) && ((Status)GameObject.Find("Player").GetComponent(typeof(Status))).gold >= 60 && ((Status)GetComponent(typeof(Status))).level >= 1 && Physics.Raycast(ray, out hit, float.PositiveInfinity))
@@ -273,9 +268,9 @@ public class UnitsPanel : MonoBehaviour
             {
                 if ((bool)summonCharEffect)
                 {
-                    obj4 = (GameObject)Instantiate(summonCharEffect, (Vector3)(hit.point + Vector3.zero), Quaternion.identity);
+                    Instantiate(summonCharEffect, hit.point, Quaternion.identity);
                 }
-                Instantiate(projectileForestKeeper, (Vector3)(hit.point + Vector3.zero), Quaternion.identity);
+                Instantiate(projectileForestKeeper, hit.point, Quaternion.identity);
                 forestKeeperBuy = false;
                 forestKeeperBoolean = false;
                 ((Status)GetComponent(typeof(Status))).gold = ((Status)GetComponent(typeof(Status))).gold - 40;
@@ -295,7 +290,6 @@ public class UnitsPanel : MonoBehaviour
                 buyCancelTimeForestKeeper = 0;
             }
         }
-        GameObject obj5;
         // Same rule as the forest keeper: level of at least 1, at least 60 gold to qualify, and 40
         // deducted on placement.
         if (fireTrapBuy && Input.GetMouseButtonDown(0) && ((Status)GameObject.Find("Player").GetComponent(typeof(Status))).gold >= 60 && ((Status)GetComponent(typeof(Status))).level >= 1 && Physics.Raycast(ray, out hit, float.PositiveInfinity))
@@ -304,9 +298,9 @@ public class UnitsPanel : MonoBehaviour
             {
                 if ((bool)summonCharEffect)
                 {
-                    obj5 = (GameObject)Instantiate(summonCharEffect, (Vector3)(hit.point + Vector3.zero), Quaternion.identity);
+                    Instantiate(summonCharEffect, hit.point, Quaternion.identity);
                 }
-                Instantiate(projectileFireTrap, (Vector3)(hit.point + Vector3.zero), Quaternion.identity);
+                Instantiate(projectileFireTrap, hit.point, Quaternion.identity);
                 fireTrapBuy = false;
                 fireTrapBoolean = false;
                 ((Status)GetComponent(typeof(Status))).gold = ((Status)GetComponent(typeof(Status))).gold - 40;
@@ -326,7 +320,6 @@ public class UnitsPanel : MonoBehaviour
                 buyCancelTimeFireTrap = 0;
             }
         }
-        GameObject obj6;
         // Same level and gold rules as the fire trap.
         if (coldTrapBuy && Input.GetMouseButtonDown(0) && ((Status)GameObject.Find("Player").GetComponent(typeof(Status))).gold >= 60 && ((Status)GetComponent(typeof(Status))).level >= 1 && Physics.Raycast(ray, out hit, float.PositiveInfinity))
         {
@@ -334,9 +327,9 @@ public class UnitsPanel : MonoBehaviour
             {
                 if ((bool)summonCharEffect)
                 {
-                    obj6 = (GameObject)Instantiate(summonCharEffect, (Vector3)(hit.point + Vector3.zero), Quaternion.identity);
+                    Instantiate(summonCharEffect, hit.point, Quaternion.identity);
                 }
-                Instantiate(projectileColdTrap, (Vector3)(hit.point + Vector3.zero), Quaternion.identity);
+                Instantiate(projectileColdTrap, hit.point, Quaternion.identity);
                 coldTrapBuy = false;
                 coldTrapBoolean = false;
                 ((Status)GetComponent(typeof(Status))).gold = ((Status)GetComponent(typeof(Status))).gold - 40;
@@ -356,7 +349,6 @@ public class UnitsPanel : MonoBehaviour
                 buyCancelTimeColdTrap = 0;
             }
         }
-        GameObject obj7;
         // Same level and gold rules as the fire trap.
         if (lightningBuy && Input.GetMouseButtonDown(0) && ((Status)GameObject.Find("Player").GetComponent(typeof(Status))).gold >= 60 && ((Status)GetComponent(typeof(Status))).level >= 1 && Physics.Raycast(ray, out hit, float.PositiveInfinity))
         {
@@ -364,9 +356,9 @@ public class UnitsPanel : MonoBehaviour
             {
                 if ((bool)summonCharEffect)
                 {
-                    obj7 = (GameObject)Instantiate(summonCharEffect, (Vector3)(hit.point + Vector3.zero), Quaternion.identity);
+                    Instantiate(summonCharEffect, hit.point, Quaternion.identity);
                 }
-                Instantiate(projectileLightningTrap, (Vector3)(hit.point + Vector3.zero), Quaternion.identity);
+                Instantiate(projectileLightningTrap, hit.point, Quaternion.identity);
                 lightningBuy = false;
                 lightningBoolean = false;
                 ((Status)GetComponent(typeof(Status))).gold = ((Status)GetComponent(typeof(Status))).gold - 40;
