@@ -44,10 +44,10 @@ public class LightningTrap : UnityEngine.MonoBehaviour
 		// one reported after it expires is hit.
 		if (other.tag == this.dmgRecieverSrting && !(this.lightningTrapTimer < this.trapEnvokeTime))
 		{
-			UnityEngine.Transform transform = (UnityEngine.Transform)UnityEngine.Object.Instantiate((UnityEngine.Object)this.Popup, other.transform.position, this.transform.rotation);
+			UnityEngine.Transform transform = UnityEngine.Object.Instantiate(this.Popup, other.transform.position, this.transform.rotation);
 			if (this.lightningTrapEffect)
 			{
-				UnityEngine.GameObject gameObject = (UnityEngine.GameObject)UnityEngine.Object.Instantiate((UnityEngine.Object)this.lightningTrapEffect, this.transform.position, this.transform.rotation);
+				UnityEngine.Object.Instantiate(this.lightningTrapEffect, this.transform.position, this.transform.rotation);
 			}
 			((Status)other.GetComponent(typeof(Status))).health = ((Status)other.GetComponent(typeof(Status))).health - this.lightningTrapDamage;
 			// Resetting here starts the cooldown; the next hit needs trapEnvokeTime more seconds

@@ -43,10 +43,10 @@ public class LowTrap : UnityEngine.MonoBehaviour
 		// branch runs per ready hit; tag and cooldown tests must be kept the same in both.
 		if (other.tag == this.dmgRecieverSrting && !(this.lightningTrapTimer < this.trapEnvokeTime) && !other.name.Contains("Animal"))
 		{
-			UnityEngine.Transform transform = (UnityEngine.Transform)UnityEngine.Object.Instantiate((UnityEngine.Object)this.Popup, other.transform.position, this.transform.rotation);
+			UnityEngine.Transform transform = UnityEngine.Object.Instantiate(this.Popup, other.transform.position, this.transform.rotation);
 			if (this.lightningTrapEffect)
 			{
-				UnityEngine.GameObject gameObject = (UnityEngine.GameObject)UnityEngine.Object.Instantiate((UnityEngine.Object)this.lightningTrapEffect, this.transform.position, this.transform.rotation);
+				UnityEngine.Object.Instantiate(this.lightningTrapEffect, this.transform.position, this.transform.rotation);
 			}
 			((Status)other.GetComponent(typeof(Status))).health = ((Status)other.GetComponent(typeof(Status))).health - this.lightningTrapDamage;
 			// One shared cooldown for the trap: hitting any enemy makes the trap wait before it
@@ -58,10 +58,10 @@ public class LowTrap : UnityEngine.MonoBehaviour
 		{
 			// Animal branch: the same steps as above with both the health loss and the popup
 			// number multiplied by 10.
-			UnityEngine.Transform transform2 = (UnityEngine.Transform)UnityEngine.Object.Instantiate((UnityEngine.Object)this.Popup, other.transform.position, this.transform.rotation);
+			UnityEngine.Transform transform2 = UnityEngine.Object.Instantiate(this.Popup, other.transform.position, this.transform.rotation);
 			if (this.lightningTrapEffect)
 			{
-				UnityEngine.GameObject gameObject2 = (UnityEngine.GameObject)UnityEngine.Object.Instantiate((UnityEngine.Object)this.lightningTrapEffect, this.transform.position, this.transform.rotation);
+				UnityEngine.Object.Instantiate(this.lightningTrapEffect, this.transform.position, this.transform.rotation);
 			}
 			((Status)other.GetComponent(typeof(Status))).health = ((Status)other.GetComponent(typeof(Status))).health - this.lightningTrapDamage * 10;
 			this.lightningTrapTimer = 0;
