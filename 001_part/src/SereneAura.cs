@@ -54,7 +54,7 @@ public class SereneAura : MonoBehaviour
 				effectTimer = 0f;
 				if ((bool)sereneAuraEffect)
 				{
-					GameObject gameObject = (GameObject)UnityEngine.Object.Instantiate(sereneAuraEffect, other.transform.position, other.transform.rotation);
+					UnityEngine.Object.Instantiate(sereneAuraEffect, other.transform.position, other.transform.rotation);
 				}
 			}
 			((Status)other.GetComponent(typeof(Status))).health -= sereneAuraDamage;

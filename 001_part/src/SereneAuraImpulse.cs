@@ -51,7 +51,7 @@ public class SereneAuraImpulse : MonoBehaviour
 			effectTimer = 0f;
 			if ((bool)sereneAuraEffect)
 			{
-				GameObject gameObject = (GameObject)UnityEngine.Object.Instantiate(sereneAuraEffect, other.transform.position, other.transform.rotation);
+				UnityEngine.Object.Instantiate(sereneAuraEffect, other.transform.position, other.transform.rotation);
 			}
 			((Status)other.GetComponent(typeof(Status))).health -= sereneAuraDamage;
 			((DamagePopup)transform.GetComponent(typeof(DamagePopup))).damage = sereneAuraDamage;
