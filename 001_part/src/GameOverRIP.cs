@@ -55,7 +55,7 @@ public class GameOverRIP : MonoBehaviour {
 	    // rotation.
 	    var distance = 3 ;
         var objectVector = new Vector3(transform.position.x + distance, transform.position.y, transform.position.z) ;
-		GameObject instantiatedProjectile = (GameObject)Instantiate(projectileRIP, objectVector, transform.rotation) ;
+		Instantiate(projectileRIP, objectVector, transform.rotation) ;
 		objectVector.Set(transform.position.x - distance, transform.position.y, transform.position.z) ;
 		Instantiate(projectileRIP, objectVector, transform.rotation) ;
 		objectVector.Set(transform.position.x, transform.position.y, transform.position.z + distance) ;
