@@ -25,8 +25,7 @@ public class ForestSide : MonoBehaviour
 	}
 	public virtual void ReturnFromForestSide()
 	{
-		GameObject cloneOldArcher;
-		cloneOldArcher = (GameObject) Instantiate(projectileOldArcher, transform.position, transform.rotation);
+		Instantiate(projectileOldArcher, transform.position, transform.rotation);
 		// Deactivated, not destroyed. Update stops with it, so only one archer is spawned.
 		gameObject.SetActive(false);
 	}
