@@ -339,7 +339,7 @@ public class CharScript : MonoBehaviour
 
 		if(beforTeleport)
 		{
-			GameObject clone3 = (GameObject)Instantiate(beforTeleport,transform.position,transform.rotation);
+			Instantiate(beforTeleport,transform.position,transform.rotation);
 		}
 
 		// If the cursor ray hits nothing, the sound and the before effect still play and the
@@ -348,7 +348,7 @@ public class CharScript : MonoBehaviour
             player.transform.position = new Vector3(hit.point.x, hit.point.y, hit.point.z);
 			if(afterTeleport)
 			{
-				GameObject clone2 = (GameObject)Instantiate(afterTeleport,transform.position,transform.rotation);
+				Instantiate(afterTeleport,transform.position,transform.rotation);
 			}
 		}
 		teleportBoolean = false;
@@ -463,7 +463,7 @@ public class CharScript : MonoBehaviour
 		portHomeTime = 0;
 		if(homeportEffect)
 		{
-			GameObject clone = (GameObject)Instantiate(homeportEffect,transform.position,transform.rotation);
+			Instantiate(homeportEffect,transform.position,transform.rotation);
 		}
 	}
 
