@@ -499,7 +499,7 @@ public class TrollCharscript : MonoBehaviour
 		GetComponent<AudioSource>().PlayOneShot(teleportSound);
 		if (beforTeleport)
 		{
-			var tpClone = (GameObject) Instantiate(beforTeleport, transform.position, transform.rotation);
+			Instantiate(beforTeleport, transform.position, transform.rotation);
 		}
 		if (Physics.Raycast(ray, out hit, Mathf.Infinity))
 		{
@@ -508,7 +508,7 @@ public class TrollCharscript : MonoBehaviour
 			player.transform.position = new Vector3(hit.point.x, hit.point.y, hit.point.z);
 			if (afterTeleport)
 			{
-				var afterClone = (GameObject) Instantiate(afterTeleport, transform.position, transform.rotation);
+				Instantiate(afterTeleport, transform.position, transform.rotation);
 			}
 		}
 		teleportBoolean = false;
@@ -600,7 +600,7 @@ public class TrollCharscript : MonoBehaviour
 		portHomeTime = 0;
 		if (homeportEffect)
 		{
-			var clone = (GameObject) Instantiate(homeportEffect, transform.position, transform.rotation);
+			Instantiate(homeportEffect, transform.position, transform.rotation);
 		}
 	}
 
