@@ -225,7 +225,7 @@ public class NavMOrcMace : MonoBehaviour
         yield return new WaitForSeconds(0.4f);
         if (callDarkPassangerEffect)
         {
-            UnityEngine.GameObject darkPassangerClone = (UnityEngine.GameObject)Object.Instantiate(callDarkPassangerEffect, transform.position, transform.rotation);
+            Object.Instantiate(callDarkPassangerEffect, transform.position, transform.rotation);
         }
         if (darkPassangers)
             Object.Instantiate(darkPassangers, transform.position, transform.rotation);
