@@ -22,7 +22,7 @@ public class CleanForestQuest1 : UnityEngine.MonoBehaviour
         // Players at level 3 or higher skip the tutorial entirely.
         if (((Status)player.GetComponent(typeof(Status))).level >= 3) {
             enabled = false;
-            UnityEngine.Object.Destroy((UnityEngine.Object)gameObject);
+            UnityEngine.Object.Destroy(gameObject);
         }
     }
     public virtual new void Update()
@@ -54,7 +54,7 @@ public class CleanForestQuest1 : UnityEngine.MonoBehaviour
         // already at level 2 when the scene starts gets the 30 exp on the first frame.
         if (((Status)player.GetComponent(typeof(Status))).level >= 2) {
             ((Status)player.GetComponent(typeof(Status))).exp = ((Status)player.GetComponent(typeof(Status))).exp + 30;
-            UnityEngine.Object.Destroy((UnityEngine.Object)gameObject);
+            UnityEngine.Object.Destroy(gameObject);
         }
     }
     public virtual new void OnGUI()
