@@ -183,7 +183,7 @@ public class AIOgrSettings : MonoBehaviour
 				int count = ((System.Array)walls).Length;
 				for (; i < count; i++)
 				{
-					if (Vector3.Distance(walls[i].transform.position, this.transform.position) < 2 && ((UnityEngine.Object)walls[i]).name.Contains("Tree"))
+					if (Vector3.Distance(walls[i].transform.position, this.transform.position) < 2 && walls[i].name.Contains("Tree"))
 					{
 						walls[i].tag = "Enemy";
 					}
@@ -258,10 +258,10 @@ public class AIOgrSettings : MonoBehaviour
 		int i = 0;
 		int count = ((System.Array)allies).Length;
 		for (; i < count; i++) {
-			if (((UnityEngine.Object)allies[i]).name.Contains("Kungfu")) {
+			if (allies[i].name.Contains("Kungfu")) {
 				// The name must have at least 11 characters, and characters 5 to 10 must be
 				// digits, or Substring or int.Parse throws.
-				return int.Parse(((UnityEngine.Object)allies[i]).name.Substring(5, 6));
+				return int.Parse(allies[i].name.Substring(5, 6));
 			}
 		}
 		return 0;
@@ -306,7 +306,7 @@ public class AIOgrSettings : MonoBehaviour
 		// The wind-up waits only apply when the clip name contains "impact". With the defaults,
 		// the strike lands 0.7 s after the swing starts and the cycle lasts 1.2 s. Other clips
 		// strike at once.
-		if (((UnityEngine.Object)this.soundEffekt).name.Contains("impact")) {
+		if (this.soundEffekt.name.Contains("impact")) {
 			yield return new WaitForSeconds(this.attackMeeleCast);
 			this.audio.PlayOneShot(this.soundEffekt, 0.4f);
 			yield return new WaitForSeconds(this.attackMeeleAfter);
