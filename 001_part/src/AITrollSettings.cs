@@ -180,7 +180,6 @@ public class AITrollSettings : MonoBehaviour
 
                 GameObject[] targets =null;
                 targets = GameObject.FindGameObjectsWithTag ("Wall");
-                GameObject gameObject1=GameObject.Find("Player");
                 foreach (GameObject target in targets) {
                 if(gameObject.name.Contains("Troll")){
 
