@@ -115,7 +115,6 @@ public void Update ()
 		GameObject[] walls = null;
 		walls = GameObject.FindGameObjectsWithTag("Wall");
 
-		GameObject PlayerCharacter= GameObject.Find("Player");
 		
 		foreach (GameObject wall in walls) 
 		{
