@@ -155,8 +155,6 @@ public class AIOgrSettingsEnemy : MonoBehaviour
             {
                 var walls = GameObject.FindGameObjectsWithTag("Wall");
 
-                var player = GameObject.Find("Player");
-                var players = player;
                                 
                 foreach (var wall in walls)
                 {
