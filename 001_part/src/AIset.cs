@@ -106,7 +106,6 @@ public class AIset : MonoBehaviour
                 var walls = new GameObject[]{};
                 walls = GameObject.FindGameObjectsWithTag("Wall");
 
-                GameObject player = GameObject.Find("Player");
                 if (wallInfluence)
                 {
                     // These moves run once for each wall in range, so two nearby walls apply the
