@@ -15,9 +15,8 @@ public class DeadlyForestTrap : MonoBehaviour
 		// zero, the parent flag is cleared and the trap object is hidden.
 		if (!(timeToActivate < activationLimit))
 		{
-			float x;
 			// Only x is replaced; y, z and w are kept.
-			gameObject.transform.rotation = new Quaternion(x = 1.001789E-05f, gameObject.transform.rotation.y, gameObject.transform.rotation.z, gameObject.transform.rotation.w);
+			gameObject.transform.rotation = new Quaternion(1.001789E-05f, gameObject.transform.rotation.y, gameObject.transform.rotation.z, gameObject.transform.rotation.w);
 			timeToActivate = 0f;
 			((DeadlyForestTrapActivation)transform.parent.GetComponent(typeof(DeadlyForestTrapActivation))).canActivateTrap = false;
 			((DeadlyForestTrapActivation)transform.parent.GetComponent(typeof(DeadlyForestTrapActivation))).trapObject.active = false;
