@@ -59,53 +59,53 @@ public class PhysicEngine : UnityEngine.MonoBehaviour
         // Fires once per health drop: each hit spawns one damage effect and re-caches health so
         // the next frame does not repeat it.
         if (this.healthOfObject > ((Status)this.GetComponent (typeof(Status))).health) {
-            ((UnityEngine.GameObject)this.gameObject).rigidbody.drag = 1;
+            this.gameObject.rigidbody.drag = 1;
             UnityEngine.Object.Instantiate (this.underDamageEfect, this.transform.position, this.transform.rotation);
             this.healthOfObject = ((Status)this.GetComponent (typeof(Status))).health;
         }
         // canBurn and canBurnTwice latch to false so each fire spawns only once, the first below
         // 300 health and the second below 100 with the defaults.
-        if (((Status)((UnityEngine.GameObject)this.gameObject).GetComponent (typeof(Status))).health < this.timeToFirstBurn && this.canBurn == true) {
+        if (((Status)this.gameObject.GetComponent (typeof(Status))).health < this.timeToFirstBurn && this.canBurn == true) {
             this.canBurn = false;
             UnityEngine.Object.Instantiate (this.projectileFire, this.transform.position, this.transform.rotation);
         }
-        if (((Status)((UnityEngine.GameObject)this.gameObject).GetComponent (typeof(Status))).health < this.timeToSecondBurn && this.canBurnTwice == true) {
+        if (((Status)this.gameObject.GetComponent (typeof(Status))).health < this.timeToSecondBurn && this.canBurnTwice == true) {
             this.canBurnTwice = false;
             UnityEngine.Object.Instantiate (this.projectileFire, this.transform.position, this.transform.rotation);
         }
         // Runs every frame while health stays under the threshold, so the bonus subtraction below
         // repeats each frame until the object is gone; the forester house kills the player on the first only.
-        if (((Status)((UnityEngine.GameObject)this.gameObject).GetComponent (typeof(Status))).health < this.timeToNoGravity && this.tag.Equals ("Alliance")) {
-            ((UnityEngine.GameObject)this.gameObject).rigidbody.isKinematic = false;
+        if (((Status)this.gameObject.GetComponent (typeof(Status))).health < this.timeToNoGravity && this.tag.Equals ("Alliance")) {
+            this.gameObject.rigidbody.isKinematic = false;
             // Troll houses lower trollHealthBuff by 10, 20, 30 or 40 depending on the level in the
             // name; ogre houses lower ogrHealthBuff by 20 up to 120 and are destroyed at once.
-            if (((UnityEngine.GameObject)this.gameObject).name.Contains ("WhichHouseLevelIs1") && this.player.tag.Equals ("Alliance")) {
+            if (this.gameObject.name.Contains ("WhichHouseLevelIs1") && this.player.tag.Equals ("Alliance")) {
                 ((UnitsManagement)this.player.GetComponent (typeof(UnitsManagement))).trollHealthBuff = ((UnitsManagement)this.player.GetComponent (typeof(UnitsManagement))).trollHealthBuff - 10;
-            } else if (((UnityEngine.GameObject)this.gameObject).name.Contains ("WhichHouseLevelIs2") && this.player.tag.Equals ("Alliance")) {
+            } else if (this.gameObject.name.Contains ("WhichHouseLevelIs2") && this.player.tag.Equals ("Alliance")) {
                 ((UnitsManagement)this.player.GetComponent (typeof(UnitsManagement))).trollHealthBuff = ((UnitsManagement)this.player.GetComponent (typeof(UnitsManagement))).trollHealthBuff - 20;
-            } else if (((UnityEngine.GameObject)this.gameObject).name.Contains ("WhichHouseLevelIs3") && this.player.tag.Equals ("Alliance")) {
+            } else if (this.gameObject.name.Contains ("WhichHouseLevelIs3") && this.player.tag.Equals ("Alliance")) {
                 ((UnitsManagement)this.player.GetComponent (typeof(UnitsManagement))).trollHealthBuff = ((UnitsManagement)this.player.GetComponent (typeof(UnitsManagement))).trollHealthBuff - 30;
-            } else if ((((UnityEngine.GameObject)this.gameObject).name.Contains ("WhichHouseLevelIs4") || ((UnityEngine.GameObject)this.gameObject).name.Contains ("WhichHouseLevelIs5") || ((UnityEngine.GameObject)this.gameObject).name.Contains ("WhichHouseLevelIs6")) && this.player.tag.Equals ("Alliance")) {
+            } else if ((this.gameObject.name.Contains ("WhichHouseLevelIs4") || this.gameObject.name.Contains ("WhichHouseLevelIs5") || this.gameObject.name.Contains ("WhichHouseLevelIs6")) && this.player.tag.Equals ("Alliance")) {
                 ((UnitsManagement)this.player.GetComponent (typeof(UnitsManagement))).trollHealthBuff = ((UnitsManagement)this.player.GetComponent (typeof(UnitsManagement))).trollHealthBuff - 40;
-            } else if (((UnityEngine.GameObject)this.gameObject).name.Contains ("OgrHouseLevelIs1")) {
+            } else if (this.gameObject.name.Contains ("OgrHouseLevelIs1")) {
                 ((UnitsManagement)this.player.GetComponent (typeof(UnitsManagement))).ogrHealthBuff = ((UnitsManagement)this.player.GetComponent (typeof(UnitsManagement))).ogrHealthBuff - 20;
                 UnityEngine.Object.Destroy (this.gameObject);
-            } else if (((UnityEngine.GameObject)this.gameObject).name.Contains ("OgrHouseLevelIs2") && this.player.tag.Equals ("Alliance")) {
+            } else if (this.gameObject.name.Contains ("OgrHouseLevelIs2") && this.player.tag.Equals ("Alliance")) {
                 ((UnitsManagement)this.player.GetComponent (typeof(UnitsManagement))).ogrHealthBuff = ((UnitsManagement)this.player.GetComponent (typeof(UnitsManagement))).ogrHealthBuff - 40;
                 UnityEngine.Object.Destroy (this.gameObject);
-            } else if ((((UnityEngine.GameObject)this.gameObject).name.Contains ("OgrHouseLevelIs3") || ((UnityEngine.GameObject)this.gameObject).name.Contains ("OgrHouseLevelIs4")) && this.player.tag.Equals ("Alliance")) {
+            } else if ((this.gameObject.name.Contains ("OgrHouseLevelIs3") || this.gameObject.name.Contains ("OgrHouseLevelIs4")) && this.player.tag.Equals ("Alliance")) {
                 ((UnitsManagement)this.player.GetComponent (typeof(UnitsManagement))).ogrHealthBuff = ((UnitsManagement)this.player.GetComponent (typeof(UnitsManagement))).ogrHealthBuff - 60;
                 UnityEngine.Object.Destroy (this.gameObject);
-            } else if ((((UnityEngine.GameObject)this.gameObject).name.Contains ("OgrHouseLevelIs5") || ((UnityEngine.GameObject)this.gameObject).name.Contains ("OgrHouseLevelIs6")) && this.player.tag.Equals ("Alliance")) {
+            } else if ((this.gameObject.name.Contains ("OgrHouseLevelIs5") || this.gameObject.name.Contains ("OgrHouseLevelIs6")) && this.player.tag.Equals ("Alliance")) {
                 ((UnitsManagement)this.player.GetComponent (typeof(UnitsManagement))).ogrHealthBuff = ((UnitsManagement)this.player.GetComponent (typeof(UnitsManagement))).ogrHealthBuff - 80;
                 UnityEngine.Object.Destroy (this.gameObject);
-            } else if ((((UnityEngine.GameObject)this.gameObject).name.Contains ("OgrHouseLevelIs7") || ((UnityEngine.GameObject)this.gameObject).name.Contains ("OgrHouseLevelIs8") || ((UnityEngine.GameObject)this.gameObject).name.Contains ("OgrHouseLevelIs9")) && this.player.tag.Equals ("Alliance")) {
+            } else if ((this.gameObject.name.Contains ("OgrHouseLevelIs7") || this.gameObject.name.Contains ("OgrHouseLevelIs8") || this.gameObject.name.Contains ("OgrHouseLevelIs9")) && this.player.tag.Equals ("Alliance")) {
                 ((UnitsManagement)this.player.GetComponent (typeof(UnitsManagement))).ogrHealthBuff = ((UnitsManagement)this.player.GetComponent (typeof(UnitsManagement))).ogrHealthBuff - 100;
                 UnityEngine.Object.Destroy (this.gameObject);
-            } else if (((UnityEngine.GameObject)this.gameObject).name.Contains ("OgrHouseLevelIsTen") && this.player.tag.Equals ("Alliance")) {
+            } else if (this.gameObject.name.Contains ("OgrHouseLevelIsTen") && this.player.tag.Equals ("Alliance")) {
                 ((UnitsManagement)this.player.GetComponent (typeof(UnitsManagement))).ogrHealthBuff = ((UnitsManagement)this.player.GetComponent (typeof(UnitsManagement))).ogrHealthBuff - 120;
                 UnityEngine.Object.Destroy (this.gameObject);
-            } else if (((UnityEngine.GameObject)this.gameObject).name.Contains ("ForesterHouse") && this.player.tag.Equals ("Alliance") && !this.canBeDestroyed) {
+            } else if (this.gameObject.name.Contains ("ForesterHouse") && this.player.tag.Equals ("Alliance") && !this.canBeDestroyed) {
                 ((Status)this.player.GetComponent (typeof(Status))).health = 0;
             }
             // Once set, Update starts DestroyObj, once.
@@ -122,24 +122,24 @@ public class PhysicEngine : UnityEngine.MonoBehaviour
         // Waits timeToWaitBeforDie seconds, 3 by default, before removing counters; coroutines
         // stop once the object is destroyed.
         yield return new UnityEngine.WaitForSeconds (this.timeToWaitBeforDie);
-        if (((UnityEngine.GameObject)this.gameObject).name.Contains ("WellLevel1") && this.tag.Equals ("Alliance")) {
+        if (this.gameObject.name.Contains ("WellLevel1") && this.tag.Equals ("Alliance")) {
             ((BuildingManagement)this.player.GetComponent (typeof(BuildingManagement))).wellsCounter = ((BuildingManagement)this.player.GetComponent (typeof(BuildingManagement))).wellsCounter - 1;
             ((MissionAdmin)this.player.GetComponent (typeof(MissionAdmin))).maxKeepers = ((MissionAdmin)this.player.GetComponent (typeof(MissionAdmin))).maxKeepers - 1;
             ((MissionAdmin)this.player.GetComponent (typeof(MissionAdmin))).buildingsCounter = ((MissionAdmin)this.player.GetComponent (typeof(MissionAdmin))).buildingsCounter - 1;
             UnityEngine.Object.Destroy (this.gameObject);
-        } else if (((UnityEngine.GameObject)this.gameObject).name.Contains ("WellLevel2") && this.tag.Equals ("Alliance")) {
+        } else if (this.gameObject.name.Contains ("WellLevel2") && this.tag.Equals ("Alliance")) {
             ((BuildingManagement)this.player.GetComponent (typeof(BuildingManagement))).wellsCounter = ((BuildingManagement)this.player.GetComponent (typeof(BuildingManagement))).wellsCounter - 1;
             ((MissionAdmin)this.player.GetComponent (typeof(MissionAdmin))).maxKeepers = ((MissionAdmin)this.player.GetComponent (typeof(MissionAdmin))).maxKeepers - 2;
             ((MissionAdmin)this.player.GetComponent (typeof(MissionAdmin))).buildingsCounter = ((MissionAdmin)this.player.GetComponent (typeof(MissionAdmin))).buildingsCounter - 1;
             UnityEngine.Object.Destroy (this.gameObject);
-        } else if (((UnityEngine.GameObject)this.gameObject).name.Contains ("FountainLevel1") && this.tag.Equals ("Alliance")) {
+        } else if (this.gameObject.name.Contains ("FountainLevel1") && this.tag.Equals ("Alliance")) {
             ((MissionAdmin)this.player.GetComponent (typeof(MissionAdmin))).maxKeepers = ((MissionAdmin)this.player.GetComponent (typeof(MissionAdmin))).maxKeepers - 1;
-        } else if (((UnityEngine.GameObject)this.gameObject).name.Contains ("Fence") && this.tag.Equals ("Alliance")) {
+        } else if (this.gameObject.name.Contains ("Fence") && this.tag.Equals ("Alliance")) {
             ((MissionAdmin)this.player.GetComponent (typeof(MissionAdmin))).fencesCounter = ((MissionAdmin)this.player.GetComponent (typeof(MissionAdmin))).fencesCounter - 1;
         }
         // Ogre houses decrease buildingsCounter here; wells already did so in their own branch
         // above.
-        if ((this.tag.Equals ("Alliance") && !((UnityEngine.GameObject)this.gameObject).name.Contains ("Fence")) && ((UnityEngine.GameObject)this.gameObject).name.Contains ("OgrHouseLevel")) {
+        if ((this.tag.Equals ("Alliance") && !this.gameObject.name.Contains ("Fence")) && this.gameObject.name.Contains ("OgrHouseLevel")) {
             ((MissionAdmin)this.player.GetComponent (typeof(MissionAdmin))).buildingsCounter = ((MissionAdmin)this.player.GetComponent (typeof(MissionAdmin))).buildingsCounter - 1;
         }
         // For troll houses, the dead body is spawned at the current position; Destroy takes effect

@@ -22,7 +22,7 @@ public class PhysicEngineBellow : UnityEngine.MonoBehaviour
         this.numberOfExistedChildren = this.transform.parent.childCount;
         // Compares against the live child count, so removing siblings triggers the collapse.
         if (this.numberOfExistedChildren <= this.numberOfChildrenToCollapse) {
-            ((UnityEngine.GameObject)this.gameObject).rigidbody.isKinematic = false;
+            this.gameObject.rigidbody.isKinematic = false;
         }
     }
     

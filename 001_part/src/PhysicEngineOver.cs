@@ -31,9 +31,9 @@ public class PhysicEngineOver : UnityEngine.MonoBehaviour
             // A force of 500 along forward is applied each frame the condition holds, with gravity
             // turned off.
             if (this.canUseGravity && this.rigidbody != null) {
-                ((UnityEngine.GameObject)this.gameObject).rigidbody.AddForce (((UnityEngine.Component)this).transform.forward * 500);
-                ((UnityEngine.GameObject)this.gameObject).rigidbody.isKinematic = false;
-                ((UnityEngine.GameObject)this.gameObject).rigidbody.useGravity = false;
+                this.gameObject.rigidbody.AddForce (((UnityEngine.Component)this).transform.forward * 500);
+                this.gameObject.rigidbody.isKinematic = false;
+                this.gameObject.rigidbody.useGravity = false;
             }
             // Started once while the condition holds, so only one coroutine waits at a time.
             if (!this.destroyStarted) {
@@ -47,7 +47,7 @@ public class PhysicEngineOver : UnityEngine.MonoBehaviour
     {
         yield return new UnityEngine.WaitForSeconds (this.timeBeforeDie);
         // Objects whose name contains LOD0 do not decrease buildingsCounter.
-        if (!((UnityEngine.GameObject)this.gameObject).name.Contains ("LOD0")) {
+        if (!this.gameObject.name.Contains ("LOD0")) {
             ((MissionAdmin)this.player.GetComponent (typeof(MissionAdmin))).buildingsCounter = ((MissionAdmin)this.player.GetComponent (typeof(MissionAdmin))).buildingsCounter - 1;
         }
         UnityEngine.Object.Destroy (this.gameObject);
