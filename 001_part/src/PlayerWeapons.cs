@@ -30,7 +30,7 @@ public class PlayerWeapons : UnityEngine.MonoBehaviour
         // GetButton is true every frame the button is held; the weapons' own reload timers limit
         // the firing rate.
         if (UnityEngine.Input.GetButton ("Fire1")) {
-            ((UnityEngine.Component)this).BroadcastMessage ("Fire");
+            this.BroadcastMessage ("Fire");
         }
     }
     
@@ -38,11 +38,11 @@ public class PlayerWeapons : UnityEngine.MonoBehaviour
     {
         // Activates the child at index and deactivates every other; an index out of range
         // deactivates them all.
-        for (int i = 0; i < ((UnityEngine.Component)this).transform.childCount; i++) {
+        for (int i = 0; i < this.transform.childCount; i++) {
             if (i == index) {
-                ((UnityEngine.GameObject)((UnityEngine.Component)((UnityEngine.Component)this).transform.GetChild (i)).gameObject).SetActiveRecursively (true);
+                this.transform.GetChild (i).gameObject.SetActiveRecursively (true);
             } else {
-                ((UnityEngine.GameObject)((UnityEngine.Component)((UnityEngine.Component)this).transform.GetChild (i)).gameObject).SetActiveRecursively (false);
+                this.transform.GetChild (i).gameObject.SetActiveRecursively (false);
             }
         }
     }
