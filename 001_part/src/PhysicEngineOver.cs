@@ -31,7 +31,7 @@ public class PhysicEngineOver : UnityEngine.MonoBehaviour
             // A force of 500 along forward is applied each frame the condition holds, with gravity
             // turned off.
             if (this.canUseGravity && this.rigidbody != null) {
-                this.gameObject.rigidbody.AddForce (((UnityEngine.Component)this).transform.forward * 500);
+                this.gameObject.rigidbody.AddForce (this.transform.forward * 500);
                 this.gameObject.rigidbody.isKinematic = false;
                 this.gameObject.rigidbody.useGravity = false;
             }

@@ -14,7 +14,7 @@ public class RotatedObject : UnityEngine.MonoBehaviour
         // Scaling by deltaTime makes eulerAngleVelocity degrees per second, so the default spins
         // 50 degrees per second around z.
         UnityEngine.Quaternion deltaRotation = UnityEngine.Quaternion.Euler (this.eulerAngleVelocity * UnityEngine.Time.deltaTime);
-        ((UnityEngine.Component)this).rigidbody.MoveRotation (((UnityEngine.Component)this).rigidbody.rotation * deltaRotation);
+        this.rigidbody.MoveRotation (this.rigidbody.rotation * deltaRotation);
     }
     
     public void Main ()
