@@ -27,7 +27,7 @@ public class RocketLauncher : UnityEngine.MonoBehaviour
                 instantiatedProjectile.velocity = this.transform.TransformDirection (new UnityEngine.Vector3 (0, 0, this.initialSpeed));
                 // Stops the projectile from colliding with the root object that carries the
                 // launcher.
-                UnityEngine.Physics.IgnoreCollision (((UnityEngine.Component)instantiatedProjectile).collider, ((UnityEngine.Component)this.transform.root).collider);
+                UnityEngine.Physics.IgnoreCollision (instantiatedProjectile.collider, this.transform.root.collider);
                 this.lastShot = UnityEngine.Time.time;
                 this.ammoCount--;
             }
