@@ -98,14 +98,14 @@ public class @MissionAdmin : MonoBehaviour
             // On this map the counters are seeded from the CToJS component on the same object, so
             // they carry over instead of starting at zero. GetComponent is looked up once for each
             // field.
-            keeperCounter = ((CToJS)((Component)this).GetComponent(typeof(CToJS))).keeperCounterC;
-            shamanCounter = ((CToJS)((Component)this).GetComponent(typeof(CToJS))).schamanCounterC;
-            deadShamanCounter = ((CToJS)((Component)this).GetComponent(typeof(CToJS))).deadShamanCounterC;
-            farmAnimalsCounter = ((CToJS)((Component)this).GetComponent(typeof(CToJS))).farmAnimalCounterC;
-            buildingsCounter = ((CToJS)((Component)this).GetComponent(typeof(CToJS))).buildingsCounterC;
-            specialsCounter = ((CToJS)((Component)this).GetComponent(typeof(CToJS))).specialsCounterC;
-            treeCounter = ((CToJS)((Component)this).GetComponent(typeof(CToJS))).treesCounterC;
-            fencesCounter = ((CToJS)((Component)this).GetComponent(typeof(CToJS))).fencesCounterC;
+            keeperCounter = ((CToJS)GetComponent(typeof(CToJS))).keeperCounterC;
+            shamanCounter = ((CToJS)GetComponent(typeof(CToJS))).schamanCounterC;
+            deadShamanCounter = ((CToJS)GetComponent(typeof(CToJS))).deadShamanCounterC;
+            farmAnimalsCounter = ((CToJS)GetComponent(typeof(CToJS))).farmAnimalCounterC;
+            buildingsCounter = ((CToJS)GetComponent(typeof(CToJS))).buildingsCounterC;
+            specialsCounter = ((CToJS)GetComponent(typeof(CToJS))).specialsCounterC;
+            treeCounter = ((CToJS)GetComponent(typeof(CToJS))).treesCounterC;
+            fencesCounter = ((CToJS)GetComponent(typeof(CToJS))).fencesCounterC;
             maxKeepers = 1;
             maxDeadShaman = 0;
             maxFarmAnimalsCounter = 1;
@@ -219,8 +219,8 @@ public class @MissionAdmin : MonoBehaviour
                 // together so the timer, health bar and this panel hide at the same time.
                 if (GUI.Button(new Rect(1880, 100, 21, 21), closeTexture, closeStyle))
                 {
-                    ((MissionTimer)((Component)this).GetComponent(typeof(MissionTimer))).canShowMissionInfo = false;
-                    ((HealthBar)((Component)this).GetComponent(typeof(HealthBar))).canShowAdminDescription = false;
+                    ((MissionTimer)GetComponent(typeof(MissionTimer))).canShowMissionInfo = false;
+                    ((HealthBar)GetComponent(typeof(HealthBar))).canShowAdminDescription = false;
                     canShowMissionInfo = false;
                 }
             }
@@ -248,8 +248,8 @@ public class @MissionAdmin : MonoBehaviour
                 GUI.Label(new Rect(1840, 310, 50, 50), fencesCounter.ToString(), textStyle);
                 if (GUI.Button(new Rect(1880, 100, 21, 21), closeTexture, closeStyle))
                 {
-                    ((MissionTimer)((Component)this).GetComponent(typeof(MissionTimer))).canShowMissionInfo = false;
-                    ((HealthBar)((Component)this).GetComponent(typeof(HealthBar))).canShowAdminDescription = false;
+                    ((MissionTimer)GetComponent(typeof(MissionTimer))).canShowMissionInfo = false;
+                    ((HealthBar)GetComponent(typeof(HealthBar))).canShowAdminDescription = false;
                     canShowMissionInfo = false;
                 }
 
@@ -281,8 +281,8 @@ public class @MissionAdmin : MonoBehaviour
                 GUI.Label(new Rect(1840, 310, 50, 50), fencesCounter.ToString(), textStyle);
                 if (GUI.Button(new Rect(1880, 100, 21, 21), closeTexture, closeStyle))
                 {
-                    ((MissionTimer)((Component)this).GetComponent(typeof(MissionTimer))).canShowMissionInfo = false;
-                    ((HealthBar)((Component)this).GetComponent(typeof(HealthBar))).canShowAdminDescription = false;
+                    ((MissionTimer)GetComponent(typeof(MissionTimer))).canShowMissionInfo = false;
+                    ((HealthBar)GetComponent(typeof(HealthBar))).canShowAdminDescription = false;
                     canShowMissionInfo = false;
                 }
 
@@ -377,9 +377,9 @@ public class @MissionAdmin : MonoBehaviour
     /// </summary>
     public virtual void PlayerLevel1()
     {
-        if (((Status)((Component)this).GetComponent(typeof(Status))).level == 1 && isPlayerLevel1)
+        if (((Status)GetComponent(typeof(Status))).level == 1 && isPlayerLevel1)
         {
-            ((Status)((Component)this).GetComponent(typeof(Status))).maxExp = 75;
+            ((Status)GetComponent(typeof(Status))).maxExp = 75;
             maxKeepers = 2;
             maxDeadShaman = 0;
             maxFarmAnimalsCounter = 1;
@@ -402,9 +402,9 @@ public class @MissionAdmin : MonoBehaviour
     /// </summary>
     public virtual void PlayerLevel2()
     {
-        if (((Status)((Component)this).GetComponent(typeof(Status))).level == 2 && isPlayerLevel2)
+        if (((Status)GetComponent(typeof(Status))).level == 2 && isPlayerLevel2)
         {
-            ((Status)((Component)this).GetComponent(typeof(Status))).maxExp = 125;
+            ((Status)GetComponent(typeof(Status))).maxExp = 125;
             maxKeepers = 2;
             maxDeadShaman = 0;
             maxFarmAnimalsCounter = 1;
@@ -421,9 +421,9 @@ public class @MissionAdmin : MonoBehaviour
 
     public virtual void PlayerLevel3()
     {
-        if (((Status)((Component)this).GetComponent(typeof(Status))).level == 3 && isPlayerLevel3)
+        if (((Status)GetComponent(typeof(Status))).level == 3 && isPlayerLevel3)
         {
-            ((Status)((Component)this).GetComponent(typeof(Status))).maxExp = 155;
+            ((Status)GetComponent(typeof(Status))).maxExp = 155;
             maxKeepers = 2;
             maxDeadShaman = 0;
             maxFarmAnimalsCounter = 2;
@@ -443,9 +443,9 @@ public class @MissionAdmin : MonoBehaviour
     /// </summary>
     public virtual void PlayerLevel4()
     {
-        if (((Status)((Component)this).GetComponent(typeof(Status))).level == 4 && isPlayerLevel4)
+        if (((Status)GetComponent(typeof(Status))).level == 4 && isPlayerLevel4)
         {
-            ((Status)((Component)this).GetComponent(typeof(Status))).maxExp = 200;
+            ((Status)GetComponent(typeof(Status))).maxExp = 200;
             maxKeepers = 2;
             maxDeadShaman = 0;
             maxFarmAnimalsCounter = 2;
@@ -462,9 +462,9 @@ public class @MissionAdmin : MonoBehaviour
 
     public virtual void PlayerLevel5()
     {
-        if (((Status)((Component)this).GetComponent(typeof(Status))).level == 5 && isPlayerLevel5)
+        if (((Status)GetComponent(typeof(Status))).level == 5 && isPlayerLevel5)
         {
-            ((Status)((Component)this).GetComponent(typeof(Status))).maxExp = 270;
+            ((Status)GetComponent(typeof(Status))).maxExp = 270;
             maxKeepers = 3;
             maxDeadShaman = 0;
             maxFarmAnimalsCounter = 2;
@@ -484,9 +484,9 @@ public class @MissionAdmin : MonoBehaviour
     /// </summary>
     public virtual void PlayerLevel6()
     {
-        if (((Status)((Component)this).GetComponent(typeof(Status))).level == 6 && isPlayerLevel6)
+        if (((Status)GetComponent(typeof(Status))).level == 6 && isPlayerLevel6)
         {
-            ((Status)((Component)this).GetComponent(typeof(Status))).maxExp = 390;
+            ((Status)GetComponent(typeof(Status))).maxExp = 390;
             maxKeepers = 3;
             maxDeadShaman = 0;
             maxFarmAnimalsCounter = 2;
@@ -503,9 +503,9 @@ public class @MissionAdmin : MonoBehaviour
 
     public virtual void PlayerLevel7()
     {
-        if (((Status)((Component)this).GetComponent(typeof(Status))).level == 7 && isPlayerLevel7)
+        if (((Status)GetComponent(typeof(Status))).level == 7 && isPlayerLevel7)
         {
-            ((Status)((Component)this).GetComponent(typeof(Status))).maxExp = 500;
+            ((Status)GetComponent(typeof(Status))).maxExp = 500;
             maxKeepers = 4;
             maxDeadShaman = 0;
             maxFarmAnimalsCounter = 2;
@@ -522,9 +522,9 @@ public class @MissionAdmin : MonoBehaviour
 
     public virtual void PlayerLevel8()
     {
-        if (((Status)((Component)this).GetComponent(typeof(Status))).level == 8 && isPlayerLevel8)
+        if (((Status)GetComponent(typeof(Status))).level == 8 && isPlayerLevel8)
         {
-            ((Status)((Component)this).GetComponent(typeof(Status))).maxExp = 700;
+            ((Status)GetComponent(typeof(Status))).maxExp = 700;
             maxKeepers = 4;
             maxDeadShaman = 0;
             maxFarmAnimalsCounter = 2;
@@ -541,9 +541,9 @@ public class @MissionAdmin : MonoBehaviour
 
     public virtual void PlayerLevel9()
     {
-        if (((Status)((Component)this).GetComponent(typeof(Status))).level == 9 && isPlayerLevel9)
+        if (((Status)GetComponent(typeof(Status))).level == 9 && isPlayerLevel9)
         {
-            ((Status)((Component)this).GetComponent(typeof(Status))).maxExp = 1000;
+            ((Status)GetComponent(typeof(Status))).maxExp = 1000;
             maxKeepers = 5;
             maxDeadShaman = 0;
             maxFarmAnimalsCounter = 3;
@@ -563,9 +563,9 @@ public class @MissionAdmin : MonoBehaviour
     /// </summary>
     public virtual void PlayerLevel10()
     {
-        if (((Status)((Component)this).GetComponent(typeof(Status))).level == 10 && isPlayerLevel10)
+        if (((Status)GetComponent(typeof(Status))).level == 10 && isPlayerLevel10)
         {
-            ((Status)((Component)this).GetComponent(typeof(Status))).maxExp = 2000;
+            ((Status)GetComponent(typeof(Status))).maxExp = 2000;
             maxKeepers = 5;
             maxDeadShaman = 0;
             maxFarmAnimalsCounter = 3;
@@ -582,9 +582,9 @@ public class @MissionAdmin : MonoBehaviour
 
     public virtual void PlayerLevel11()
     {
-        if (((Status)((Component)this).GetComponent(typeof(Status))).level == 11 && isPlayerLevel11)
+        if (((Status)GetComponent(typeof(Status))).level == 11 && isPlayerLevel11)
         {
-            ((Status)((Component)this).GetComponent(typeof(Status))).maxExp = 3200;
+            ((Status)GetComponent(typeof(Status))).maxExp = 3200;
             maxKeepers = 5;
             maxDeadShaman = 0;
             maxFarmAnimalsCounter = 4;
@@ -601,9 +601,9 @@ public class @MissionAdmin : MonoBehaviour
 
     public virtual void PlayerLevel12()
     {
-        if (((Status)((Component)this).GetComponent(typeof(Status))).level == 12 && isPlayerLevel12)
+        if (((Status)GetComponent(typeof(Status))).level == 12 && isPlayerLevel12)
         {
-            ((Status)((Component)this).GetComponent(typeof(Status))).maxExp = 4608;
+            ((Status)GetComponent(typeof(Status))).maxExp = 4608;
             maxKeepers = 5;
             maxDeadShaman = 0;
             maxFarmAnimalsCounter = 4;
@@ -620,9 +620,9 @@ public class @MissionAdmin : MonoBehaviour
 
     public virtual void PlayerLevel13()
     {
-        if (((Status)((Component)this).GetComponent(typeof(Status))).level == 13 && isPlayerLevel13)
+        if (((Status)GetComponent(typeof(Status))).level == 13 && isPlayerLevel13)
         {
-            ((Status)((Component)this).GetComponent(typeof(Status))).maxExp = 6220;
+            ((Status)GetComponent(typeof(Status))).maxExp = 6220;
             maxKeepers = 6;
             maxDeadShaman = 0;
             maxFarmAnimalsCounter = 4;
@@ -639,9 +639,9 @@ public class @MissionAdmin : MonoBehaviour
 
     public virtual void PlayerLevel14()
     {
-        if (((Status)((Component)this).GetComponent(typeof(Status))).level == 14 && isPlayerLevel14)
+        if (((Status)GetComponent(typeof(Status))).level == 14 && isPlayerLevel14)
         {
-            ((Status)((Component)this).GetComponent(typeof(Status))).maxExp = 8290;
+            ((Status)GetComponent(typeof(Status))).maxExp = 8290;
             maxKeepers = 6;
             maxDeadShaman = 0;
             maxFarmAnimalsCounter = 4;
@@ -658,9 +658,9 @@ public class @MissionAdmin : MonoBehaviour
 
     public virtual void PlayerLevel15()
     {
-        if (((Status)((Component)this).GetComponent(typeof(Status))).level == 15 && isPlayerLevel15)
+        if (((Status)GetComponent(typeof(Status))).level == 15 && isPlayerLevel15)
         {
-            ((Status)((Component)this).GetComponent(typeof(Status))).maxExp = 10780;
+            ((Status)GetComponent(typeof(Status))).maxExp = 10780;
             maxKeepers = 6;
             maxDeadShaman = 0;
             maxFarmAnimalsCounter = 4;
@@ -677,9 +677,9 @@ public class @MissionAdmin : MonoBehaviour
 
     public virtual void PlayerLevel16()
     {
-        if (((Status)((Component)this).GetComponent(typeof(Status))).level == 16 && isPlayerLevel16)
+        if (((Status)GetComponent(typeof(Status))).level == 16 && isPlayerLevel16)
         {
-            ((Status)((Component)this).GetComponent(typeof(Status))).maxExp = 14000;
+            ((Status)GetComponent(typeof(Status))).maxExp = 14000;
             maxKeepers = 6;
             maxDeadShaman = 0;
             maxFarmAnimalsCounter = 4;
@@ -696,9 +696,9 @@ public class @MissionAdmin : MonoBehaviour
 
     public virtual void PlayerLevel17()
     {
-        if (((Status)((Component)this).GetComponent(typeof(Status))).level == 17 && isPlayerLevel17)
+        if (((Status)GetComponent(typeof(Status))).level == 17 && isPlayerLevel17)
         {
-            ((Status)((Component)this).GetComponent(typeof(Status))).maxExp = 18220;
+            ((Status)GetComponent(typeof(Status))).maxExp = 18220;
             maxKeepers = 7;
             maxDeadShaman = 0;
             maxFarmAnimalsCounter = 5;
@@ -715,9 +715,9 @@ public class @MissionAdmin : MonoBehaviour
 
     public virtual void PlayerLevel18()
     {
-        if (((Status)((Component)this).GetComponent(typeof(Status))).level == 18 && isPlayerLevel18)
+        if (((Status)GetComponent(typeof(Status))).level == 18 && isPlayerLevel18)
         {
-            ((Status)((Component)this).GetComponent(typeof(Status))).maxExp = 22770;
+            ((Status)GetComponent(typeof(Status))).maxExp = 22770;
             maxKeepers = 7;
             maxDeadShaman = 0;
             maxFarmAnimalsCounter = 5;
@@ -734,9 +734,9 @@ public class @MissionAdmin : MonoBehaviour
 
     public virtual void PlayerLevel19()
     {
-        if (((Status)((Component)this).GetComponent(typeof(Status))).level == 19 && isPlayerLevel19)
+        if (((Status)GetComponent(typeof(Status))).level == 19 && isPlayerLevel19)
         {
-            ((Status)((Component)this).GetComponent(typeof(Status))).maxExp = 28440;
+            ((Status)GetComponent(typeof(Status))).maxExp = 28440;
             maxKeepers = 8;
             maxDeadShaman = 0;
             maxFarmAnimalsCounter = 5;
@@ -757,9 +757,9 @@ public class @MissionAdmin : MonoBehaviour
     /// </summary>
     public virtual void PlayerLevel20()
     {
-        if (((Status)((Component)this).GetComponent(typeof(Status))).level == 20 && isPlayerLevel20)
+        if (((Status)GetComponent(typeof(Status))).level == 20 && isPlayerLevel20)
         {
-            ((Status)((Component)this).GetComponent(typeof(Status))).maxExp = 38850;
+            ((Status)GetComponent(typeof(Status))).maxExp = 38850;
             maxKeepers = 8;
             maxDeadShaman = 1;
             maxFarmAnimalsCounter = 5;
@@ -778,7 +778,7 @@ public class @MissionAdmin : MonoBehaviour
     {
         // This step uses ">=" where the others use "==". It fires once for any level of 66 or
         // above, including when the player jumps straight past 20.
-        if (((Status)((Component)this).GetComponent(typeof(Status))).level >= 66 && isPlayerLevel66)
+        if (((Status)GetComponent(typeof(Status))).level >= 66 && isPlayerLevel66)
         {
             // This step sets the highest caps in the class. Well and fountain bonuses counted
             // before it fires are replaced by this 13.
