@@ -161,10 +161,10 @@ using Object = UnityEngine.Object;
             atk = ((Status)GetComponent(typeof(Status))).atk;
             matk = ((Status)GetComponent(typeof(Status))).matk;
             followState = AIStateBear.Idle;
-            animation.Play(((Object)this.idleAnimation).name);
+            animation.Play(this.idleAnimation.name);
             // Hurt runs on layer 10, so it outweighs the lower-layer run and attack clips while it
             // plays.
-            animation[((Object)this.hurtAnimation).name].layer = 10;
+            animation[this.hurtAnimation.name].layer = 10;
         }
 
         
@@ -172,9 +172,9 @@ using Object = UnityEngine.Object;
             var val = UnityEngine.Random.Range(0, 1);
             bool returnVal;
             if (val == 0)
-                returnVal = animation.Play(((Object)this.idleAnimation).name);
+                returnVal = animation.Play(this.idleAnimation.name);
             else {
-                animation.Play(((Object)this.idleAnimation2).name);
+                animation.Play(this.idleAnimation2.name);
                 returnVal = false;
             }
             return returnVal;
@@ -183,17 +183,17 @@ using Object = UnityEngine.Object;
         public virtual bool AnimateAttack() {
             var val = UnityEngine.Random.Range(0, 5);
             if (val == 0)
-                animation.Play(((Object)this.attackAnimation).name);
+                animation.Play(this.attackAnimation.name);
             if (val == 1)
-                animation.Play(((Object)this.attackAnimation2).name);
+                animation.Play(this.attackAnimation2.name);
             if (val == 2)
-                animation.Play(((Object)this.attackAnimation3).name);
+                animation.Play(this.attackAnimation3.name);
             if (val == 3)
-                animation.Play(((Object)this.attackAnimation4).name);
+                animation.Play(this.attackAnimation4.name);
             if (val == 4)
-                animation.Play(((Object)this.attackAnimation5).name);
+                animation.Play(this.attackAnimation5.name);
             if (val == 5)
-                animation.Play(((Object)this.attackAnimation6).name);
+                animation.Play(this.attackAnimation6.name);
             isWalking = false;
             return false;
         }
@@ -237,7 +237,7 @@ using Object = UnityEngine.Object;
             speed = Mathf.Clamp01(speed);
             direction = ((forward * this.speed) * speed);
             ((CharacterController)GetComponent(typeof(CharacterController))).SimpleMove(direction);
-            this.animation.CrossFade(((Object)movingAnimation).name,0.2f);
+            this.animation.CrossFade(movingAnimation.name,0.2f);
             isWalking = true;
             SendMessage("SetSpeed", ((speed * this.speed)), SendMessageOptions.DontRequireReceiver);
         }
@@ -329,7 +329,7 @@ using Object = UnityEngine.Object;
             if (followState == AIStateBear.Moving) {
                 if ((followTarget.position - this.transform.position).magnitude <= approachDistance) {
                     followState = AIStateBear.Pausing;
-                    this.animation.CrossFade(((Object)idleAnimation).name,0.2f);
+                    this.animation.CrossFade(idleAnimation.name,0.2f);
                     isWalking = false;
                     StartCoroutine(Attack());
                 }
@@ -338,7 +338,7 @@ using Object = UnityEngine.Object;
                         ((Status)GetComponent(typeof(Status))).health = ((Status)GetComponent(typeof(Status))).maxHealth;
                         // Past lostSight the bear heals to full, goes idle and resumes a patrol.
                         followState = AIStateBear.Idle;
-                        this.animation.CrossFade(((Object)idleAnimation).name,0.2f);
+                        this.animation.CrossFade(idleAnimation.name,0.2f);
                         isWalking = false;
                         if (easyWayPointBoolean)
                             StartCoroutine(Patrol());
@@ -351,9 +351,9 @@ using Object = UnityEngine.Object;
                         // applies no gravity.
                         var forward = transform.TransformDirection(Vector3.forward);
                         controller.Move(forward * speed * 2 * Time.deltaTime);
-                        this.animation.CrossFade(((Object)runAnimation).name,0.2f);
+                        this.animation.CrossFade(runAnimation.name,0.2f);
                         var followTargetPosition = followTarget.position;
-                        followTargetPosition.y = ((Transform)transform).position.y;
+                        followTargetPosition.y = transform.position.y;
                         transform.LookAt(followTargetPosition);
                     }
             }
@@ -363,10 +363,10 @@ using Object = UnityEngine.Object;
                     followTargetPosition.y = transform.position.y;
                     transform.LookAt(followTargetPosition);
                     // Once Attack has frozen the bear, this only runs again after the freeze ends.
-                    distance = (((Transform)transform).position - GetDestination()).magnitude;
+                    distance = (transform.position - GetDestination()).magnitude;
                     if (distance > approachDistance) {
                         followState = AIStateBear.Moving;
-                        this.animation.CrossFade(((Object)this.movingAnimation).name,0.2f);
+                        this.animation.CrossFade(this.movingAnimation.name,0.2f);
                         isWalking = true;
                     }
                 }
@@ -381,7 +381,7 @@ using Object = UnityEngine.Object;
                         // max, whatever the distance.
                         if (distance < detectRange && Mathf.Abs(diffy.y) <= 4 || hp > 0) {
                             followState = AIStateBear.Moving;
-                            this.animation.CrossFade(((Object)movingAnimation).name,0.2f);
+                            this.animation.CrossFade(movingAnimation.name,0.2f);
                             isWalking = true;
                         }
                     }
@@ -403,9 +403,9 @@ using Object = UnityEngine.Object;
             transform.LookAt(pos);
             this.knock = this.transform.TransformDirection(Vector3.back);
             StartCoroutine(KnockBack());
-            this.animation.PlayQueued(((Object)this.hurtAnimation).name,QueueMode.PlayNow);
+            this.animation.PlayQueued(this.hurtAnimation.name,QueueMode.PlayNow);
             followState = AIStateBear.Moving;
-            this.animation.CrossFade(((Object)movingAnimation).name,0.2f);
+            this.animation.CrossFade(movingAnimation.name,0.2f);
             isWalking = true;
         }
         
@@ -443,7 +443,7 @@ using Object = UnityEngine.Object;
             ;
             yield return new WaitForSeconds(attackDelay);
             freeze = false;
-            this.animation.CrossFade(((Object)this.movingAnimation).name,0.2f);
+            this.animation.CrossFade(this.movingAnimation.name,0.2f);
             isWalking = true;
             CheckDistance();
         }
@@ -454,7 +454,7 @@ using Object = UnityEngine.Object;
         /// </summary>
         public virtual void CheckDistance() {
             if (!followTarget) {
-                this.animation.CrossFade(((Object)idleAnimation).name,0.2f);
+                this.animation.CrossFade(idleAnimation.name,0.2f);
                 followState = AIStateBear.Idle;
                 return;
             }
@@ -467,7 +467,7 @@ using Object = UnityEngine.Object;
             }
             else {
                 followState = AIStateBear.Moving;
-                this.animation.CrossFade(((Object)this.movingAnimation).name,0.2f);
+                this.animation.CrossFade(this.movingAnimation.name,0.2f);
                 isWalking = true;
             }
         }
