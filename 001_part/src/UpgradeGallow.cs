@@ -90,7 +90,7 @@ public class UpgradeGallow : MonoBehaviour {
                 GUI.Label(new Rect(1634, 210, 50, 50), "Gallow", informationStyle);
                 GUI.Label(new Rect(1634, 230, 50, 50), "Fear: 5 sec.", informationStyle);
                 GUI.Label(new Rect(1634, 250, 50, 50), "Radius: 5m", informationStyle);
-                GUI.Label(new Rect(1634, 280, 50, 50), RuntimeServices.op_Addition("Health: ", healthStatus.ToString()), informationStyle);
+                GUI.Label(new Rect(1634, 280, 50, 50), "Health: " + healthStatus.ToString(), informationStyle);
                 GUI.Label(new Rect(1634, 370, 50, 50), "Additional Informtion:", warningStyle);
                 GUI.Label(new Rect(1634, 390, 50, 50), "", textStyle);
                 GUI.Label(new Rect(1634, 410, 50, 50), "", textStyle);
@@ -117,7 +117,7 @@ public class UpgradeGallow : MonoBehaviour {
                 GUI.Label(new Rect(1634, 210, 50, 50), "Gallow", informationStyle);
                 GUI.Label(new Rect(1634, 230, 50, 50), "Fear: 5 sec.", informationStyle);
                 GUI.Label(new Rect(1634, 250, 50, 50), "Radius: 5m", informationStyle);
-                GUI.Label(new Rect(1634, 280, 50, 50), RuntimeServices.op_Addition("Health: ", healthStatus.ToString()), informationStyle);
+                GUI.Label(new Rect(1634, 280, 50, 50), "Health: " + healthStatus.ToString(), informationStyle);
                 GUI.Label(new Rect(1634, 370, 50, 50), "Additional Informtion:", warningStyle);
                 GUI.Label(new Rect(1634, 390, 50, 50), "", textStyle);
                 GUI.Label(new Rect(1634, 410, 50, 50), "", textStyle);
@@ -138,7 +138,7 @@ public class UpgradeGallow : MonoBehaviour {
                 GUI.Label(new Rect(1634, 210, 50, 50), "Gallow", informationStyle);
                 GUI.Label(new Rect(1634, 230, 50, 50), "Fear: 5 sec.", informationStyle);
                 GUI.Label(new Rect(1634, 250, 50, 50), "Radius: 5m", informationStyle);
-                GUI.Label(new Rect(1634, 280, 50, 50), RuntimeServices.op_Addition("Health: ", healthStatus.ToString()), informationStyle);
+                GUI.Label(new Rect(1634, 280, 50, 50), "Health: " + healthStatus.ToString(), informationStyle);
                 GUI.Label(new Rect(1634, 370, 50, 50), "Additional Informtion:", warningStyle);
                 GUI.Label(new Rect(1634, 390, 50, 50), "", textStyle);
                 GUI.Label(new Rect(1634, 410, 50, 50), "", textStyle);
@@ -159,7 +159,7 @@ public class UpgradeGallow : MonoBehaviour {
                 GUI.Label(new Rect(1634, 210, 50, 50), "Gallow", informationStyle);
                 GUI.Label(new Rect(1634, 230, 50, 50), "Fear: 5 sec.", informationStyle);
                 GUI.Label(new Rect(1634, 250, 50, 50), "Radius: 5m-5m.", informationStyle);
-                GUI.Label(new Rect(1634, 280, 50, 50), RuntimeServices.op_Addition("Health: ", healthStatus.ToString()), informationStyle);
+                GUI.Label(new Rect(1634, 280, 50, 50), "Health: " + healthStatus.ToString(), informationStyle);
                 GUI.Label(new Rect(1634, 370, 50, 50), "Additional Informtion:", warningStyle);
                 GUI.Label(new Rect(1634, 390, 50, 50), "", textStyle);
                 GUI.Label(new Rect(1634, 410, 50, 50), "", textStyle);
