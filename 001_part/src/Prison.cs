@@ -520,7 +520,7 @@ public class Prison : MonoBehaviour
                         GameObject ogrBetrayer = (GameObject)UnityEngine.Object.Instantiate(ogrBetrayerProjectile, ogrBetrayerPosition, prisonersLooping.transform.rotation);
                         // "Betrayer" is appended to whatever name Instantiate gave the copy. Code
                         // that recognises turncoats by name relies on this suffix.
-                        ogrBetrayer.name = (Boo.Lang.Runtime.RuntimeServices.op_Addition(ogrBetrayer.name, "Betrayer"));
+                        ogrBetrayer.name = ogrBetrayer.name + "Betrayer";
                         // Each conversion lowers the held count by one. When it reaches zero,
                         // Update stops calling both FindPrisoner and Betrayer.
                         prisonersCounterEngaged -= 1;
@@ -534,7 +534,7 @@ public class Prison : MonoBehaviour
                     {
                         Vector3 trollBetrayerPosition = new Vector3(prisonersLooping.transform.position.x - 0.5f, prisonersLooping.transform.position.y - 1f, prisonersLooping.transform.position.z);
                         GameObject trollBetrayer = (GameObject)UnityEngine.Object.Instantiate(trollBetrayerProjectile, trollBetrayerPosition, prisonersLooping.transform.rotation);
-                        trollBetrayer.name = (Boo.Lang.Runtime.RuntimeServices.op_Addition(trollBetrayer.name, "Betrayer"));
+                        trollBetrayer.name = trollBetrayer.name + "Betrayer";
                         prisonersCounterEngaged -= 1;
                         UnityEngine.Object.Destroy(prisonersLooping);
                     }
@@ -544,7 +544,7 @@ public class Prison : MonoBehaviour
                     {
                         Vector3 archerBetrayerPosition = new Vector3(prisonersLooping.transform.position.x - 0.5f, prisonersLooping.transform.position.y - 1f, prisonersLooping.transform.position.z);
                         GameObject archerBetrayer = (GameObject)UnityEngine.Object.Instantiate(archerBetrayerProjectile, archerBetrayerPosition, prisonersLooping.transform.rotation);
-                        archerBetrayer.name = (Boo.Lang.Runtime.RuntimeServices.op_Addition(archerBetrayer.name, "Betrayer"));
+                        archerBetrayer.name = archerBetrayer.name + "Betrayer";
                         prisonersCounterEngaged -= 1;
                         UnityEngine.Object.Destroy(prisonersLooping);
                     }
@@ -554,7 +554,7 @@ public class Prison : MonoBehaviour
                     {
                         Vector3 orcBetrayerPosition = new Vector3(prisonersLooping.transform.position.x - 0.5f, prisonersLooping.transform.position.y - 1f, prisonersLooping.transform.position.z);
                         GameObject orcBetrayer = (GameObject)UnityEngine.Object.Instantiate(orcBetrayerProjectile, orcBetrayerPosition, prisonersLooping.transform.rotation);
-                        orcBetrayer.name = (Boo.Lang.Runtime.RuntimeServices.op_Addition(orcBetrayer.name, "Betrayer"));
+                        orcBetrayer.name = orcBetrayer.name + "Betrayer";
                         prisonersCounterEngaged -= 1;
                         UnityEngine.Object.Destroy(prisonersLooping);
                     }
@@ -564,7 +564,7 @@ public class Prison : MonoBehaviour
                     {
                         Vector3 invisiblusBetrayerPosition = new Vector3(prisonersLooping.transform.position.x - 0.5f, prisonersLooping.transform.position.y - 1f, prisonersLooping.transform.position.z);
                         GameObject invisiblusBetrayer = (GameObject)UnityEngine.Object.Instantiate(invisiblusBetrayerProjectile, invisiblusBetrayerPosition, prisonersLooping.transform.rotation);
-                        invisiblusBetrayer.name = (Boo.Lang.Runtime.RuntimeServices.op_Addition(invisiblusBetrayer.name, "Betrayer"));
+                        invisiblusBetrayer.name = invisiblusBetrayer.name + "Betrayer";
                         prisonersCounterEngaged -= 1;
                         UnityEngine.Object.Destroy(prisonersLooping);
                     }
@@ -574,7 +574,7 @@ public class Prison : MonoBehaviour
                     {
                         Vector3 warlordBetrayerPosition = new Vector3(prisonersLooping.transform.position.x - 0.5f, prisonersLooping.transform.position.y - 1f, prisonersLooping.transform.position.z);
                         GameObject warlordBetrayer = (GameObject)UnityEngine.Object.Instantiate(warlordBetrayerProjectile, warlordBetrayerPosition, prisonersLooping.transform.rotation);
-                        warlordBetrayer.name = (Boo.Lang.Runtime.RuntimeServices.op_Addition(warlordBetrayer.name, "Betrayer"));
+                        warlordBetrayer.name = warlordBetrayer.name + "Betrayer";
                         prisonersCounterEngaged -= 1;
                         UnityEngine.Object.Destroy(prisonersLooping);
                     }
@@ -584,7 +584,7 @@ public class Prison : MonoBehaviour
                     {
                         Vector3 darkTorturerBetrayerPosition = new Vector3(prisonersLooping.transform.position.x - 0.5f, prisonersLooping.transform.position.y - 1f, prisonersLooping.transform.position.z);
                         GameObject darkTorturerBetrayer = (GameObject)UnityEngine.Object.Instantiate(darkTorturerBetrayerProjectile, darkTorturerBetrayerPosition, prisonersLooping.transform.rotation);
-                        darkTorturerBetrayer.name = (Boo.Lang.Runtime.RuntimeServices.op_Addition(darkTorturerBetrayer.name, "Betrayer"));
+                        darkTorturerBetrayer.name = darkTorturerBetrayer.name + "Betrayer";
                         prisonersCounterEngaged -= 1;
                         UnityEngine.Object.Destroy(prisonersLooping);
                     }
