@@ -39,7 +39,7 @@ public class FPS
         // Interval ended - update GUI text and start new interval
         if (timeleft <= 0.0f) {
             // display two fractional digits (f2 format)
-            guiText.text = RuntimeServices.op_Addition(string.Empty, (accum/frames).ToString("f2"));
+            guiText.text = (accum/frames).ToString("f2");
             timeleft = updateInterval;
             accum = 0.0f;
             frames = 0;
