@@ -316,7 +316,7 @@ public virtual IEnumerator GetPlayerSecundarySkillsData(WWW w) {
 		if (w.error == null) {
 			LoadPlayerSecundarySkills = w.text;		
 			if (!LoadPlayerSecundarySkills.Equals(string.Empty)) {
-				string[] recordSelected = LoadPlayerSecundarySkills.Split(","[0]);
+				string[] recordSelected = LoadPlayerSecundarySkills.Split(',');
 			skillsPointCounter = recordSelected[0].ToString();
 			canOgrChampion = recordSelected[1].ToString();
 			canOgrWarlord = recordSelected[2].ToString();
@@ -435,7 +435,7 @@ public virtual IEnumerator GetPlayerData(WWW w) {
 		if (w.error == null) {
 			LoadPlayerString = w.text;		
 			if (!LoadPlayerString.Equals(string.Empty)) {
-				string[] recordSelected = LoadPlayerString.Split(","[0]);
+				string[] recordSelected = LoadPlayerString.Split(',');
 				string[] pos = null;
 				string[] rot = null;
 				var position = new Vector3();
@@ -465,8 +465,8 @@ public virtual IEnumerator GetPlayerData(WWW w) {
 			diedLivestocksO= recordSelected[22].ToString();		
 			maxHealthO= recordSelected[23].ToString();		
 			maxManaO= recordSelected[24].ToString();
-			pos = posO.Split("|"[0]);
-			rot = rotO.Split("|"[0]);
+			pos = posO.Split('|');
+			rot = rotO.Split('|');
 			if(Application.loadedLevelName.Equals("MWFT2")){
 			position.x = float.Parse(pos[0], CultureInfo.InvariantCulture);
 			position.y = float.Parse(pos[1], CultureInfo.InvariantCulture);
@@ -531,10 +531,10 @@ public virtual IEnumerator GetGameData(WWW w) {
 			}
 			}
 			
-			string[] objectsLoaded = LoadString.Split(";"[0]); 	
-			testString = LoadString.Split(";"[0]); 	
+			string[] objectsLoaded = LoadString.Split(';'); 	
+			testString = LoadString.Split(';'); 	
 			foreach(string read in objectsLoaded) {
-			string[] recordSelected = read.Split(","[0]);
+			string[] recordSelected = read.Split(',');
 			
 				string[] pos = null;
 				string[] rot = null;
@@ -545,8 +545,8 @@ public virtual IEnumerator GetGameData(WWW w) {
 				nameO = recordSelected[0].ToString();
 				posO = recordSelected[1].ToString();
 				rotO = recordSelected[2].ToString();
-				pos = posO.Split("|"[0]);
-				rot = rotO.Split("|"[0]);
+				pos = posO.Split('|');
+				rot = rotO.Split('|');
 				position.x = float.Parse(pos[0], CultureInfo.InvariantCulture);
 				position.y = float.Parse(pos[1], CultureInfo.InvariantCulture);
 				position.z = float.Parse(pos[2], CultureInfo.InvariantCulture);
