@@ -343,9 +343,9 @@ public class LoadDataFromDatabase : MonoBehaviour {
 
         // Records are separated by ';' and every record ends with one, so the split yields a
         // trailing empty entry; that entry is skipped below rather than parsed.
-        string[] records = LoadString.Split(char.Parse(";"));
+        string[] records = LoadString.Split(';');
 
-        testString = LoadString.Split(char.Parse(";"));
+        testString = LoadString.Split(';');
 
         for (int i = 0; i < records.Length; i++)
         {
@@ -359,7 +359,7 @@ public class LoadDataFromDatabase : MonoBehaviour {
             // Each record splits on ',' into exactly name, position and rotation. An object name
             // containing ',' or ';' would shift these fields and break parsing, because names are
             // written unescaped.
-            string[] fields = records[i].Split(char.Parse(","));
+            string[] fields = records[i].Split(',');
 
             String newName = fields[0].ToString();
             String newPosition = fields[1].ToString();
@@ -367,8 +367,8 @@ public class LoadDataFromDatabase : MonoBehaviour {
 
             // Position and rotation fields end with '|', so Split gives one extra empty entry at
             // the end; only indices 0..2 and 0..3 are read, so that entry is ignored.
-            string[] posParts = newPosition.Split(char.Parse("|"));
-            string[] rotParts = newRotation.Split(char.Parse("|"));
+            string[] posParts = newPosition.Split('|');
+            string[] rotParts = newRotation.Split('|');
 
             Vector3 pos;
             // Convert.ToSingle parses with the invariant culture, and SaveGame writes floats with
@@ -859,7 +859,7 @@ public class LoadDataFromDatabase : MonoBehaviour {
 
         // SavePlayer.txt is one comma-separated record of at least 23 fields; fewer fields make
         // the index reads below throw.
-        string[] splitPlayerArray = LoadPlayerString.Split(char.Parse(","));
+        string[] splitPlayerArray = LoadPlayerString.Split(',');
 
         nameO = splitPlayerArray[0].ToString();
         posO = splitPlayerArray[1].ToString();
@@ -889,8 +889,8 @@ public class LoadDataFromDatabase : MonoBehaviour {
         diedLivestocksO = splitPlayerArray[22].ToString();
 
         // newpos and newrot are parsed from the file and applied to playerObject.
-        string[] posParts = posO.Split(char.Parse("|"));
-        string[] rotParts = rotO.Split(char.Parse("|"));
+        string[] posParts = posO.Split('|');
+        string[] rotParts = rotO.Split('|');
 
         Vector3 newpos;
         newpos.x = Convert.ToSingle(posParts[0], CultureInfo.InvariantCulture);
