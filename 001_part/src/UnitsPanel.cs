@@ -174,7 +174,7 @@ public class UnitsPanel : MonoBehaviour
             {
                 // The summon effect is optional. The unit is placed whether or not the effect
                 // prefab is assigned.
-                if ((bool)summonCharEffect)
+                if (summonCharEffect)
                 {
                     Instantiate(summonCharEffect, hit.point, Quaternion.identity);
                 }
@@ -207,7 +207,7 @@ public class UnitsPanel : MonoBehaviour
         {
             if (hit.point.y == 0)
             {
-                if ((bool)summonCharEffect)
+                if (summonCharEffect)
                 {
                     Instantiate(summonCharEffect, hit.point, Quaternion.identity);
                 }
@@ -236,7 +236,7 @@ public class UnitsPanel : MonoBehaviour
         {
             if (hit.point.y == 0)
             {
-                if ((bool)summonCharEffect)
+                if (summonCharEffect)
                 {
                     Instantiate(summonCharEffect, hit.point, Quaternion.identity);
                 }
@@ -266,7 +266,7 @@ public class UnitsPanel : MonoBehaviour
         {
             if (hit.point.y == 0)
             {
-                if ((bool)summonCharEffect)
+                if (summonCharEffect)
                 {
                     Instantiate(summonCharEffect, hit.point, Quaternion.identity);
                 }
@@ -296,7 +296,7 @@ public class UnitsPanel : MonoBehaviour
         {
             if (hit.point.y == 0)
             {
-                if ((bool)summonCharEffect)
+                if (summonCharEffect)
                 {
                     Instantiate(summonCharEffect, hit.point, Quaternion.identity);
                 }
@@ -325,7 +325,7 @@ public class UnitsPanel : MonoBehaviour
         {
             if (hit.point.y == 0)
             {
-                if ((bool)summonCharEffect)
+                if (summonCharEffect)
                 {
                     Instantiate(summonCharEffect, hit.point, Quaternion.identity);
                 }
@@ -354,7 +354,7 @@ public class UnitsPanel : MonoBehaviour
         {
             if (hit.point.y == 0)
             {
-                if ((bool)summonCharEffect)
+                if (summonCharEffect)
                 {
                     Instantiate(summonCharEffect, hit.point, Quaternion.identity);
                 }
@@ -429,7 +429,7 @@ public class UnitsPanel : MonoBehaviour
                 // The label text is set only when the level is at least 1 and a "B_MainHome"
                 // object exists. Otherwise the box shows whatever textCow last held, which may be
                 // another item's text.
-                if (((Status)GetComponent(typeof(Status))).level >= 1 && (bool)GameObject.Find("B_MainHome"))
+                if (((Status)GetComponent(typeof(Status))).level >= 1 && GameObject.Find("B_MainHome"))
                 {
                     textCow = "Upgrade Level 6! \n Cost: 100gold \n \n +20 HP";
                 }
