@@ -52,7 +52,7 @@ public class SereneAura : MonoBehaviour
 			if (!(effectTimer <= 8f))
 			{
 				effectTimer = 0f;
-				if ((bool)sereneAuraEffect)
+				if (sereneAuraEffect)
 				{
 					UnityEngine.Object.Instantiate(sereneAuraEffect, other.transform.position, other.transform.rotation);
 				}

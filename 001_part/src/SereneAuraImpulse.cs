@@ -49,7 +49,7 @@ public class SereneAuraImpulse : MonoBehaviour
 			serenaAuraDamageTimer = 0f;
 			Transform transform = (Transform)UnityEngine.Object.Instantiate(Popup, other.transform.position, base.transform.rotation);
 			effectTimer = 0f;
-			if ((bool)sereneAuraEffect)
+			if (sereneAuraEffect)
 			{
 				UnityEngine.Object.Instantiate(sereneAuraEffect, other.transform.position, other.transform.rotation);
 			}
