@@ -98,13 +98,13 @@ public class AIOgrSettings : MonoBehaviour
 			((Status)this.GetComponent(typeof(Status))).def = ((Status)this.GetComponent(typeof(Status))).def + ((UnitsManagement)this.player.GetComponent(typeof(UnitsManagement))).allDefBuff;
 			((Status)this.GetComponent(typeof(Status))).mdef = ((Status)this.GetComponent(typeof(Status))).mdef + ((UnitsManagement)this.player.GetComponent(typeof(UnitsManagement))).allMdefBuff;
 		}
-		if (!(bool)this.followTarget) {
+		if (!this.followTarget) {
 			GameObject closest = this.FindClosest();
 			if (closest != null) {
 				this.followTarget = closest.transform;
 			}
 		}
-		if (!(bool)this.attackPoint) {
+		if (!this.attackPoint) {
 			this.attackPoint = this.transform;
 		}
 		// Attack values are copied once here, after the Awake and Start bonuses. Later Status

@@ -8,7 +8,7 @@ public class AdminDeadAnimal : UnityEngine.MonoBehaviour
 		// The player field is private and is only set here, so this lookup always runs on first
 		// start. The scene must contain an object named "Player" carrying MissionAdmin and
 		// MissionManagement.
-		if (!(bool)player)
+		if (!player)
 		{
 			player = (UnityEngine.GameObject)UnityEngine.GameObject.Find("Player");
 		}

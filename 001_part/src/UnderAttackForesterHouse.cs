@@ -20,7 +20,7 @@ public class UnderAttackForesterHouse : MonoBehaviour
 	{
 		// playItOnce is cleared only when the voice plays, so a hit while canVoiceRightTime is
 		// false leaves the warning pending for the next frame.
-		if (healthPoints > ((Status)GetComponent(typeof(Status))).health && (bool)playItOnce == true && ((SkillsTree)player.GetComponent(typeof(SkillsTree))).canVoiceRightTime == true)
+		if (healthPoints > ((Status)GetComponent(typeof(Status))).health && playItOnce == true && ((SkillsTree)player.GetComponent(typeof(SkillsTree))).canVoiceRightTime == true)
 		{
 			playItOnce = false;
 			YouMainHouseIsUnderAttack();
