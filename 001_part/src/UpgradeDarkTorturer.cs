@@ -111,8 +111,8 @@ public class UpgradeDarkTorturer : UnityEngine.MonoBehaviour
 				UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(1579,80,341,465),bookTexture);
 				if (UnityEngine.GUI.Button(new UnityEngine.Rect(1880,100,21,21),"",closeStyle))
 				{
-					canUpgradeDarkTorturer = (bool)false;
-					((SelectBuilding)player.GetComponent(typeof(SelectBuilding))).selectedBuildings = (bool)false;
+					canUpgradeDarkTorturer = false;
+					((SelectBuilding)player.GetComponent(typeof(SelectBuilding))).selectedBuildings = false;
 				}
 				UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(1634,135,74,74),iconWindow);
 				UnityEngine.GUI.Label(new UnityEngine.Rect(1639,140,64,64),"",GetIconBuilding());
@@ -132,8 +132,8 @@ public class UpgradeDarkTorturer : UnityEngine.MonoBehaviour
 				UnityEngine.GUI.Label(new UnityEngine.Rect(1634,430,50,50),"Leap",informationStyle);
 				if (UnityEngine.GUI.Button(new UnityEngine.Rect(1620,460,257,51),"Can't Up",upgradeStyle))
 				{
-					canUpgradeDarkTorturer = (bool)false;
-					((SelectBuilding)player.GetComponent(typeof(SelectBuilding))).selectedBuildings = (bool)false;
+					canUpgradeDarkTorturer = false;
+					((SelectBuilding)player.GetComponent(typeof(SelectBuilding))).selectedBuildings = false;
 				}
 			}
 			
@@ -145,8 +145,8 @@ public class UpgradeDarkTorturer : UnityEngine.MonoBehaviour
 				UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(1579,80,341,465),bookTexture);
 				if (UnityEngine.GUI.Button(new UnityEngine.Rect(1880,100,21,21),"",closeStyle))
 				{
-					canUpgradeDarkTorturer = (bool)false;
-					((SelectBuilding)player.GetComponent(typeof(SelectBuilding))).selectedBuildings = (bool)false;
+					canUpgradeDarkTorturer = false;
+					((SelectBuilding)player.GetComponent(typeof(SelectBuilding))).selectedBuildings = false;
 				}
 				UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(1634,135,74,74),iconWindow);
 				UnityEngine.GUI.Label(new UnityEngine.Rect(1639,140,64,64),"",GetIconBuilding());
@@ -175,8 +175,8 @@ public class UpgradeDarkTorturer : UnityEngine.MonoBehaviour
 				UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(1579,80,341,465),bookTexture);
 				if (UnityEngine.GUI.Button(new UnityEngine.Rect(1880,100,21,21),"",closeStyle))
 				{
-					canUpgradeDarkTorturer = (bool)false;
-					((SelectBuilding)player.GetComponent(typeof(SelectBuilding))).selectedBuildings = (bool)false;
+					canUpgradeDarkTorturer = false;
+					((SelectBuilding)player.GetComponent(typeof(SelectBuilding))).selectedBuildings = false;
 				}
 				UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(1634,135,74,74),iconWindow);
 				UnityEngine.GUI.Label(new UnityEngine.Rect(1639,140,64,64),"",GetIconBuilding());
@@ -203,8 +203,8 @@ public class UpgradeDarkTorturer : UnityEngine.MonoBehaviour
 				UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(1579,80,341,465),bookTexture);
 				if (UnityEngine.GUI.Button(new UnityEngine.Rect(1880,100,21,21),"",closeStyle))
 				{
-					canUpgradeDarkTorturer = (bool)false;
-					((SelectBuilding)player.GetComponent(typeof(SelectBuilding))).selectedBuildings = (bool)false;
+					canUpgradeDarkTorturer = false;
+					((SelectBuilding)player.GetComponent(typeof(SelectBuilding))).selectedBuildings = false;
 				}
 				UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(1634,135,74,74),iconWindow);
 				UnityEngine.GUI.Label(new UnityEngine.Rect(1639,140,64,64),"",GetIconBuilding());
@@ -221,8 +221,8 @@ public class UpgradeDarkTorturer : UnityEngine.MonoBehaviour
 				UnityEngine.GUI.Label(new UnityEngine.Rect(1634,410,50,50),"",textStyle);
 				if (UnityEngine.GUI.Button(new UnityEngine.Rect(1620,460,257,51),"Can't Up",upgradeStyle))
 				{
-					canUpgradeDarkTorturer = (bool)false;
-					((SelectBuilding)player.GetComponent(typeof(SelectBuilding))).selectedBuildings = (bool)false;
+					canUpgradeDarkTorturer = false;
+					((SelectBuilding)player.GetComponent(typeof(SelectBuilding))).selectedBuildings = false;
 				}
 			}
 		}		
@@ -241,7 +241,7 @@ public class UpgradeDarkTorturer : UnityEngine.MonoBehaviour
 		if (((Status)player.GetComponent(typeof(Status))).gold>=5)
 		{
 			((Status)player.GetComponent(typeof(Status))).gold -= 5;
-			((SelectBuilding)player.GetComponent(typeof(SelectBuilding))).selectedBuildings = (bool)false;
+			((SelectBuilding)player.GetComponent(typeof(SelectBuilding))).selectedBuildings = false;
 			
 			// Three upgrade effects are spawned 4 units above the unit: one at the centre and two
 			// offset diagonally by (+3, +3) and (-3, -3) on x and z.
@@ -279,7 +279,7 @@ public class UpgradeDarkTorturer : UnityEngine.MonoBehaviour
 		if (((Status)player.GetComponent(typeof(Status))).gold>=10)
 		{
 			((Status)player.GetComponent(typeof(Status))).gold -= 10;
-			((SelectBuilding)player.GetComponent(typeof(SelectBuilding))).selectedBuildings = (bool)false;
+			((SelectBuilding)player.GetComponent(typeof(SelectBuilding))).selectedBuildings = false;
 			UnityEngine.Vector3 position;
 			position = new UnityEngine.Vector3(transform.position.x,transform.position.y + 4,transform.position.z);
 			
@@ -310,7 +310,7 @@ public class UpgradeDarkTorturer : UnityEngine.MonoBehaviour
 		if (((Status)player.GetComponent(typeof(Status))).gold>=10)
 		{
 			((Status)player.GetComponent(typeof(Status))).gold -= 10;
-			((SelectBuilding)player.GetComponent(typeof(SelectBuilding))).selectedBuildings = (bool)false;
+			((SelectBuilding)player.GetComponent(typeof(SelectBuilding))).selectedBuildings = false;
 			UnityEngine.Vector3 position;
 			position = new UnityEngine.Vector3(transform.position.x,transform.position.y + 4,transform.position.z);
 			
@@ -341,7 +341,7 @@ public class UpgradeDarkTorturer : UnityEngine.MonoBehaviour
 		if (((Status)player.GetComponent(typeof(Status))).gold>=12)
 		{
 			((Status)player.GetComponent(typeof(Status))).gold -= 12;
-			((SelectBuilding)player.GetComponent(typeof(SelectBuilding))).selectedBuildings = (bool)false;
+			((SelectBuilding)player.GetComponent(typeof(SelectBuilding))).selectedBuildings = false;
 			UnityEngine.Vector3 position;
 			position = new UnityEngine.Vector3(transform.position.x,transform.position.y + 4,transform.position.z);
 			
