@@ -268,7 +268,7 @@ public class AIset : MonoBehaviour
         // This resets the cancel from any earlier flinch. A flinch that arrives during the wind-up
         // sets it again and stops the bullet.
         cancelAttack = false;
-        if (flinch) { yield break; } else {}
+        if (flinch) { yield break; }
         freeze = true;
         isWalking = false;
         animation.Play(attackAnimation.name);
@@ -298,7 +298,6 @@ public class AIset : MonoBehaviour
             freeze = false; 
             yield break; 
         }
-        else {}
 
         if (!cancelAttack) 
         {
@@ -347,7 +346,7 @@ public class AIset : MonoBehaviour
     {
         GameObject[] objects = null;
         objects = GameObject.FindGameObjectsWithTag("Alliance");
-        if (objects == null) { return;} else {}
+        if (objects == null) { return;}
         foreach (GameObject ally in objects)
         {
             if (ally.name.Contains("Scarecrow") && ((ScarecrowScare)ally.GetComponent(typeof(ScarecrowScare))).isScareable)
@@ -376,7 +375,7 @@ public class AIset : MonoBehaviour
         GameObject[] objects = null;
         
         objects = GameObject.FindGameObjectsWithTag("Alliance");
-        if (objects == null) { return;} else {}
+        if (objects == null) { return;}
         foreach (GameObject ally in objects)
         {
             if (ally.name.Contains("Gallow") && ((GallowFear)ally.GetComponent(typeof(GallowFear))).isFearable)
