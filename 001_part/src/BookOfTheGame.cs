@@ -128,7 +128,7 @@ public class BookOfTheGame : MonoBehaviour
 		
 		// The background covers 1820x1080 design units, leaving the rightmost 100 units of the
 		// scaled screen uncovered.
-		GUI.DrawTexture(new Rect(0,0,1920-100, 1080), mainTreeTexture);
+		GUI.DrawTexture(new Rect(0,0,cw-100, ch), mainTreeTexture);
 		
 		GUI.Box(new Rect(10,80,1800, 50), string.Empty);
 		
