@@ -31,7 +31,7 @@ public class OnHoverSkillsTree : MonoBehaviour {
 		// every OnGUI call.
 		if (((SkillsTree)GetComponent(typeof(SkillsTree))).showSkillsTree)
 		{
-			GUI.Box(new Rect(0, 0, 1920, 40), string.Empty);
+			GUI.Box(new Rect(0, 0, targetWidth, 40), string.Empty);
 			
 			// mousePosition is read after the matrix is set, so these hit rects are in virtual
 			// coordinates and must track the icon positions drawn in SkillsTree.
