@@ -153,7 +153,7 @@ public class SaveLoad : MonoBehaviour {
             GUI.DrawTexture(new Rect(400, 200, 1045, 143), connectionLosed);
         }
         if (menu) {
-            GUI.Box(new Rect(0, 210, 1920, 200), string.Empty);
+            GUI.Box(new Rect(0, 210, nativeWidth, 200), string.Empty);
             if (GUI.Button(new Rect(770, 260, 137, 87), playIcon, playStyle)) OnOffMenu();
             if (GUI.Button(new Rect(1260, 260, 128, 87), quitIcon, quitStyle)) Application.Quit();
             // timeScale must go back to 1 before reloading, otherwise the new scene starts frozen
