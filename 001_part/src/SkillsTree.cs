@@ -253,7 +253,7 @@ public class SkillsTree : MonoBehaviour
 		if(showSkillsTree == true) {
 			// Background covers 1820 of the 1920 design width. The rightmost 100 units are left
 			// uncovered.
-			GUI.DrawTexture(new Rect(0, 0, 1820, 1080), mainTreeTexture);
+			GUI.DrawTexture(new Rect(0, 0, designX - 100, designY), mainTreeTexture);
 			
 			GUI.Box(new Rect(10,80,1800,50), "");
 			GUI.Box(new Rect(560,280,100,5), "", boxStyle);
