@@ -46,7 +46,7 @@ public class Prehistory : MonoBehaviour
 		// pressed once.
 		if (((Status)GetComponent(typeof(Status))).level == 1 && showPrehistory)
 		{
-			GUI.DrawTexture(new Rect(0, 0, 1820, 1080), mainTreeTexture);
+			GUI.DrawTexture(new Rect(0, 0, nativeWidth - 100, nativeHeight), mainTreeTexture);
 			// Reads the typed username from SaveDataInDatabase on the same object, so that
 			// component must be present.
 			GUI.Label(new Rect(220, 150, 180, 180), " Welcome, " + ((SaveDataInDatabase)GetComponent(typeof(SaveDataInDatabase))).user.ToString(), bigText);
