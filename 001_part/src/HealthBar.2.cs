@@ -39,14 +39,13 @@ public partial class HealthBar: MonoBehaviour
 					cowBuy = false;
 					cowBoolean = false;
 				}else{
-					// The reference returned by Instantiate is kept in this local only and not
+					// The reference returned by Instantiate is not kept or
 					// used afterwards, so the effect's lifetime is left to the effect object
 					// itself.
-					GameObject timeObjectSummon;
 		        	// A Unity object in a boolean test is false when unassigned or destroyed, so
 		        	// the summon effect is optional and placement goes ahead without it.
 		        	if(summonAnimalCharEffect){
-			    		timeObjectSummon =  Instantiate(summonAnimalCharEffect, rch.point + Vector3.zero, Quaternion.identity) as GameObject;
+			    		Instantiate(summonAnimalCharEffect, rch.point, Quaternion.identity);
 					}
 					// The animal is spawned before gold is taken and the counter raised. All three
 					// happen in the same frame, so order among them has no visible effect.
@@ -88,9 +87,8 @@ public partial class HealthBar: MonoBehaviour
 					chickenBoolean = false;
 				}else{
 		
-				GameObject timeObjectSummon;
 		        if(summonAnimalCharEffect){
-			    timeObjectSummon =  Instantiate(summonAnimalCharEffect, rch.point + Vector3.zero, Quaternion.identity) as GameObject;
+			    Instantiate(summonAnimalCharEffect, rch.point, Quaternion.identity);
 				}
 					// The chicken takes one place under the shared farm animal cap, like every
 					// other animal.
@@ -123,9 +121,8 @@ public partial class HealthBar: MonoBehaviour
 					pigBuy = false;
 					pigBoolean = false;
 				}else{
-		GameObject timeObjectSummon;
 		        if(summonAnimalCharEffect){
-			    timeObjectSummon =  Instantiate(summonAnimalCharEffect, rch.point + Vector3.zero, Quaternion.identity) as GameObject;
+			    Instantiate(summonAnimalCharEffect, rch.point, Quaternion.identity);
 				}
 					// The pig costs 1 gold and one slot of the farm animal cap.
 					Instantiate(projectilePig, rch.point + Vector3.zero, Quaternion.identity);
@@ -156,9 +153,8 @@ public partial class HealthBar: MonoBehaviour
 					goatBuy = false;
 					goatBoolean = false;
 				}else{
-		GameObject timeObjectSummon;
 		        if(summonAnimalCharEffect){
-			    timeObjectSummon =  Instantiate(summonAnimalCharEffect, rch.point + Vector3.zero, Quaternion.identity) as GameObject;
+			    Instantiate(summonAnimalCharEffect, rch.point, Quaternion.identity);
 				}
 					// The goat costs 1 gold and one slot of the farm animal cap.
 					Instantiate(projectileGoat, rch.point + Vector3.zero, Quaternion.identity);
@@ -190,9 +186,8 @@ public partial class HealthBar: MonoBehaviour
 					sheepBoolean = false;
 				}else{
 			
-		GameObject timeObjectSummon;
 		        if(summonAnimalCharEffect){
-			    timeObjectSummon =  Instantiate(summonAnimalCharEffect, rch.point + Vector3.zero, Quaternion.identity) as GameObject;
+			    Instantiate(summonAnimalCharEffect, rch.point, Quaternion.identity);
 				}
 					// The sheep costs 1 gold and one slot of the farm animal cap.
 					Instantiate(projectileSheep, rch.point + Vector3.zero, Quaternion.identity);
@@ -230,9 +225,8 @@ public partial class HealthBar: MonoBehaviour
 					
 	// Units and buildings use summonCharEffect, while animals use summonAnimalCharEffect and trees
 	// summonWatterEffect.
-	GameObject timeObjectSummon;
 		        if(summonCharEffect){
-			    timeObjectSummon =  Instantiate(summonCharEffect, rch.point + Vector3.zero, Quaternion.identity) as GameObject;
+			    Instantiate(summonCharEffect, rch.point, Quaternion.identity);
 				}
 					
 					Instantiate(projectileFence, rch.point + Vector3.zero, Quaternion.identity);
@@ -267,9 +261,8 @@ public partial class HealthBar: MonoBehaviour
 					ogrBoolean = false;
 				}else{
 					
-	GameObject timeObjectSummon;
 		        if(summonCharEffect){
-			    timeObjectSummon =  Instantiate(summonCharEffect, rch.point + Vector3.zero, Quaternion.identity) as GameObject;
+			    Instantiate(summonCharEffect, rch.point, Quaternion.identity);
 				}
 					
 					Instantiate(projectileOgr, rch.point + Vector3.zero, Quaternion.identity);
@@ -302,9 +295,8 @@ public partial class HealthBar: MonoBehaviour
 					orcBoolean = false;
 				}else{
 	
-		GameObject timeObjectSummon;
 		        if(summonCharEffect){
-			    timeObjectSummon =  Instantiate(summonCharEffect, rch.point + Vector3.zero, Quaternion.identity) as GameObject;
+			    Instantiate(summonCharEffect, rch.point, Quaternion.identity);
 				}			
 					Instantiate(projectileOrc, rch.point + Vector3.zero, Quaternion.identity);
 					orcBuy = false;
@@ -337,9 +329,8 @@ public partial class HealthBar: MonoBehaviour
 					trollBoolean = false;
 				}else{
 					
-	GameObject timeObjectSummon;
 		        if(summonCharEffect){
-			    timeObjectSummon =  Instantiate(summonCharEffect, rch.point + Vector3.zero, Quaternion.identity) as GameObject;
+			    Instantiate(summonCharEffect, rch.point, Quaternion.identity);
 				}
 					
 					Instantiate(projectileTroll, rch.point + Vector3.zero, Quaternion.identity);
@@ -603,9 +594,8 @@ public partial class HealthBar: MonoBehaviour
 					buyArcher = false;
 					orcArcherBoolean = false;
 				}else{
-		GameObject timeObjectSummon;
 		        if(summonCharEffect){
-			    timeObjectSummon =  Instantiate(summonCharEffect, rch.point + Vector3.zero, Quaternion.identity) as GameObject;
+			    Instantiate(summonCharEffect, rch.point, Quaternion.identity);
 				}
 					
 					// The archer costs 1 gold and one shared keeper slot.
@@ -637,9 +627,8 @@ public partial class HealthBar: MonoBehaviour
 					orcWarriorBuy = false;
 					orcWarriorBoolean = false;
 				}else{
-		GameObject timeObjectSummon;
 		        if(summonCharEffect){
-			    timeObjectSummon =  Instantiate(summonCharEffect, rch.point + Vector3.zero, Quaternion.identity) as GameObject;
+			    Instantiate(summonCharEffect, rch.point, Quaternion.identity);
 				}
 					
 					Instantiate(projectileOrcWarrior, rch.point + Vector3.zero, Quaternion.identity);
@@ -671,9 +660,8 @@ public partial class HealthBar: MonoBehaviour
 					orcWarlordBuy = false;
 					orcWarlordBoolean = false;
 				}else{
-		GameObject timeObjectSummon;
 		        if(summonCharEffect){
-			    timeObjectSummon =  Instantiate(summonCharEffect, rch.point + Vector3.zero, Quaternion.identity) as GameObject;
+			    Instantiate(summonCharEffect, rch.point, Quaternion.identity);
 				}
 					
 					Instantiate(projectileOrcWarlord, rch.point + Vector3.zero, Quaternion.identity);
@@ -706,9 +694,8 @@ public partial class HealthBar: MonoBehaviour
 					forestKeeperBoolean = false;
 				}else{
 					
-	GameObject timeObjectSummon;
 		        if(summonCharEffect){
-			    timeObjectSummon =  Instantiate(summonCharEffect, rch.point + Vector3.zero, Quaternion.identity) as GameObject;
+			    Instantiate(summonCharEffect, rch.point, Quaternion.identity);
 				}
 					
 					Instantiate(projectileForestKeeper, rch.point + Vector3.zero, Quaternion.identity);
@@ -743,9 +730,8 @@ public partial class HealthBar: MonoBehaviour
 					fireTrapBoolean = false;
 				}else{
 					
-	GameObject timeObjectSummon;
 		        if(summonCharEffect){
-			    timeObjectSummon =  Instantiate(summonCharEffect, rch.point + Vector3.zero, Quaternion.identity) as GameObject;
+			    Instantiate(summonCharEffect, rch.point, Quaternion.identity);
 				}
 					
 					Instantiate(projectileFireTrap, rch.point + Vector3.zero, Quaternion.identity);
@@ -777,9 +763,8 @@ public partial class HealthBar: MonoBehaviour
 					coldTrapBoolean = false;
 				}else{
 					
-	GameObject timeObjectSummon;
 		        if(summonCharEffect){
-			    timeObjectSummon =  Instantiate(summonCharEffect, rch.point + Vector3.zero, Quaternion.identity) as GameObject;
+			    Instantiate(summonCharEffect, rch.point, Quaternion.identity);
 				}
 					
 					Instantiate(projectileColdTrap, rch.point + Vector3.zero, Quaternion.identity);
@@ -812,9 +797,8 @@ public partial class HealthBar: MonoBehaviour
 					lightningBoolean = false;
 				}else{
 					
-	GameObject timeObjectSummon;
 		        if(summonCharEffect){
-			    timeObjectSummon =  Instantiate(summonCharEffect, rch.point + Vector3.zero, Quaternion.identity) as GameObject;
+			    Instantiate(summonCharEffect, rch.point, Quaternion.identity);
 				}
 					
 					Instantiate(projectileLightningTrap, rch.point + Vector3.zero, Quaternion.identity);
@@ -846,9 +830,8 @@ public partial class HealthBar: MonoBehaviour
 					wallBoolean = false;
 				}else{
 					
-	GameObject timeObjectSummon;
 		        if(summonCharEffect){
-			    timeObjectSummon =  Instantiate(summonCharEffect, rch.point + Vector3.zero, Quaternion.identity) as GameObject;
+			    Instantiate(summonCharEffect, rch.point, Quaternion.identity);
 				}
 					
 					Instantiate(projectileTreeWallTrap, rch.point + Vector3.zero, Quaternion.identity);
@@ -880,9 +863,8 @@ public partial class HealthBar: MonoBehaviour
 					groundTrapBoolean = false;
 				}else{
 					
-	GameObject timeObjectSummon;
 		        if(summonCharEffect){
-			    timeObjectSummon =  Instantiate(summonCharEffect, rch.point + Vector3.zero, Quaternion.identity) as GameObject;
+			    Instantiate(summonCharEffect, rch.point, Quaternion.identity);
 				}
 					
 					Instantiate(projectileGroundTrap, rch.point + Vector3.zero, Quaternion.identity);
@@ -915,9 +897,8 @@ public partial class HealthBar: MonoBehaviour
 					cowTrapBoolean = false;
 				}else{
 					
-	GameObject timeObjectSummon;
 		        if(summonCharEffect){
-			    timeObjectSummon =  Instantiate(summonCharEffect, rch.point + Vector3.zero, Quaternion.identity) as GameObject;
+			    Instantiate(summonCharEffect, rch.point, Quaternion.identity);
 				}
 					
 					Instantiate(projectileCowTrap, rch.point + Vector3.zero, Quaternion.identity);
@@ -951,9 +932,8 @@ public partial class HealthBar: MonoBehaviour
 				}else{
                         
 		        // Trees use summonWatterEffect instead of summonCharEffect.
-		        GameObject timeObjectSummon;
 		        if(summonWatterEffect){
-			    timeObjectSummon =  Instantiate(summonWatterEffect, rch.point + Vector3.zero, Quaternion.identity) as GameObject;
+			    Instantiate(summonWatterEffect, rch.point, Quaternion.identity);
 				}
 					
 					Instantiate(projectileTree1, rch.point + Vector3.zero, Quaternion.identity);
@@ -985,9 +965,8 @@ public partial class HealthBar: MonoBehaviour
 					tree2Boolean = false;
 				}else{
                         
-		        GameObject timeObjectSummon;
 		        if(summonWatterEffect){
-			    timeObjectSummon =  Instantiate(summonWatterEffect, rch.point + Vector3.zero, Quaternion.identity) as GameObject;
+			    Instantiate(summonWatterEffect, rch.point, Quaternion.identity);
 				}
 					
 					Instantiate(projectileTree2, rch.point + Vector3.zero, Quaternion.identity);
@@ -1017,9 +996,8 @@ public partial class HealthBar: MonoBehaviour
 					tree3Boolean = false;
 				}else{
                         
-		        GameObject timeObjectSummon;
 		        if(summonWatterEffect){
-			    timeObjectSummon =  Instantiate(summonWatterEffect, rch.point + Vector3.zero, Quaternion.identity) as GameObject;
+			    Instantiate(summonWatterEffect, rch.point, Quaternion.identity);
 				}
 					
 					Instantiate(projectileTree3, rch.point + Vector3.zero, Quaternion.identity);
@@ -1049,9 +1027,8 @@ public partial class HealthBar: MonoBehaviour
 					tree4Boolean = false;
 				}else{
                         
-		        GameObject timeObjectSummon;
 		        if(summonWatterEffect){
-			    timeObjectSummon =  Instantiate(summonWatterEffect, rch.point + Vector3.zero, Quaternion.identity) as GameObject;
+			    Instantiate(summonWatterEffect, rch.point, Quaternion.identity);
 				}
 					
 					Instantiate(projectileTree4, rch.point + Vector3.zero, Quaternion.identity);
@@ -1081,9 +1058,8 @@ public partial class HealthBar: MonoBehaviour
 					tree5Buy = false;
 					tree5Boolean = false;
 				}else{
-                        	GameObject timeObjectSummon;
 		        if(summonWatterEffect){
-			    timeObjectSummon =  Instantiate(summonWatterEffect, rch.point + Vector3.zero, Quaternion.identity) as GameObject;
+			    Instantiate(summonWatterEffect, rch.point, Quaternion.identity);
 				}
 				
 					Instantiate(projectileTree5, rch.point + Vector3.zero, Quaternion.identity);
@@ -1113,9 +1089,8 @@ public partial class HealthBar: MonoBehaviour
 					tree6Buy = false;
 					tree6Boolean = false;
 				}else{
-                        	GameObject timeObjectSummon;
 		        if(summonWatterEffect){
-			    timeObjectSummon =  Instantiate(summonWatterEffect, rch.point + Vector3.zero, Quaternion.identity) as GameObject;
+			    Instantiate(summonWatterEffect, rch.point, Quaternion.identity);
 				}
 				
 					Instantiate(projectileTree6, rch.point + Vector3.zero, Quaternion.identity);
@@ -1146,9 +1121,8 @@ public partial class HealthBar: MonoBehaviour
 					treePineBoolean = false;
 				}else{
                         
-		         GameObject timeObjectSummon;
 		        if(summonWatterEffect){
-			    timeObjectSummon =  Instantiate(summonWatterEffect, rch.point + Vector3.zero, Quaternion.identity) as GameObject;				}
+			    Instantiate(summonWatterEffect, rch.point, Quaternion.identity);				}
 				
 					Instantiate(projectileTreePine, rch.point + Vector3.zero, Quaternion.identity);
 					treePineBoolean = false;
@@ -1176,9 +1150,8 @@ public partial class HealthBar: MonoBehaviour
 					treePine2Boolean = false;
 				}else{
                         
-		        GameObject timeObjectSummon;
 		        if(summonWatterEffect){
-			    timeObjectSummon =  Instantiate(summonWatterEffect, rch.point + Vector3.zero, Quaternion.identity) as GameObject;
+			    Instantiate(summonWatterEffect, rch.point, Quaternion.identity);
 				}
 					
 					
@@ -1209,9 +1182,8 @@ public partial class HealthBar: MonoBehaviour
 					lightGreenPineBoolean = false;
 				}else{
                         
-		        GameObject timeObjectSummon;
 		        if(summonWatterEffect){
-			    timeObjectSummon =  Instantiate(summonWatterEffect, rch.point + Vector3.zero, Quaternion.identity) as GameObject;
+			    Instantiate(summonWatterEffect, rch.point, Quaternion.identity);
 				}
 					
 					Instantiate(projectileTreePineLightGreen, rch.point + Vector3.zero, Quaternion.identity);
@@ -1243,9 +1215,8 @@ public partial class HealthBar: MonoBehaviour
 					lightGreenPine2Boolean = false;
 				}else{
                         
-		         GameObject timeObjectSummon;
 		        if(summonWatterEffect){
-			    timeObjectSummon =  Instantiate(summonWatterEffect, rch.point + Vector3.zero, Quaternion.identity) as GameObject;
+			    Instantiate(summonWatterEffect, rch.point, Quaternion.identity);
 				}
 					
 					// RandomOldTree is called only on this success path, once per placement.
@@ -1280,9 +1251,8 @@ public partial class HealthBar: MonoBehaviour
 				house1Buy = false;
 				house1Boolean = false;
 				}else{
-	        GameObject timeObjectSummon;
 		        if(summonCharEffect){
-			    timeObjectSummon =  Instantiate(summonCharEffect, rch.point + Vector3.zero, Quaternion.identity) as GameObject;
+			    Instantiate(summonCharEffect, rch.point, Quaternion.identity);
 				}
 		Instantiate(projectileHouse1, rch.point + Vector3.zero, Quaternion.identity);
 					house1Buy = false;
@@ -1313,9 +1283,8 @@ public partial class HealthBar: MonoBehaviour
 				house2Buy = false;
 				house2Boolean = false;
 				}else{
-	        	GameObject timeObjectSummon;
 		        if(summonCharEffect){
-			    timeObjectSummon =  Instantiate(summonCharEffect, rch.point + Vector3.zero, Quaternion.identity) as GameObject;
+			    Instantiate(summonCharEffect, rch.point, Quaternion.identity);
 				}
 		Instantiate(projectileHouse2, rch.point + Vector3.zero, Quaternion.identity);
 					house2Buy = false;
@@ -1346,9 +1315,8 @@ public partial class HealthBar: MonoBehaviour
 				house3Buy = false;
 				house3Boolean = false;
 				}else{
-					GameObject timeObjectSummon;
 		        if(summonCharEffect){
-			    timeObjectSummon =  Instantiate(summonCharEffect, rch.point + Vector3.zero, Quaternion.identity) as GameObject;
+			    Instantiate(summonCharEffect, rch.point, Quaternion.identity);
 				}
 	          		Instantiate(projectileHouse3, rch.point + Vector3.zero, Quaternion.identity);
 					house3Buy = false;
@@ -1379,9 +1347,8 @@ public partial class HealthBar: MonoBehaviour
 				house4Buy = false;
 				house4Boolean = false;
 				}else{
-	          	GameObject timeObjectSummon;
 		        if(summonCharEffect){
-			    timeObjectSummon =  Instantiate(summonCharEffect, rch.point + Vector3.zero, Quaternion.identity) as GameObject;
+			    Instantiate(summonCharEffect, rch.point, Quaternion.identity);
 				}
 		Instantiate(projectileHouse4, rch.point + Vector3.zero, Quaternion.identity);
 					house4Buy = false;
@@ -1412,9 +1379,8 @@ public partial class HealthBar: MonoBehaviour
 				house5Buy = false;
 				house5Boolean = false;
 				}else{
-						GameObject timeObjectSummon;
 		        if(summonCharEffect){
-			    timeObjectSummon =  Instantiate(summonCharEffect, rch.point + Vector3.zero, Quaternion.identity) as GameObject;
+			    Instantiate(summonCharEffect, rch.point, Quaternion.identity);
 				}
 		Instantiate(projectileHouse5, rch.point + Vector3.zero, Quaternion.identity);
 					house5Buy = false;
@@ -1446,9 +1412,8 @@ public partial class HealthBar: MonoBehaviour
 				house6Boolean = false;
 				}else{
 					
-					GameObject timeObjectSummon;
 		        if(summonCharEffect){
-			    timeObjectSummon =  Instantiate(summonCharEffect, rch.point + Vector3.zero, Quaternion.identity) as GameObject;
+			    Instantiate(summonCharEffect, rch.point, Quaternion.identity);
 				}
 		Instantiate(projectileHouse6, rch.point + Vector3.zero, Quaternion.identity);
 					house6Buy = false;
@@ -1483,9 +1448,8 @@ public partial class HealthBar: MonoBehaviour
 				house7Boolean = false;
 				}else{
 					
-				GameObject timeObjectSummon;
 		        if(summonCharEffect){
-			    timeObjectSummon =  Instantiate(summonCharEffect, rch.point + Vector3.zero, Quaternion.identity) as GameObject;
+			    Instantiate(summonCharEffect, rch.point, Quaternion.identity);
 				}
 	Instantiate(projectileHouse7, rch.point + Vector3.zero, Quaternion.identity);
 					house7Buy = false;
@@ -1518,9 +1482,8 @@ public partial class HealthBar: MonoBehaviour
 				house8Boolean = false;
 				}else{
 					
-				GameObject timeObjectSummon;
 		        if(summonCharEffect){
-			    timeObjectSummon =  Instantiate(summonCharEffect, rch.point + Vector3.zero, Quaternion.identity) as GameObject;
+			    Instantiate(summonCharEffect, rch.point, Quaternion.identity);
 				}
 	Instantiate(projectileHouse8, rch.point + Vector3.zero, Quaternion.identity);
 					house8Buy = false;
@@ -1553,9 +1516,8 @@ public partial class HealthBar: MonoBehaviour
 				house9Boolean = false;
 				}else{
 					
-				GameObject timeObjectSummon;
 		        if(summonCharEffect){
-			    timeObjectSummon =  Instantiate(summonCharEffect, rch.point + Vector3.zero, Quaternion.identity) as GameObject;
+			    Instantiate(summonCharEffect, rch.point, Quaternion.identity);
 				}
 	Instantiate(projectileHouse9, rch.point + Vector3.zero, Quaternion.identity);
 					house9Buy = false;
@@ -1586,9 +1548,8 @@ public partial class HealthBar: MonoBehaviour
 				house10Boolean = false;
 				}else{
 					
-				GameObject timeObjectSummon;
 		        if(summonCharEffect){
-			    timeObjectSummon =  Instantiate(summonCharEffect, rch.point + Vector3.zero, Quaternion.identity) as GameObject;
+			    Instantiate(summonCharEffect, rch.point, Quaternion.identity);
 				}
 	Instantiate(projectileHouse10, rch.point + Vector3.zero, Quaternion.identity);
 					house10Buy = false;
@@ -1623,9 +1584,8 @@ public partial class HealthBar: MonoBehaviour
 				special1Boolean = false;
 				}else{
 					
-				GameObject timeObjectSummon;
 		        if(summonCharEffect){
-			    timeObjectSummon =  Instantiate(summonCharEffect, rch.point + Vector3.zero, Quaternion.identity) as GameObject;
+			    Instantiate(summonCharEffect, rch.point, Quaternion.identity);
 				}
 	Instantiate(projectileSpecial1, rch.point + Vector3.zero, Quaternion.identity);
 					special1Buy = false;
@@ -1660,9 +1620,8 @@ public partial class HealthBar: MonoBehaviour
 				special2Boolean = false;
 				}else{
 					
-				GameObject timeObjectSummon;
 		        if(summonCharEffect){
-			    timeObjectSummon =  Instantiate(summonCharEffect, rch.point + Vector3.zero, Quaternion.identity) as GameObject;
+			    Instantiate(summonCharEffect, rch.point, Quaternion.identity);
 				}
 	Instantiate(projectileSpecial2, rch.point + Vector3.zero, Quaternion.identity);
 					special2Buy = false;
@@ -1696,9 +1655,8 @@ public partial class HealthBar: MonoBehaviour
 				special3Boolean = false;
 				}else{
 					
-				GameObject timeObjectSummon;
 		        if(summonCharEffect){
-			    timeObjectSummon =  Instantiate(summonCharEffect, rch.point + Vector3.zero, Quaternion.identity) as GameObject;
+			    Instantiate(summonCharEffect, rch.point, Quaternion.identity);
 				}
 	Instantiate(projectileSpecial3, rch.point + Vector3.zero, Quaternion.identity);
 					special3Buy = false;
@@ -1731,9 +1689,8 @@ public partial class HealthBar: MonoBehaviour
 				special4Boolean = false;
 				}else{
 					
-				GameObject timeObjectSummon;
 		        if(summonCharEffect){
-			    timeObjectSummon =  Instantiate(summonCharEffect, rch.point + Vector3.zero, Quaternion.identity) as GameObject;
+			    Instantiate(summonCharEffect, rch.point, Quaternion.identity);
 				}
 	Instantiate(projectileSpecial4, rch.point + Vector3.zero, Quaternion.identity);
 					special4Buy = false;
@@ -1765,9 +1722,8 @@ public partial class HealthBar: MonoBehaviour
 				special5Boolean = false;
 				}else{
 					
-				GameObject timeObjectSummon;
 		        if(summonCharEffect){
-			    timeObjectSummon =  Instantiate(summonCharEffect, rch.point + Vector3.zero, Quaternion.identity) as GameObject;
+			    Instantiate(summonCharEffect, rch.point, Quaternion.identity);
 				}
 	Instantiate(projectileSpecial5, rch.point + Vector3.zero, Quaternion.identity);
 					special5Buy = false;
@@ -1800,9 +1756,8 @@ public partial class HealthBar: MonoBehaviour
 				special6Boolean = false;
 				}else{
 					
-					GameObject timeObjectSummon;
 		        if(summonCharEffect){
-			    timeObjectSummon =  Instantiate(summonCharEffect, rch.point + Vector3.zero, Quaternion.identity) as GameObject;
+			    Instantiate(summonCharEffect, rch.point, Quaternion.identity);
 				}
 	Instantiate(projectileSpecial6, rch.point + Vector3.zero, Quaternion.identity);
 					special6Buy = false;
@@ -1836,9 +1791,8 @@ public partial class HealthBar: MonoBehaviour
 				special7Boolean = false;
 				}else{
 					
-					GameObject timeObjectSummon;
 		        if(summonCharEffect){
-			    timeObjectSummon =  Instantiate(summonCharEffect, rch.point + Vector3.zero, Quaternion.identity) as GameObject;
+			    Instantiate(summonCharEffect, rch.point, Quaternion.identity);
 				}
 	Instantiate(projectileSpecial7, rch.point + Vector3.zero, Quaternion.identity);
 					special7Buy = false;
@@ -1875,9 +1829,8 @@ public partial class HealthBar: MonoBehaviour
 				special8Boolean = false;
 				}else{
 					
-				GameObject timeObjectSummon;
 		        if(summonCharEffect){
-			    timeObjectSummon =  Instantiate(summonCharEffect, rch.point + Vector3.zero, Quaternion.identity) as GameObject;
+			    Instantiate(summonCharEffect, rch.point, Quaternion.identity);
 				}
 	Instantiate(projectileSpecial8, rch.point + Vector3.zero, Quaternion.identity);
 					special8Buy = false;
@@ -1913,9 +1866,8 @@ public partial class HealthBar: MonoBehaviour
 				special9Boolean = false;
 				}else{
 					
-				GameObject timeObjectSummon;
 		        if(summonCharEffect){
-			    timeObjectSummon =  Instantiate(summonCharEffect, rch.point + Vector3.zero, Quaternion.identity) as GameObject;
+			    Instantiate(summonCharEffect, rch.point, Quaternion.identity);
 				}
 	Instantiate(projectileSpecial9, rch.point + Vector3.zero, Quaternion.identity);
 	// A second object spawns 2 units further along x and z at the same height. A hit at (10, 0, 5)
@@ -1953,9 +1905,8 @@ public partial class HealthBar: MonoBehaviour
 				special10Boolean = false;
 				}else{
 				
-				GameObject timeObjectSummon;
 		        if(summonCharEffect){
-			    timeObjectSummon =  Instantiate(summonCharEffect, rch.point + Vector3.zero, Quaternion.identity) as GameObject;
+			    Instantiate(summonCharEffect, rch.point, Quaternion.identity);
 				}
 	Instantiate(projectileSpecial10, rch.point + Vector3.zero, Quaternion.identity);
 					special10Buy = false;
