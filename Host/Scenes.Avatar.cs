@@ -1,6 +1,6 @@
 // The Player's avatar parts: the avatar script that GAME_AVATAR names with its body and attack point, the
 // avatar's weapon under PlayerWeapons (the axe avatar's rocket launcher at its attack point) and their
-// projectile templates (in MWFT2, or on the map that made the Player); and
+// projectile prefabs (in MWFT2, or on the map that made the Player); and
 // "Lessons", a scene of its own for the ability lessons, whose keys the avatar answers too (Z, 3, V).
 using System;
 using UnityEngine;
@@ -70,7 +70,7 @@ public static partial class Scenes
 			c2.body = body;
 			c2.attackPoint = point;
 			// the axe's hit: a short-lived box in front of the Player
-			GameObject hit = Template("AxeHit", "Untagged", typeof(Rigidbody), typeof(BoxCollider), typeof(BulletStatus));
+			GameObject hit = Prefab("AxeHit", "Untagged", typeof(Rigidbody), typeof(BoxCollider), typeof(BulletStatus));
 			hit.GetComponent<Rigidbody>().isKinematic = true;
 			hit.GetComponent<BoxCollider>().isTrigger = true;
 			hit.GetComponent<BoxCollider>().size = new Vector3(2, 2, 2);
@@ -84,10 +84,10 @@ public static partial class Scenes
 		}
 	}
 
-	/// <summary>A flying projectile template: a trigger sphere without gravity that hurts the first Enemy it meets.</summary>
+	/// <summary>A flying projectile prefab: a trigger sphere without gravity that hurts the first Enemy it meets.</summary>
 	static Rigidbody Projectile(string name, int atk, int matk)
 	{
-		GameObject p = Template(name, "Untagged", typeof(Rigidbody), typeof(SphereCollider), typeof(BulletStatus));
+		GameObject p = Prefab(name, "Untagged", typeof(Rigidbody), typeof(SphereCollider), typeof(BulletStatus));
 		p.GetComponent<Rigidbody>().useGravity = false;
 		p.GetComponent<SphereCollider>().isTrigger = true;
 		p.GetComponent<BulletStatus>().Setting(atk, matk, "Enemy");
@@ -107,9 +107,9 @@ public static partial class Scenes
 		GameObject lesson = Obj("Lesson", new Vector3(10, 1, 10), "Untagged", typeof(CharacterController), typeof(AudioSource),
 			typeof(GravityWalkLesson), typeof(MatrixLesson), typeof(TeleportLesson), typeof(CodeLikeMirror), typeof(DAndD));
 		lesson.GetComponent<TeleportLesson>().player = lesson;
-		GameObject stone = Template("MirrorStone", "Untagged", typeof(Rigidbody), typeof(SphereCollider));
+		GameObject stone = Prefab("MirrorStone", "Untagged", typeof(Rigidbody), typeof(SphereCollider));
 		lesson.GetComponent<CodeLikeMirror>().projectile = stone.GetComponent<Rigidbody>();
-		lesson.GetComponent<DAndD>().ObjectToPlace = Template("PlacedObject").transform;
+		lesson.GetComponent<DAndD>().ObjectToPlace = Prefab("PlacedObject").transform;
 		Obj("DragBox", new Vector3(20, 1, 10), "Untagged", typeof(BoxCollider), typeof(DragAndDrop));
 	}
 	static partial void AvatarMap(string name, ref bool known);

@@ -1,5 +1,5 @@
 // MWFT2's buildings, traps and forest: the parts of each building kind, of every level and wherever it stands (the
-// scene, the loaders' and the upgrades' templates), the dead bodies that Prison jails, the main home, the traps,
+// scene, the loaders' and the upgrades' prefabs), the dead bodies that Prison jails, the main home, the traps,
 // teleports, fires, suns, weather and sound in the scene, all away from the Player's spawn.
 using System;
 using System.Reflection;
@@ -14,7 +14,7 @@ public static partial class Scenes
 		With(player, typeof(CollideRigidWithCharachterController));
 		With(player, typeof(PlayerUtils));
 		Kind(Obj("B_MainHome", new Vector3(200, 0, 141), "Untagged", typeof(BoxCollider)));
-		With(Template("ForestSide"), typeof(ForestSide));
+		With(Prefab("ForestSide"), typeof(ForestSide));
 		Traps();
 		Forest();
 	}
@@ -106,7 +106,7 @@ public static partial class Scenes
 		foreach (string k in prisonKinds)
 		{
 			string f = char.ToLowerInvariant(k[0]) + k.Substring(1);
-			typeof(Prison).GetField(f + "Projectile").SetValue(p, Template("Prisoner" + k, "Prisoner"));
+			typeof(Prison).GetField(f + "Projectile").SetValue(p, Prefab("Prisoner" + k, "Prisoner"));
 			typeof(Prison).GetField(f + "BetrayerProjectile").SetValue(p, Saved(SavedName(k)));
 		}
 		if (t.transform.childCount > 0) return;
@@ -142,8 +142,8 @@ public static partial class Scenes
 	/// <summary>A trap's popup, and its effect named after it.</summary>
 	static void Trap(Component trap)
 	{
-		trap.GetType().GetField("Popup").SetValue(trap, Template("DamagePopup", "Untagged", typeof(DamagePopup)).transform);
-		Template("DamagePopup").GetComponent<Collider>().isTrigger = true;
+		trap.GetType().GetField("Popup").SetValue(trap, Prefab("DamagePopup", "Untagged", typeof(DamagePopup)).transform);
+		Prefab("DamagePopup").GetComponent<Collider>().isTrigger = true;
 		FieldInfo effect = trap.GetType().GetField("lightningTrapEffect") ?? trap.GetType().GetField("sereneAuraEffect");
 		if (effect != null) effect.SetValue(trap, Effect(trap.GetType().Name.Replace("Impulse", "") + "Effect"));
 		if (trap is SereneAura || trap is SereneAuraImpulse) trap.GetType().GetField("trapEnvokeTime").SetValue(trap, 3f);
@@ -178,7 +178,7 @@ public static partial class Scenes
 		Obj("FireSwitch", Vector3.zero, "Untagged", typeof(ShowFireDarkForest));
 		With(Obj("WindmillWings", new Vector3(100, 8, 150), "Untagged", typeof(BoxCollider)), typeof(Rigidbody), typeof(RotatedObject)).GetComponent<Rigidbody>().isKinematic = true;
 		GameObject crate = Obj("Crate", new Vector3(165, 0.5f, 128), "Untagged", typeof(BoxCollider), typeof(Rigidbody), typeof(ObjectChanger), typeof(ToChange));
-		crate.GetComponent<ObjectChanger>().objReplacement = Template("CrateBroken", "Untagged", typeof(Rigidbody)).GetComponent<Rigidbody>();
+		crate.GetComponent<ObjectChanger>().objReplacement = Prefab("CrateBroken", "Untagged", typeof(Rigidbody)).GetComponent<Rigidbody>();
 		crate.GetComponent<ToChange>().objectChanger = crate.GetComponent<ObjectChanger>();
 		crate.GetComponent<ToChange>().isUpgrade = true;
 	}
@@ -186,7 +186,7 @@ public static partial class Scenes
 	/// <summary>A passing effect: it stands in no one's way and goes after 40 s (DestroyObjTimer).</summary>
 	static GameObject Effect(string name)
 	{
-		GameObject t = Template(name, "Untagged", typeof(DestroyObjTimer));
+		GameObject t = Prefab(name, "Untagged", typeof(DestroyObjTimer));
 		t.GetComponent<Collider>().isTrigger = true;
 		return t;
 	}

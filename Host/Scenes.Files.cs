@@ -39,10 +39,10 @@ public static partial class Scenes
 		return n.Replace("ScareCrow", "Scarecrow").Replace("WorkoutPlace", "WorkOutPlace");
 	}
 
-	/// <summary>The template of that name, with the parts of its kind (trees are walls).</summary>
+	/// <summary>The prefab of that name, with the parts of its kind (trees are walls).</summary>
 	static GameObject Saved(string name)
 	{
-		return Template(name, name.StartsWith("Tree") ? "Wall" : "Alliance");
+		return Prefab(name, name.StartsWith("Tree") ? "Wall" : "Alliance");
 	}
 
 	static partial void FilesMap(string name, ref bool known)

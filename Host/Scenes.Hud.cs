@@ -55,11 +55,11 @@ public static partial class Scenes
 				if (f.FieldType == typeof(Transform) && f.Name.StartsWith("projectile") && f.GetValue(panel) == null)
 				{
 					string n = Placed(f.Name);
-					f.SetValue(panel, Template(n, n.StartsWith("Tree") ? "Wall" : "Untagged").transform);
+					f.SetValue(panel, Prefab(n, n.StartsWith("Tree") ? "Wall" : "Untagged").transform);
 				}
 		// Effects take no clicks.
 		foreach (string e in new[] { "ProjectileUpgradeEffect", "SummonCharEffect", "SummonAnimalCharEffect", "SummonWatterEffect" })
-			Template(e).GetComponent<Collider>().isTrigger = true;
+			Prefab(e).GetComponent<Collider>().isTrigger = true;
 	}
 
 	/// <summary>What each of HealthBar's and UnitsPanel's icons places, by the icon's tooltip (OnHoverDescription; the fence's slot is the shaman's

@@ -62,7 +62,7 @@ public static partial class Scenes
 		// every map loads the player's records, the chosen weapon into the map's own weapon book
 		Obj("DatabaseLoader", Vector3.zero, "Untagged", typeof(LoadGameDataFromDatabase));
 		// the hammer's King is the ogre that the loaders know as OgrHammerKing
-		Obj("PlayerWeaponBook", at, "Untagged", typeof(WeaponBook), typeof(MeshFilter)).GetComponent<WeaponBook>().projectileOgrKing = Template("OgrHammerKing");
+		Obj("PlayerWeaponBook", at, "Untagged", typeof(WeaponBook), typeof(MeshFilter)).GetComponent<WeaponBook>().projectileOgrKing = Prefab("OgrHammerKing");
 		return player;
 	}
 
@@ -95,7 +95,7 @@ public static partial class Scenes
 	/// <summary>The invasion's enemy: it sees the forest from its spawn point.</summary>
 	static GameObject WaveEnemy()
 	{
-		if (!templates.ContainsKey("WaveEnemy")) Enemy(Template("WaveEnemy", "Enemy", enemyParts)).GetComponent<AIset>().detectRange = 100;
-		return templates["WaveEnemy"];
+		if (!prefabs.ContainsKey("WaveEnemy")) Enemy(Prefab("WaveEnemy", "Enemy", enemyParts)).GetComponent<AIset>().detectRange = 100;
+		return prefabs["WaveEnemy"];
 	}
 }

@@ -15,11 +15,11 @@ public static partial class Scenes
 		CowEaterAI eater = Unit(Obj("CowEater", new Vector3(200, 1, 123), "Enemy", typeof(CowEaterAI), typeof(CharacterMotor)), 80, 6, troopParts).GetComponent<CowEaterAI>();
 		eater.enemyTargetTag = "Alliance";
 		eater.allianceTag = "Enemy";
-		// The other Scenes files' units and their templates fire the same shot.
+		// The other Scenes files' units and their prefabs fire the same shot.
 		foreach (GameObject go in made.ToArray()) Shot(go);
 		SpawnEnemy4 mobs = Obj("MobSpawner", new Vector3(220, 1, 60), "Untagged", typeof(SpawnEnemy4)).GetComponent<SpawnEnemy4>();
 		mobs.projectileSpawner = Troop("MobOrc", "Enemy", typeof(AIset), 80, 6).transform;
-		mobs.effectSpawner = Template("SpawnEffect").transform;
+		mobs.effectSpawner = Prefab("SpawnEffect").transform;
 		mobs.spawnTimeLevelDependencies = 20;
 		mobs.mobsCounterLimit = 4;
 	}
@@ -31,7 +31,7 @@ public static partial class Scenes
 		known = true;
 		Arrive(name == "MobaAI" ? Vector3.up : new Vector3(37, 1, 70));
 		if (name == "MobaAI") { MobaAI(); return; }
-		Transform effect = Template("SpawnEffect").transform;
+		Transform effect = Prefab("SpawnEffect").transform;
 		Transform ally = Troop("OgrAlly", "Alliance", typeof(AIOgrSettings), 120, 10).transform;
 		if (name == "Moba2")
 		{
@@ -76,10 +76,10 @@ public static partial class Scenes
 		s.spawnTime = 10;
 	}
 
-	/// <summary>A unit's template, that the spawners copy.</summary>
+	/// <summary>A unit's prefab, that the spawners copy.</summary>
 	static GameObject Troop(string name, string tag, Type ai, int health, int atk)
 	{
-		return Unit(Template(name, tag, ai), health, atk, troopParts);
+		return Unit(Prefab(name, tag, ai), health, atk, troopParts);
 	}
 
 	/// <summary>A unit's body, health and attack, its shot, and its dead body with the reward when it is an enemy.</summary>
@@ -96,7 +96,7 @@ public static partial class Scenes
 	/// with the kill count, the experience and the gold it gives.</summary>
 	static Transform DeadEnemy(string name = "Orc")
 	{
-		return Template("Dead" + (Array.Find(prisonKinds, k => name.Contains(k)) ?? "Orc")).transform;
+		return Prefab("Dead" + (Array.Find(prisonKinds, k => name.Contains(k)) ?? "Orc")).transform;
 	}
 
 	/// <summary>The units' parts by kind: the dead bodies of animals and shamans and whose they are, the Ogre King (an ogre), the Invisiblus, and every unit's shot.</summary>
@@ -114,15 +114,15 @@ public static partial class Scenes
 		}
 		Status s = go.GetComponent<Status>();
 		if (s == null) return;
-		if (family.EndsWith("Animal")) s.deathBody = Template("DeadAnimal").transform;
-		if (family.StartsWith("Shaman")) s.deathBody = Template("ShamanBody").transform;
+		if (family.EndsWith("Animal")) s.deathBody = Prefab("DeadAnimal").transform;
+		if (family.StartsWith("Shaman")) s.deathBody = Prefab("ShamanBody").transform;
 		Shot(go);
 	}
 
 	/// <summary>The shot that an AI fires (a hit that reaches a target within its approach distance, with the body a shot carries, kinematic: it stays where it is made), where it has none.</summary>
 	static GameObject Shot(GameObject go)
 	{
-		GameObject hit = Template("Hit", "Untagged", typeof(Rigidbody), typeof(SphereCollider), typeof(BulletStatus));
+		GameObject hit = Prefab("Hit", "Untagged", typeof(Rigidbody), typeof(SphereCollider), typeof(BulletStatus));
 		hit.GetComponent<Rigidbody>().isKinematic = true;
 		hit.GetComponent<SphereCollider>().isTrigger = true;
 		hit.GetComponent<SphereCollider>().radius = 2f;

@@ -11,10 +11,10 @@ public static partial class Scenes
 	public const string First = "Loading";
 
 	static readonly List<GameObject> made = new List<GameObject>();
-	static readonly Dictionary<string, GameObject> templates = new Dictionary<string, GameObject>();
+	static readonly Dictionary<string, GameObject> prefabs = new Dictionary<string, GameObject>();
 
-	/// <summary>A new run: templates are made again.</summary>
-	public static void Reset() { templates.Clear(); }
+	/// <summary>A new run: prefabs are made again.</summary>
+	public static void Reset() { prefabs.Clear(); }
 
 	public static void Build(string name)
 	{
@@ -54,19 +54,19 @@ public static partial class Scenes
 		return go;
 	}
 
-	/// <summary>The template of that name that Instantiate copies (not in the scene), made once a run with what its kind carries and a box collider;
+	/// <summary>The prefab of that name that Instantiate copies (not in the scene), made once a run with what its kind carries and a box collider;
 	/// made or fetched, it gets the components named.</summary>
-	public static GameObject Template(string name, string tag = "Untagged", params Type[] components)
+	public static GameObject Prefab(string name, string tag = "Untagged", params Type[] components)
 	{
-		if (!templates.TryGetValue(name, out GameObject t))
+		if (!prefabs.TryGetValue(name, out GameObject t))
 		{
-			templates[name] = t = Engine.MakePrefab(Obj(name, Vector3.zero, tag, components));
+			prefabs[name] = t = Engine.MakePrefab(Obj(name, Vector3.zero, tag, components));
 			if (Kind(t).GetComponentInChildren<Collider>() == null) t.AddComponent<BoxCollider>(); // a sectional building's pieces are its body
 		}
 		return With(t, components);
 	}
 
-	/// <summary>What an object of a kind carries, the scene's and every template of it alike, known by its name.</summary>
+	/// <summary>What an object of a kind carries, the scene's and every prefab of it alike, known by its name.</summary>
 	static GameObject Kind(GameObject go)
 	{
 		string family = Family(go.name);
@@ -87,7 +87,7 @@ public static partial class Scenes
 	static partial void BuildingKind(GameObject go, string family);
 	static partial void UnitKind(GameObject go, string family);
 
-	/// <summary>The components named, on an object that may hold some of them already (the Player that came along, a template another Scenes file made).</summary>
+	/// <summary>The components named, on an object that may hold some of them already (the Player that came along, a prefab another Scenes file made).</summary>
 	static GameObject With(GameObject go, params Type[] types)
 	{
 		foreach (Type t in types)
@@ -101,12 +101,12 @@ public static partial class Scenes
 
 	static T Need<T>(GameObject go) where T : Component { return With(go, typeof(T)).GetComponent<T>(); }
 
-	/// <summary>An object under another; under a template, it is part of the template.</summary>
+	/// <summary>An object under another; under a prefab, it is part of the prefab.</summary>
 	static GameObject Child(GameObject parent, string name, params Type[] components)
 	{
 		GameObject go = Obj(name, parent.transform.position, "Untagged", components);
 		go.transform.parent = parent.transform;
-		if (templates.ContainsValue(parent.transform.root.gameObject)) Engine.MakePrefab(go);
+		if (prefabs.ContainsValue(parent.transform.root.gameObject)) Engine.MakePrefab(go);
 		return go;
 	}
 
@@ -128,9 +128,9 @@ public static partial class Scenes
 			}
 			else if (t == typeof(GameObject))
 			{
-				// an Upgrade script's next level; else a scene object of that name where there is one (a scene's reference), else a prefab's template
+				// an Upgrade script's next level; else a scene object of that name where there is one (a scene's reference), else a prefab
 				string n = NextLevel(c, f.Name) ?? char.ToUpperInvariant(f.Name[0]) + f.Name.Substring(1);
-				f.SetValue(c, GameObject.Find(n) ?? Template(n));
+				f.SetValue(c, GameObject.Find(n) ?? Prefab(n));
 			}
 			else if (t.IsArray) f.SetValue(c, Array.CreateInstance(t.GetElementType(), 0));
 		}

@@ -42,7 +42,7 @@ namespace UnityEngine
 
 		internal static bool Building { get { return building; } }
 
-		/// <summary>Takes an object and its children out of the scene: a template that Instantiate copies.</summary>
+		/// <summary>Takes an object and its children out of the scene: a prefab that Instantiate copies.</summary>
 		public static GameObject MakePrefab(GameObject go)
 		{
 			foreach (Transform t in go.GetComponentsInChildren<Transform>(true)) objects.Remove(t.gameObject);

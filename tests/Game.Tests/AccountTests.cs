@@ -196,8 +196,8 @@ public class AccountTests : Play
 		Connect();
 		Get<Status>("Player").gold = 777;
 		var at = new Vector3(40, 0, 40);
-		UnityEngine.Object.Instantiate(Scenes.Template("ForesterHouseLevel1"), at, Quaternion.identity);
-		UnityEngine.Object.Instantiate(Scenes.Template("WellLevel3"), at + Vector3.right, Quaternion.identity);
+		UnityEngine.Object.Instantiate(Scenes.Prefab("ForesterHouseLevel1"), at, Quaternion.identity);
+		UnityEngine.Object.Instantiate(Scenes.Prefab("WellLevel3"), at + Vector3.right, Quaternion.identity);
 		Do("frames 1", "key escape", "frames 1", "click saveGameStyle", "frames 3");
 
 		Connect();
@@ -213,7 +213,7 @@ public class AccountTests : Play
 		Post("saveplayerdata", "user", "ann", "data", record.Replace("|,4,", "|,5,"));
 		Connect();
 		Status s = Get<Status>("Player");
-		var house = (GameObject)UnityEngine.Object.Instantiate(Scenes.Template("ForesterHouseLevel1"), new Vector3(40, 0, 40), Quaternion.identity);
+		var house = (GameObject)UnityEngine.Object.Instantiate(Scenes.Prefab("ForesterHouseLevel1"), new Vector3(40, 0, 40), Quaternion.identity);
 		Do("frames 2");
 		house.GetComponent<Status>().health = 150;
 		Do("frames 200");

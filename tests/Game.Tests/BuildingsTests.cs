@@ -6,7 +6,7 @@ public class BuildingsTests : Play
 {
 	static GameObject Place(string prefab, float x, float z)
 	{
-		return (GameObject)Object.Instantiate(Scenes.Template(prefab), new Vector3(x, 0.5f, z), Quaternion.identity);
+		return (GameObject)Object.Instantiate(Scenes.Prefab(prefab), new Vector3(x, 0.5f, z), Quaternion.identity);
 	}
 
 	static GameObject Walker(string name, string tag, Vector3 at)

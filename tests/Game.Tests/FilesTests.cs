@@ -33,7 +33,7 @@ public class FilesTests : Play
 		var cow = (GameObject)Object.Instantiate(loader.Cow, new Vector3(45.5f, 0, 40), Quaternion.identity);
 		Object.Instantiate(loader.foresterHouseDarkLevel11, new Vector3(50, 0, 40), Quaternion.identity);
 		// four kills bring level 2 and gold; then an ogre is bought through the HUD
-		for (int i = 0; i < 4; i++) Object.Instantiate(Scenes.Template("DeadOgr"), new Vector3(300, 0.5f, 300), Quaternion.identity);
+		for (int i = 0; i < 4; i++) Object.Instantiate(Scenes.Prefab("DeadOgr"), new Vector3(300, 0.5f, 300), Quaternion.identity);
 		Do("frames 1", "click 68 404", "frames 1", "click 1200 900", "frames 1");
 		int[] counters = Counters();
 		Assert.Equal(new[] { 2, 39, 20, 1, 4 }, counters);

@@ -201,9 +201,9 @@ public class UnitsTests : Play
 	{
 		Start("MWFT2");
 		Do("frames 2");
-		GameObject gallow = (GameObject)Object.Instantiate(Scenes.Template("GallowLevel1"), new Vector3(300, 0.5f, 100), Quaternion.identity);
+		GameObject gallow = (GameObject)Object.Instantiate(Scenes.Prefab("GallowLevel1"), new Vector3(300, 0.5f, 100), Quaternion.identity);
 		gallow.GetComponent<GallowFear>().fearTimer = 60; // a minute on, the gallow scares
-		GameObject orc = (GameObject)Object.Instantiate(Scenes.Template("MobOrc"), new Vector3(303, 1, 100), Quaternion.identity);
+		GameObject orc = (GameObject)Object.Instantiate(Scenes.Prefab("MobOrc"), new Vector3(303, 1, 100), Quaternion.identity);
 		Do("frames 5");
 		Assert.False(orc.GetComponent<AIset>().standardBehavor);
 		Vector3 facing = orc.transform.forward;
