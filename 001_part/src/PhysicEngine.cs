@@ -144,7 +144,7 @@ public class PhysicEngine : UnityEngine.MonoBehaviour
         }
         // For troll houses, the dead body is spawned at the current position; Destroy takes effect
         // at frame end, so the transform is still readable.
-        if (this.deadBody != null && ((UnityEngine.Object)this).name.Contains ("WhichHouseLevel")) {
+        if (this.deadBody != null && this.name.Contains ("WhichHouseLevel")) {
             UnityEngine.Object.Destroy (this.gameObject);
             UnityEngine.Object.Instantiate (this.deadBody, this.transform.position, this.transform.rotation);
         }
