@@ -1,5 +1,4 @@
 using System;
-using System.Globalization;
 using UnityEngine;
 
 /// <summary>
@@ -22,9 +21,8 @@ public class SaveJS : MonoBehaviour
 		Status status = player.GetComponent<Status>();
 		MissionAdmin admin = player.GetComponent<MissionAdmin>();
 		MissionManagement management = player.GetComponent<MissionManagement>();
-		Transform playerTransform = player.transform;
-		string record = player.name + "," + playerTransform.position.x.ToString(CultureInfo.InvariantCulture) + "|" + playerTransform.position.y.ToString(CultureInfo.InvariantCulture) + "|" + playerTransform.position.z.ToString(CultureInfo.InvariantCulture) + "|";
-		record += "," + playerTransform.rotation.x.ToString(CultureInfo.InvariantCulture) + "|" + playerTransform.rotation.y.ToString(CultureInfo.InvariantCulture) + "|" + playerTransform.rotation.z.ToString(CultureInfo.InvariantCulture) + "|" + playerTransform.rotation.w.ToString(CultureInfo.InvariantCulture) + "|";
+		// The record starts as SaveDataInDatabase writes a world object: name, position, rotation.
+		string record = player.GetComponent<SaveDataInDatabase>().ObjectRecord(player);
 		record += "," + status.level + "," + status.exp + "," + status.health + "," + status.mana;
 		record += "," + status.gold + "," + status.wood + "," + status.money + "," + status.kristall;
 		record += "," + admin.keeperCounter + "," + admin.deadShamanCounter + "," + admin.shamanCounter + "," + admin.farmAnimalsCounter;
