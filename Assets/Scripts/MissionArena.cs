@@ -56,7 +56,6 @@ public class MissionArena : MonoBehaviour {
 			// the alliance tag remains, and at least one enemy is still alive.
 			if(spawnerAlli_1.GetComponent<AlliOgreSpawner>().spawnCounter>=10 && alliance.Length==1 &&  enemies.Length>=1){
 				gameover=true;
-				gamewon=true;
 			}
 		}
 
@@ -89,7 +88,6 @@ public class MissionArena : MonoBehaviour {
 			GameObject spawnerAlli = GameObject.Find("AlliSpawner");
 			if(spawnerAlli.GetComponent<SpawnEnemy>().spawnCounter>=12 && alliance.Length==1 &&  enemies.Length>=1){
 				gameover=true;
-				gamewon=true;
 			}
 		}
 

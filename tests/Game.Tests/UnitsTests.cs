@@ -231,6 +231,11 @@ public class UnitsTests : Play
 		Assert.True(Drawn("Label (779,30,100,50) 11") && Drawn("Label (946,30,100,50) " + arena.enemyCount), "each count beside its side's icon");
 		Assert.NotNull(Find("OgrEnemyLevel2(Clone)"));
 		Assert.False(arena.gamewon);
+		// with only the Player left the arena is lost, and a loss is no win
+		foreach (GameObject a in GameObject.FindGameObjectsWithTag("Alliance")) if (a.name != "Player") a.GetComponent<Status>().OnDamage(1000);
+		Do("frames 3");
+		Assert.True(Get<MissionEndManagement>("Player").levelEndArena1);
+		Assert.False(arena.gamewon);
 		foreach (GameObject e in GameObject.FindGameObjectsWithTag("Enemy")) e.GetComponent<Status>().OnDamage(1000);
 		Do("frames 2");
 		Assert.True(arena.gamewon);
@@ -252,7 +257,11 @@ public class UnitsTests : Play
 		foreach (GameObject a in GameObject.FindGameObjectsWithTag("Alliance")) if (a.name != "Player") a.GetComponent<Status>().OnDamage(1000);
 		Do("frames 2");
 		Assert.True(Get<MissionArena>("Player").gameover);
-		Do("frames 20", "click Go", "frames 3");
+		// the loss takes 2 gold once and shows no win panel; the map menu leads home
+		Do("frames 20", "gui");
+		Assert.False(Get<MissionArena>("Player").gamewon);
+		Assert.False(Drawn("Gratulation Forester!"));
+		Do("click 140 1040", "frames 1", "click 1066 717", "frames 1", "click Accept", "frames 3");
 		Assert.Equal("MWFT2", Application.loadedLevelName);
 		Assert.Equal(gold - 2, Get<Status>("Player").gold);
 	}
