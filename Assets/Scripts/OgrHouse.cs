@@ -87,8 +87,8 @@ public class OgrHouse : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Returns the level of the first house found, or 0. The loop stops at the first alliance
-	/// object whose name lacks "OgrHouseLevel", so the result depends on array order.
+	/// Returns the level of the first house found, or 0. Alliance objects that are not ogre
+	/// houses are passed over.
 	/// </summary>
 	public virtual int FindOgrHouses()
 	{
@@ -147,10 +147,6 @@ public class OgrHouse : MonoBehaviour
 					{
 						return 10;
 					}
-				}
-				else
-				{
-					return 0;
 				}
 				i++;
 			}
