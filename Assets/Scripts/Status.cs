@@ -226,6 +226,8 @@ public class Status : MonoBehaviour
 				// das auf null stellen da der spieler verloren hat
 			GetComponent<SaveDataInDatabase>().SaveFakeData();
 			GetComponent<SaveDataInDatabase>().SaveFakeSecundaryData();
+			player.GetComponent<Status>().health = player.GetComponent<Status>().maxHealth;
+			dead = false; enabled = true; // the new game begins with a living player
 				
 			// Drawing outside OnGUI has no lasting effect; the scene load follows in the same
 			// call.

@@ -159,6 +159,10 @@ public class MapsTests : Play
 		Assert.EndsWith(",False", Posted("saveplayersecundaryskillsdata.php"));
 		Assert.Equal("MWFT2", Application.loadedLevelName);
 		Assert.NotNull(Find("DatabaseLoader"));
+		// at level 1 a death resets the game again, and the new game's player can be hurt
+		Player().OnDamage(1000);
+		Do("frames 2");
+		Assert.Equal(10, Player().OnDamage(10));
 	}
 
 	[Fact]
