@@ -126,15 +126,13 @@ public class CharScript : MonoBehaviour
 			Teleport();
 		}
 
-		// The home-port and freeze gates compare the Status level against the cooldown fields, not
-		// a level constant, so changing timeToGoneBeforePortHome or timeToGoneBeforFreezeCanBeUsed
-		// also moves the level needed to use the skill.
-		if(Input.GetKeyDown("z") && portHomeBoolean && !(((Status)GetComponent(typeof(Status))).level<timeToGoneBeforePortHome))
+		// Home port and freeze wait for their cooldowns alone (portHomeBoolean, freezeBoolean).
+		if(Input.GetKeyDown("z") && portHomeBoolean)
 		{
 			HomePort();
 		}
 
-		if(Input.GetKeyDown("r") && freezeBoolean && !(((Status)GetComponent(typeof(Status))).level<timeToGoneBeforFreezeCanBeUsed))
+		if(Input.GetKeyDown("r") && freezeBoolean)
 		{
 			StartCoroutine(FreezeEnemy());
 		}

@@ -38,15 +38,13 @@ public class AvatarTests : Play
 		Do("move 960 700", "key t", "frames 1");
 		Assert.Equal(163, At("Player").x, 1);
 
-		// Z and R wait for the level that their cooldown fields name (120), F for level 51
-		Do("key z", "key r", "key f", "frames 1");
-		Assert.Equal(163, At("Player").x, 1);
-		Assert.Equal(1f, Time.timeScale);
-		Assert.Equal(0, s.def);
-		s.level = 120;
+		// Z and R wait for their cooldowns alone, F for level 51
 		Do("key z", "key r", "key f", "frames 1");
 		Assert.Equal(new Vector3(138, 1, 138), At("Player"));
 		Assert.Equal(0.4f, Time.timeScale);
+		Assert.Equal(0, s.def);
+		s.level = 51;
+		Do("key f", "frames 1");
 		Assert.Equal(100, s.def);
 		Do("frames 700");
 		Assert.Equal(1f, Time.timeScale);
