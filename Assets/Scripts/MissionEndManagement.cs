@@ -200,8 +200,8 @@ public class MissionEndManagement : MonoBehaviour {
 			}
 		}
 		
-		// The death panel never sets moveToMainMap. After loading "MWFT2" from here, the reset in
-		// Update does not run, and the time scale stays at whatever it was.
+		// The death panel's return sets moveToMainMap like the other panels, so the reset in Update
+		// restores the time scale on MWFT2.
 		if (GetComponent<Status>().isPlayerDead) {
 			
 			Time.timeScale = 0;
@@ -230,6 +230,7 @@ public class MissionEndManagement : MonoBehaviour {
 			GUI.Label (new Rect (621, 470, 16, 32), "Return to menu:", textStyleWhite);
 
 			if(GUI.Button(new Rect(811, 440, 85, 85), "Qu", goldStyle)) {
+				moveToMainMap = true;
 				Application.LoadLevel("MWFT2");
 			}
 		}
