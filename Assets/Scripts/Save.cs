@@ -357,6 +357,18 @@ public class Save : MonoBehaviour {
 			if(b == "ForesterHouseLevelTen" || b == "ForesterHouseLevelTen(Clone)"){
 				Instantiate(foresterHouseLevelTen, locVector, rotQuat);
 			}
+			if(b == "ForesterHouseDarkLevel11" || b == "ForesterHouseDarkLevel11(Clone)"){
+				Instantiate(foresterHouseDarkLevel11, locVector, rotQuat);
+			}
+			if(b == "ForesterHouseDefenceLevel11" || b == "ForesterHouseDefenceLevel11(Clone)"){
+				Instantiate(foresterHouseDefenceLevel11, locVector, rotQuat);
+			}
+			if(b == "ForesterHouseEcoLevel11" || b == "ForesterHouseEcoLevel11(Clone)"){
+				Instantiate(foresterHouseEcoLevel11, locVector, rotQuat);
+			}
+			if(b == "ForesterHouseForestLevel11" || b == "ForesterHouseForestLevel11(Clone)"){
+				Instantiate(foresterHouseForestLevel11, locVector, rotQuat);
+			}
 			
 			//OgrHouses
 			if(b == "OgrHouseLevel1" || b == "OgrHouseLevel1(Clone)"){
