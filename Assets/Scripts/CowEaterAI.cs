@@ -192,8 +192,8 @@ public class CowEaterAI : MonoBehaviour
 
 					else
 					{
-						// This branch never resets moveAvoid, so the left sidestep happens only
-						// while moveAvoid is under 5.
+						// The left sidestep runs while moveAvoid is under 5; it falls back to 0
+						// once it passes 10, as in the Ogr branch.
 						if (Vector3.Distance(walls[index].transform.position, transform.position) < 4 && moveAvoid < 5)
 						{
 							var moveDirection2 = transform.TransformDirection(Vector3.left);
@@ -203,6 +203,10 @@ public class CowEaterAI : MonoBehaviour
 							lookPosition2.y = transform.position.y;
 
 							transform.LookAt(lookPosition2);
+						}
+						if (moveAvoid > 10)
+						{
+							moveAvoid = 0;
 						}
 					}
 				}
